@@ -1,0 +1,11 @@
+using FileCommon;
+using LocalLibrary;
+using SQLiteForensicExplorer.Common;
+using StorageFramework;
+
+namespace SQLiteForensicExplorer.Presenter
+{
+    class SysProgressViewPresenter
+    {
+    }
+}

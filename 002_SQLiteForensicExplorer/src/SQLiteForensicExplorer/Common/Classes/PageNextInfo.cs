@@ -1,0 +1,13 @@
+using SQLiteForensicExplorer.Common.Enumerators;
+
+namespace SQLiteForensicExplorer
+{
+    public class PageNextInfo
+    {
+        public PageNextInfo()
+        {
+        }
+
+        internal NodeTypes SelectedNodeType;
+    }
+}

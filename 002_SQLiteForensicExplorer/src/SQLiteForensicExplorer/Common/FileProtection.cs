@@ -1,0 +1,111 @@
+#region Using Directives
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+#endregion
+
+namespace SQLiteForensicExplorer.Common
+{
+    public class FileProtection
+    {
+        #region Private Variables
+        private byte[] key;
+        private byte[] Generalkey;
+        #endregion
+
+        #region Constructor
+        public FileProtection()
+        {
+            key = Encoding.ASCII.GetBytes("KEY_PLACEHOLDER_");
+            Generalkey = Encoding.ASCII.GetBytes("KEY_PLACEHOLDER_");
+        }
+        #endregion
+
+        #region Public Methods
+        public bool EncryptXMLFile(string p_FilePath)
+        {
+            try
+            {
+                int data;
+                string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(p_FilePath);
+                string pathForTempFile = Path.GetDirectoryName(p_FilePath) + "\\" + fileNameWithoutExtension + "_Temp" +
+                                         Path.GetExtension(p_FilePath);
+
+                FileStream fsIn = new FileStream(pathForTempFile, FileMode.Create);
+                RijndaelManaged rm = new RijndaelManaged();
+                CryptoStream cs = new CryptoStream(fsIn, rm.CreateEncryptor(key, key), CryptoStreamMode.Write);
+
+                FileStream fsOut = new FileStream(p_FilePath, FileMode.Open);
+                while ((data = fsOut.ReadByte()) != -1)
+                {
+                    cs.WriteByte((byte)data);
+                }
+                fsOut.Close();
+                cs.Close();
+                fsIn.Close();
+                File.Delete(p_FilePath);
+                File.Move(pathForTempFile,p_FilePath);
+            }
+            catch (Exception)
+            {
+            }
+            return true;
+        }
+
+        internal bool IsXmlEncrypted(string p_filePath, out string xmlString)
+        {
+            bool isXmlEncrypted = true;
+            xmlString = null;
+            if (!string.IsNullOrEmpty(p_filePath) && File.Exists(p_filePath))
+            {
+                xmlString = File.ReadAllText(p_filePath);
+                if (xmlString.StartsWith("<?xml"))
+                {
+                    isXmlEncrypted = false;
+                }
+            }
+            return isXmlEncrypted;
+        }
+
+        public string DecryptXMLFile(string p_FilePath)
+        {
+            string decryptedData = string.Empty;
+            try
+            {
+                if (IsXmlEncrypted(p_FilePath,out decryptedData))
+                {
+                    FileStream fsOut = new FileStream(p_FilePath, FileMode.Open,FileAccess.Read,FileShare.ReadWrite);
+                    RijndaelManaged rm = new RijndaelManaged();
+                    CryptoStream cs = new CryptoStream(fsOut, rm.CreateDecryptor(key, key),CryptoStreamMode.Read);
+                    StreamReader sReader = new StreamReader(cs);
+                    decryptedData = sReader.ReadToEnd();
+                    cs.Close();
+                    fsOut.Close();
+
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+            return decryptedData;
+        }
+        #endregion
+    }
+
+    public class FilePropertyParams
+    {
+        #region Constructor
+        public FilePropertyParams()
+        {
+            m_strJournalFilePath = string.Empty;
+        }
+        #endregion
+
+        #region Properties
+        public Enumerators.EncodingTypes m_encodingType;
+        public string m_strJournalFilePath;
+        #endregion
+    }
+}

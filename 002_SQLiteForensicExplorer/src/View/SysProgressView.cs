@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace SQLiteForensicExplorer.View
+{
+    public partial class SysProgressView : UserControl
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public SysProgressView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Runtime.CompilerServices;
+
+namespace PDFWriter
+{
+    internal class Constants
+    {
+    }
+}
