@@ -1,0 +1,9 @@
+using Xunit;
+namespace Tests
+{
+    public class WriterTests
+    {
+        [Fact]
+        public void Dummy() { Assert.True(true); }
+    }
+}
