@@ -8,7 +8,7 @@ using FileItems;
 using SQLiteForensicExplorer.Presenter;
 using LocalLibrary;
 using SQLiteForensicExplorer.View;
-using SQLiteForensicExplorer.Common.Enumerators;
+using static SQLiteForensicExplorer.Common.Enumerators;
 using System.Runtime.CompilerServices;
 namespace SQLiteForensicExplorer
 {
@@ -84,9 +84,9 @@ namespace SQLiteForensicExplorer
 
                 RecordLengInfo objRecordLengInfo = (RecordLengInfo)dataGridViewXForSearch.Rows[dataGridViewXForSearch.CurrentCell.RowIndex].Cells[dataGridViewXForSearch.ColumnCount - 1].Value;
 
-                if (af != null)
+                if (OnSelectedRecordInfo != null)
                 {
-                    af(objRecordLengInfo);
+                    OnSelectedRecordInfo(objRecordLengInfo);
                 }
             }
             catch (Exception ex)
@@ -368,9 +368,9 @@ namespace SQLiteForensicExplorer
                 RecordLengInfo objRecordLengInfo = (RecordLengInfo)dataGridViewXForSearch.
                     Rows[e.RowIndex].Cells[dataGridViewXForSearch.ColumnCount - 1].Value;
 
-                if (af != null)
+                if (OnSelectedRecordInfo != null)
                 {
-                    af(objRecordLengInfo);
+                    OnSelectedRecordInfo(objRecordLengInfo);
                 }
             }
             catch (Exception ex)

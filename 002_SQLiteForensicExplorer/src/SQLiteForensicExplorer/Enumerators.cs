@@ -35,7 +35,8 @@ namespace SQLiteForensicExplorer.Common
             SearchResultTab,
             RecordViewTab,
             RecordHexTab,
-            SQLEditorTab
+            SQLEditorTab,
+            SearchTab
         }
 
         public enum NodeTypes
@@ -78,6 +79,17 @@ namespace SQLiteForensicExplorer.Common
         {
             PDF,
             CSV
+        }
+
+        public enum PageStates
+        {
+            STARTPAGE,
+            PAGE1,
+            PAGE2,
+            PAGE3,
+            PAGE4,
+            PAGE5,
+            ENDPGAE = -1
         }
 
         public enum RecordContext

@@ -11,7 +11,6 @@ using FileTypeIdentifier;
 using HexViewerDLL;
 using IDatabaseFile;
 using SQLiteForensicExplorer.Common;
-using SQLiteForensicExplorer.Domain;
 using SQLiteReader;
 
 namespace SQLiteForensicExplorer

@@ -10,13 +10,9 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using FileCommon;
 using FileItems;
-using FileItems.DB.ColumnRelated;
-using FileItems.Generic;
 using HexViewer;
 using Logger;
-using SQLiteForensicExplorer.CaseManager.UI;
 using SQLiteForensicExplorer.Common;
-using SQLiteForensicExplorer.Common.Interface;
 using SQLiteForensicExplorer.Presenter;
 using SQLiteForensicExplorer.View;
 using StorageFramework;
@@ -29,16 +25,13 @@ namespace SQLiteForensicExplorer
 
         // SysDataGridView Event. 
 
-        public delegate void SelectedTabName(SelectedTabName p_makeEvent);
         public event SelectedTabName OnSelectedTab;
 
         // SysHexDetails Event. 
-        public delegate void SelectedRecordInfo(int p_iTableNo, SelectedRecordInfo p_makeEvent);
         public event SelectedRecordInfo OnSelectedRecordInfo;
 
         // Hex View.
 
-        public delegate void HexViewOFPage(DataTable p_objDatabaseTable, int p_iPageNo);
         public event HexViewOFPage OnHexViewOFPage;
 
 
@@ -222,7 +215,7 @@ namespace SQLiteForensicExplorer
             }
             catch (System.Exception ex)
             {
-                LogClass.Instance.LogError(EnumModules.SysTabView.ToString(), "SysTabView_OnHexViewOFPage", ex);
+                LogClass.Instance.LogError("SysTabView", "SysTabView_OnHexViewOFPage", ex);
             }
         }
 
@@ -238,7 +231,7 @@ namespace SQLiteForensicExplorer
             }
             catch (System.Exception ex)
             {
-                LogClass.Instance.LogError(EnumModules.SysTabView.ToString(), "btnPrevPage_Click", ex);
+                LogClass.Instance.LogError("SysTabView", "btnPrevPage_Click", ex);
             }
         }
 
@@ -346,7 +339,7 @@ namespace SQLiteForensicExplorer
             }
             catch (System.Exception ex)
             {
-                LogClass.Instance.LogError(EnumModules.SysTabView.ToString(), "sysHexViewer1_OnGetPosition", ex);
+                LogClass.Instance.LogError("SysTabView", "sysHexViewer1_OnGetPosition", ex);
             }
         }
 

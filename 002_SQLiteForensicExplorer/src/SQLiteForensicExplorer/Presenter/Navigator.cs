@@ -2,8 +2,7 @@ using System;
 using System.Collections;
 using FileItems;
 using SQLiteForensicExplorer.Common;
-using SQLiteForensicExplorer.Common.Enumerators;
-using SQLiteForensicExplorer.Common.Interfaces;
+using static SQLiteForensicExplorer.Common.Enumerators;
 using SQLiteForensicExplorer.View;
 
 namespace SQLiteForensicExplorer.Presenter

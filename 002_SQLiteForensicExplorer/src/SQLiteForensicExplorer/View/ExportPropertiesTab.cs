@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using SQLiteForensicExplorer.Properties;
 using SQLiteForensicExplorer.Common;
-using SQLiteForensicExplorer.Common.Enumerators;
+using static SQLiteForensicExplorer.Common.Enumerators;
 using System.Drawing;
 using DevComponents.DotNetBar.Controls;
 

@@ -66,9 +66,9 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                if (m_SelectedTabName != null)
+                if (OnSelectedTab != null)
                 {
-                    m_SelectedTabName(Enumerators.StorageTab.SecuredDelete);
+                    OnSelectedTab((int)Enumerators.TabNames.SecuredDeleteTab);
                 }
                 m_objViewDTO.m_objSysTabViewDTO.IsHexTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsDeletedTabSelected = false;
@@ -237,9 +237,9 @@ namespace SQLiteForensicExplorer
                 {
                     return;
                 }
-                if (m_OnUpdateHexViewOfPage != null)
+                if (OnHexViewOFPage != null)
                 {
-                    m_OnUpdateHexViewOfPage(objDataTable,load.m_iPageNo);
+                    OnHexViewOFPage(objDataTable,load.m_iPageNo);
                 }
             }
             catch (Exception ex)

@@ -9,13 +9,9 @@ using DevComponents.DotNetBar.Metro;
 using FileItems;
 using ISearch;
 using SQLiteForensicExplorer.Common;
-using SQLiteForensicExplorer.Common.Database;
-using SQLiteForensicExplorer.DLL;
-using SQLiteForensicExplorer.Interface;
 using SQLiteForensicExplorer.Presenter;
 using SQLiteForensicExplorer.Properties;
 using SQLiteForensicExplorer.View;
-using SysDataGridView2.controlSysDataGridView2;
 using Enumerators = SQLiteForensicExplorer.Common.Enumerators;
 using LogClass = SQLiteForensicExplorer.Common.LogClass;
 
@@ -201,7 +197,7 @@ namespace SQLiteForensicExplorer {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowPropertyView() {
             try {
-                if(ae != null) ae(0);
+                if(OnSelectedTab != null) OnSelectedTab(0);
                 m_objViewDTO.m_objSysTabViewDTO.IsHexTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsDeletedTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsPropertyTabSelected = true;

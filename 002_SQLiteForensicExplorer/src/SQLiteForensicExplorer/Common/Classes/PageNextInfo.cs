@@ -1,4 +1,4 @@
-using SQLiteForensicExplorer.Common.Enumerators;
+using static SQLiteForensicExplorer.Common.Enumerators;
 
 namespace SQLiteForensicExplorer
 {

@@ -11,7 +11,7 @@ using DevComponents.DotNetBar.Controls;
 using Forensic.FileCommon;
 using FileItems;
 using SQLiteForensicExplorer.Common;
-using SQLiteForensicExplorer.Common.Enumerators;
+using static SQLiteForensicExplorer.Common.Enumerators;
 using SQLiteForensicExplorer.Presenter;
 using SQLiteForensicExplorer.View;
 using SQLiteReader;
@@ -399,8 +399,8 @@ namespace SQLiteForensicExplorer
                         {
                             if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo == m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iNoOfPages)
                             {
-                                EnabledNextRecordButton(p_flag: false);
-                                EnabledPreviousRecordButton(p_flag: true);
+                                EnabledNextRecordButton(p_Flag: false);
+                                EnabledPreviousRecordButton(p_Flag: true);
                                 break;
                             }
                             m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo++;
@@ -409,8 +409,8 @@ namespace SQLiteForensicExplorer
                         {
                             if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo < 0)
                             {
-                                EnabledNextRecordButton(p_flag: true);
-                                EnabledPreviousRecordButton(p_flag: false);
+                                EnabledNextRecordButton(p_Flag: true);
+                                EnabledPreviousRecordButton(p_Flag: false);
                                 break;
                             }
                             m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo--;
@@ -428,8 +428,8 @@ namespace SQLiteForensicExplorer
                             int num = (int)m_CurrentTablePageList[m_CurrentTablePageList.Count - 1];
                             if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo == num - 1)
                             {
-                                EnabledNextRecordButton(p_flag: false);
-                                EnabledPreviousRecordButton(p_flag: true);
+                                EnabledNextRecordButton(p_Flag: false);
+                                EnabledPreviousRecordButton(p_Flag: true);
                                 break;
                             }
                             int tableDataPageNo = getTableDataPageNo(++m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex);
@@ -437,8 +437,8 @@ namespace SQLiteForensicExplorer
                         }
                         if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.WITHOUTROWID_TABLE)
                         {
-                            EnabledNextRecordButton(p_flag: false);
-                            EnabledPreviousRecordButton(p_flag: true);
+                            EnabledNextRecordButton(p_Flag: false);
+                            EnabledPreviousRecordButton(p_Flag: true);
                             break;
                         }
                     }
@@ -447,8 +447,8 @@ namespace SQLiteForensicExplorer
                         int num2 = (int)m_CurrentTablePageList[0];
                         if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo == num2 - 1)
                         {
-                            EnabledNextRecordButton(p_flag: true);
-                            EnabledPreviousRecordButton(p_flag: false);
+                            EnabledNextRecordButton(p_Flag: true);
+                            EnabledPreviousRecordButton(p_Flag: false);
                             break;
                         }
                         int tableDataPageNo2 = getTableDataPageNo(--m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex);
@@ -602,9 +602,9 @@ namespace SQLiteForensicExplorer
             {
                 DataGridViewX dataGridViewX = (DataGridViewX)sender;
                 RecordLengInfo p_iOffset = (RecordLengInfo)dataGridViewX.Rows[dataGridViewX.CurrentCell.RowIndex].Cells["RecordInfo"].Value;
-                if (af != null)
+                if (OnSelectedRecordInfo != null)
                 {
-                    af(p_iOffset);
+                    OnSelectedRecordInfo(p_iOffset);
                 }
             }
             catch (Exception e2)

@@ -20,8 +20,8 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                if (this.ae != null)
-                    this.ae(Enumerators.TabNames.HexTab);
+                if (this.OnSelectedTab != null)
+                    this.OnSelectedTab((int)Enumerators.TabNames.HexTab);
                 EnabledNextButton(true);
                 this.btnNextRecords.Enabled = true;
               Enumerators.StorageMode storageModeEnum = (Enumerators.StorageMode)System.Enum.Parse(typeof(Enumerators.StorageMode), MessageClass.StorageMode);
@@ -249,8 +249,8 @@ namespace SQLiteForensicExplorer
           DataSet recordsDataSet = (DataSet)null;
             try
             {
-                if (this.ae != null)
-                    this.ae(Enumerators.TabNames.TabularTab);
+                if (this.OnSelectedTab != null)
+                    this.OnSelectedTab((int)Enumerators.TabNames.TabularTab);
                 this.m_objManager.ClearRecordView();
                 if (!m_objViewDTO.m_objSysTreeViewDTO.IsTreeViewFilled)
                 {
@@ -310,8 +310,8 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                if (this.ae != null)
-                    this.ae(Enumerators.TabNames.DeletedTab);
+                if (this.OnSelectedTab != null)
+                    this.OnSelectedTab((int)Enumerators.TabNames.DeletedTab);
                 this.m_objManager.ClearRecordView();
                 if (m_objViewDTO.m_objSysTreeViewDTO.IsTreeViewFilled)
                 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using SQLiteForensicExplorer.Presenter;
 using SQLiteForensicExplorer.View;
-using SQLiteForensicExplorer.Interfaces;
 using System.Data;
 using SQLiteForensicExplorer.Common;
 using Forensic.FileCommon;

@@ -10,7 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using Common = SQLiteForensicExplorer.Common;
-using com.india.engineering.controls;
 
 
 using Logger;
@@ -19,15 +18,12 @@ using FileCommon;
 using FileItems;
 
 using Resource = System.Resources.ResourceManager;
-using Manager = SQLiteForensicExplorer.Manager;
-using SQLiteForensicExplorer.DTO;
+using Manager = SQLiteForensicExplorer.Presenter.Manager;
 using SQLiteForensicExplorer.View;
 
 
 using DevComponents.DotNetBar.SuperGrid;
-using SQLiteForensicExplorer.DataBaseManager;
 using SQLiteReader;
-using WMPLib;
 using IDataBaseFile;
 using SQLiteForensicExplorer.Common;
 using System.Linq;

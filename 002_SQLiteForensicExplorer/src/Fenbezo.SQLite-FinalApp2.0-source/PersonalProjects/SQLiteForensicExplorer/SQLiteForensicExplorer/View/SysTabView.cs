@@ -118,9 +118,9 @@ namespace SQLiteForensicExplorer
                 objRecordLengInfo.RecordEndOffset = (ulong)data.Length;
                 objRecordLengInfo.m_strFilePath = filePath;
 
-                if (af != null)
+                if (OnSelectedRecordInfo != null)
                 {
-                    af(objRecordLengInfo);
+                    OnSelectedRecordInfo(objRecordLengInfo);
                 }
 
                 ShowContentOfCell(e.GridCell ,objRecordLengInfo);

@@ -251,9 +251,9 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                if (ae != null)
+                if (OnSelectedTab != null)
                 {
-                    ae.Invoke(TabName.Querry_Editor);
+                    OnSelectedTab.Invoke((int)Enumerators.TabNames.SQLEditorTab);
                 }
 
                 m_objViewDTO.m_objSysTabViewDTO.SelectedTabName = Enumerators.TabNames.SQLEditorTab;
