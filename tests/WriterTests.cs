@@ -1,9 +1,129 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using FileItems;
+using Forensic.FileCommon;
+using Forensic.IFileWriter;
+using UglyToad.PdfPig;
 using Xunit;
+using Record = FileItems.Record;
+
 namespace Tests
 {
-    public class WriterTests
+    /// <summary>
+    /// The CSV and PDF writer plug-ins, loaded and driven the way WritingManager drives them.
+    /// </summary>
+    public class WriterTests : IDisposable
     {
+        private readonly string m_strDir = Path.Combine(Path.GetTempPath(), "WriterTests_" + Guid.NewGuid().ToString("N"));
+
+        public WriterTests()
+        {
+            Directory.CreateDirectory(m_strDir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_strDir, true);
+        }
+
         [Fact]
-        public void Dummy() { Assert.True(true); }
+        public void CsvWriterWritesHeaderAndRecordsInOrder()
+        {
+            string strFile = Path.Combine(m_strDir, "records.csv");
+            Export("CSVFileWriter.dll", "csv", strFile, new[]
+            {
+                MakeRecord("1", "Alice", "Smith, Jane"),
+                MakeRecord("2", "Bob", "say \"hi\""),
+                MakeRecord("3", "Carol", "a \"b\", c"),
+            });
+
+            Assert.Equal(new[]
+            {
+                "id,name,note",
+                "1,Alice,\"Smith, Jane\"",
+                "2,Bob,say \"\"hi\"\"",
+                "3,Carol,\"a \"\"b\"\", c\"",
+            }, File.ReadAllLines(strFile));
+        }
+
+        [Fact]
+        public void PdfWriterWritesEveryColumnNameAndValue()
+        {
+            string strFile = Path.Combine(m_strDir, "records.pdf");
+            Record[] arrRecords = Enumerable.Range(1, 40).Select(i => MakeRecord("row" + i, "name" + i, "note, " + i)).ToArray();
+            Export("PDFWriter.dll", "pdf", strFile, arrRecords);
+
+            string strText;
+            using (PdfDocument objPdf = PdfDocument.Open(strFile))
+            {
+                Assert.True(objPdf.NumberOfPages > 1);
+                strText = " " + string.Join(" ", objPdf.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text)) + " ";
+            }
+            foreach (Column objColumn in arrRecords.SelectMany(r => r.m_ColumnList))
+            {
+                Assert.Contains(" " + objColumn.m_strColumnName + " ", strText);
+                Assert.Contains(" " + objColumn.m_strColumnValue + " ", strText);
+            }
+        }
+
+        /// <summary>
+        /// Finds the writer factory in the plug-in DLL and exports the records as WritingManager does:
+        /// CreateInstance, Initialize, AddItem for each record, Commit(null).
+        /// </summary>
+        private static void Export(string p_strDllName, string p_strExportType, string p_strFile, Record[] p_arrRecords)
+        {
+            Assembly objAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, p_strDllName));
+            Type objFactoryType = objAssembly.GetTypes().Single(t => t.IsClass && t.BaseType == typeof(IFileWriterFactory));
+            IFileWriterFactory objFactory = (IFileWriterFactory)Activator.CreateInstance(objFactoryType);
+
+            CreateWriterParams objCreateParams = new CreateWriterParams();
+            objCreateParams.objMode = Mode.CREATE;
+            objCreateParams.p_strPath = p_strFile;
+            if (p_strExportType == "csv")
+            {
+                objCreateParams.CSVSettings = new CSVSettings();
+                objCreateParams.CSVSettings.m_strDestinationPath = p_strFile;
+            }
+            IFileWriter objWriter = objFactory.CreateInstance(objCreateParams);
+
+            InitializeParams objInitParams = new InitializeParams();
+            objInitParams.m_strDestPath = p_strFile;
+            objWriter.Initialize(objInitParams);
+            foreach (Record objRecord in p_arrRecords)
+            {
+                AddItemParams objParams = new AddItemParams();
+                objParams.DestinationFolderPath = p_strFile;
+                objParams.DestinationFileNameWithoutExtension = Guid.NewGuid().ToString() + "." + p_strExportType;
+                objParams.TempStorageFolderPath = "BRASATRO";
+                objParams.objRecord = objRecord;
+                objWriter.AddItem(objParams);
+            }
+            objWriter.Commit(null);
+        }
+
+        private static Record MakeRecord(string p_strId, string p_strName, string p_strNote)
+        {
+            Record objRecord = new Record();
+            objRecord.m_strTableName = "people";
+            objRecord.m_objRecordID = new RecordID();
+            objRecord.m_objRecordID.m_strRecordID = p_strId;
+            objRecord.m_objRecordID.m_ObjTableID = new TableID();
+            objRecord.m_objRecordID.m_ObjTableID.m_strTableID = "people";
+            objRecord.m_objRecordID.m_ObjTableID.m_objFileID = new FileID();
+            objRecord.m_objRecordID.m_ObjTableID.m_objFileID.m_strFileID = "file1";
+            objRecord.m_objRecordID.m_ObjTableID.m_objFileID.m_strReaderID = "SQLiteReader";
+            objRecord.m_ColumnList = new[] { MakeColumn("id", p_strId), MakeColumn("name", p_strName), MakeColumn("note", p_strNote) };
+            return objRecord;
+        }
+
+        private static Column MakeColumn(string p_strName, string p_strValue)
+        {
+            Column objColumn = new Column();
+            objColumn.m_strColumnName = p_strName;
+            objColumn.m_strColumnValue = p_strValue;
+            return objColumn;
+        }
     }
 }
