@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using FileCommon;
 using FileItems;
 using FileTypeIdentifier;
-using HexViewerDLL;
 using IDatabaseFile;
 using SQLiteForensicExplorer.Common;
 using SQLiteReader;
@@ -28,8 +27,7 @@ namespace SQLiteForensicExplorer
 
     using FileTypeIdentifier;
 
-    using HexViewerDLL;
-
+    
     using SQLiteForensicExplorer.Common;
 
     using ButtonX = DevComponents.DotNetBar.ButtonX;

@@ -3,7 +3,6 @@ using SQLiteReader;
 using Logger;
 using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.View;
-using Forensic.HexViewer;
 using Forensic.Common;
 using Forensic.FileItems;
 

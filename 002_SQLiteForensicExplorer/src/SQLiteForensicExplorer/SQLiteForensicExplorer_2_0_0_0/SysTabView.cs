@@ -522,7 +522,7 @@ namespace SQLiteForensicExplorer
                 File.WriteAllBytes(strPreviewFilePath, resultData);
                 if (resultData.Length > 0)
                 {
-                    frmPre.HexViewerOfClmn.HexViewOfNode(0, resultData.Length, HexViewer.STREAM_POSITION.START,  strPreviewFilePath);
+                    frmPre.HexViewerOfClmn.HexViewOfNode(0, resultData.Length, HexViewer.STREAM_POSITION.POSITION_CURRENT,  strPreviewFilePath);
                     data = frmPre.HexViewerOfClmn.GetByteProvider(0, resultData.Length, mbinaryFileName);
                     m_objViewDTO.m_objSysPreviewDTO.IsHexTabSelected = false;
                     m_objViewDTO.m_objSysPreviewDTO.IsPreviewTabSelected = false;

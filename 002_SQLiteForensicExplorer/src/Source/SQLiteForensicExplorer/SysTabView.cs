@@ -150,7 +150,7 @@ namespace SQLiteForensicExplorer
                     m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = offset;
                     m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo = CalculatePageNo(offset, intPageSize);
                     hexView1.sysHexViewer1.RemoveHighlightPosition();
-                    hexView1.sysHexViewer1.HexViewOfNode((long)offset, intPageSize, STREAM_POSITION.FROM_FILE, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
+                    hexView1.sysHexViewer1.HexViewOfNode((long)offset, intPageSize, STREAM_POSITION.POSITION_CURRENT, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
                     hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
                     hexView1.propertyGrid1.Update();
                     m_objDicOffestList.Clear();
@@ -320,7 +320,7 @@ namespace SQLiteForensicExplorer
                     m_objPageInfo.PAGE_STARTOFFEST = offset.ToString();
                     m_objPageInfo.PAGE_ENDOFFSET = (offset + (UInt64)intPageSize).ToString();
                     hexView1.sysHexViewer1.RemoveHighlightPosition();
-                    hexView1.sysHexViewer1.HexViewOfNode((long)offset, intPageSize, STREAM_POSITION.FROM_FILE, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
+                    hexView1.sysHexViewer1.HexViewOfNode((long)offset, intPageSize, STREAM_POSITION.POSITION_CURRENT, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
                     hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
                     hexView1.propertyGrid1.Update();
                     m_objDicOffestList.Clear();

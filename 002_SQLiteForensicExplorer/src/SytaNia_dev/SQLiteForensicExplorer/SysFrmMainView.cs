@@ -245,7 +245,7 @@ namespace SQLiteForensicExplorer
 
                 m_ViewDTOObj.m_objRecordViewDTO.RecordEndOffset = iRecordEndOffset;
 
-                recordView1.sysHexViewerOfRecord.HexViewOfNode((long)iRecordStartOffset, (int)(iRecordEndOffset - iRecordStartOffset) + 1, HexViewer.STREAM_POSITION.ABSOLUTE_POSITION, strFilePath);
+                recordView1.sysHexViewerOfRecord.HexViewOfNode((long)iRecordStartOffset, (int)(iRecordEndOffset - iRecordStartOffset) + 1, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
                 m_ViewDTOObj.m_objRecordViewDTO.IsHexViewFilled = true;
 
                 recordView1.Visible = true;

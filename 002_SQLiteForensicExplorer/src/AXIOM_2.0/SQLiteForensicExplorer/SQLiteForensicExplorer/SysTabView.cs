@@ -124,7 +124,7 @@ namespace SQLiteForensicExplorer
                                                 m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex = m_CurrentTablePageList.IndexOf(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo);
                                             }
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                            hexView1.sysHexViewer1.HexViewOfNode((long)Offset, m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize, HexViewer.STREAM_POSITION.NODE, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
+                                            hexView1.sysHexViewer1.HexViewOfNode((long)Offset, m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
                                             hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
                                             hexView1.propertyGrid1.Update();
                                             m_objDicOffestList.Clear();
@@ -228,7 +228,7 @@ namespace SQLiteForensicExplorer
                                     m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo = CalculatePageNo(Offset, iPageSize);
 
                                     hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                    hexView1.sysHexViewer1.HexViewOfNode((long)Offset, iPageSize, HexViewer.STREAM_POSITION.NODE, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
+                                    hexView1.sysHexViewer1.HexViewOfNode((long)Offset, iPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
                                     hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
                                     hexView1.propertyGrid1.Update();
                                     m_objDicOffestList.Clear();
@@ -327,7 +327,7 @@ namespace SQLiteForensicExplorer
                                         m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex = m_CurrentTablePageList.IndexOf(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo + 1);
                                     }
                                     hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                    hexView1.sysHexViewer1.HexViewOfNode((long)Offset, iPageSize, HexViewer.STREAM_POSITION.NODE, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
+                                    hexView1.sysHexViewer1.HexViewOfNode((long)Offset, iPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
                                     hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
                                     hexView1.propertyGrid1.Update();
                                     m_objDicOffestList.Clear();
@@ -422,7 +422,7 @@ namespace SQLiteForensicExplorer
                                     m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo = CalculatePageNo(Offset, iPageSize);
 
                                     hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                    hexView1.sysHexViewer1.HexViewOfNode((long)Offset, iPageSize, HexViewer.STREAM_POSITION.NODE, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
+                                    hexView1.sysHexViewer1.HexViewOfNode((long)Offset, iPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
                                     hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
                                     hexView1.propertyGrid1.Update();
                                     m_objDicOffestList.Clear();
@@ -519,7 +519,7 @@ namespace SQLiteForensicExplorer
                                         m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex = m_CurrentTablePageList.IndexOf(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo);
                                     }
                                     hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                    hexView1.sysHexViewer1.HexViewOfNode((long)Offset, iPageSize, HexViewer.STREAM_POSITION.NODE, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
+                                    hexView1.sysHexViewer1.HexViewOfNode((long)Offset, iPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
                                     hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
                                     hexView1.propertyGrid1.Update();
                                     m_objDicOffestList.Clear();
@@ -610,7 +610,7 @@ namespace SQLiteForensicExplorer
                                             m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo = CalculatePageNo(Offset, iPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                            hexView1.sysHexViewer1.HexViewOfNode((long)Offset, iPageSize, HexViewer.STREAM_POSITION.NODE, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
+                                            hexView1.sysHexViewer1.HexViewOfNode((long)Offset, iPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
                                             hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
                                             hexView1.propertyGrid1.Update();
                                             m_objDicOffestList.Clear();

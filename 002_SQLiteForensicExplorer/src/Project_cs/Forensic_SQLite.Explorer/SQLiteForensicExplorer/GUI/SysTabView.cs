@@ -317,7 +317,7 @@ namespace SQLiteForensicExplorer
 
                     hexView1.sysHexViewer1.RemoveHighlightPosition();
                     hexView1.sysHexViewer1.HexViewOfNode((long)l_iFirstPageView, l_iSizeOfPage,
-                        HexViewer.STREAM_POSITION.STREAM_POSITION_PAGE_OFFEST, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
+                        HexViewer.STREAM_POSITION.POSITION_CURRENT, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
                     hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
                     hexView1.propertyGrid1.Update();
                     m_objDicOffestList.Clear();

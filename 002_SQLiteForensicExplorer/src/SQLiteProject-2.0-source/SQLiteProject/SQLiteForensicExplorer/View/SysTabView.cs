@@ -145,7 +145,7 @@ namespace SQLiteForensicExplorer
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.Seek, strFilePath);
+                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
 
                                             {
                                                 hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
@@ -261,7 +261,7 @@ namespace SQLiteForensicExplorer
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, intDBPageSize, HexViewer.STREAM_POSITION.Seek, strFilePath);
+                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, intDBPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
 
                                             {
                                                 hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
@@ -375,7 +375,7 @@ namespace SQLiteForensicExplorer
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.Seek, strFilePath);
+                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
 
                                             {
                                                 hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
@@ -496,7 +496,7 @@ namespace SQLiteForensicExplorer
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.Seek, strFilePath);
+                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
 
                                             {
                                                 hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
@@ -606,7 +606,7 @@ namespace SQLiteForensicExplorer
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.Seek, strFilePath);
+                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
 
                                             {
                                                 hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
@@ -723,7 +723,7 @@ namespace SQLiteForensicExplorer
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.Seek, strFilePath);
+                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
 
                                             {
                                                 hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
@@ -851,7 +851,7 @@ namespace SQLiteForensicExplorer
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.Seek, strFilePath);
+                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
 
                                             {
                                                 hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
@@ -971,7 +971,7 @@ namespace SQLiteForensicExplorer
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, intDBPageSize, HexViewer.STREAM_POSITION.Seek, strFilePath);
+                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, intDBPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
 
                                             {
                                                 hexView1.propertyGrid1.SelectedObject = m_objPageInfo;
@@ -1087,7 +1087,7 @@ namespace SQLiteForensicExplorer
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
-                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.Seek, strFilePath);
+                                            hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
 
                                             {
                                                 hexView1.propertyGrid1.SelectedObject = m_objPageInfo;

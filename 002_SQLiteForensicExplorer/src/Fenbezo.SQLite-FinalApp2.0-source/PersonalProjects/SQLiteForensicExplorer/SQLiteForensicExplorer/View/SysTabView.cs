@@ -213,7 +213,7 @@ namespace SQLiteForensicExplorer
 
                 if (dataZero.Length > 0)
                 {
-                    frmPreview.HexViewerOfClmn.HexViewOfNode(0, (long)dataZero.Length, HexViewer.STREAM_POSITION.BEGIN, filePath2);
+                    frmPreview.HexViewerOfClmn.HexViewOfNode(0, (long)dataZero.Length, HexViewer.STREAM_POSITION.POSITION_CURRENT, filePath2);
 
                     data = frmPreview.HexViewerOfClmn.GetByteProvider(0, (long)dataZero.Length, filePath);
 
