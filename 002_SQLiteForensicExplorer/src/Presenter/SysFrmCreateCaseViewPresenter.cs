@@ -1,7 +1,7 @@
 using System;
 using SQLiteForensicExplorer.Common;
 using FileCommon;
-using StorageFramework;
+using Forensic.StorageFramework;
 using SQLiteReader;
 
 namespace SQLiteForensicExplorer.Presenter

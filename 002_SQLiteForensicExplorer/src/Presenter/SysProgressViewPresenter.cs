@@ -1,7 +1,7 @@
 using FileCommon;
 using LocalLibrary;
 using SQLiteForensicExplorer.Common;
-using StorageFramework;
+using Forensic.StorageFramework;
 
 namespace SQLiteForensicExplorer.Presenter
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using StorageFramework;
+using Forensic.StorageFramework;
 using SQLiteForensicExplorer.Common;
 
 namespace SQLiteForensicExplorer.Presenter

@@ -3,13 +3,8 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using Forensic.Export;
-using Forensic.Manager;
-using Forensic.SQLite.WalReader;
 using System.Windows;
-using Forensic.Search;
-using Forensic.ISearch;
-using Forensic.FileItems;
+using FileItems;
 using SQLiteReader;
 using Forensic.FileCommon;
 

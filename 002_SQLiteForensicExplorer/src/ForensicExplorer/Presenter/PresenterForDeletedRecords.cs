@@ -3,8 +3,7 @@ using SQLiteReader;
 using Logger;
 using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.View;
-using Forensic.Common;
-using Forensic.FileItems;
+using FileItems;
 
 
 namespace SQLiteForensicExplorer.Presenter

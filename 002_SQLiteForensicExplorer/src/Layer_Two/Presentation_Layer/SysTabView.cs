@@ -15,7 +15,7 @@ using Logger;
 using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.Presenter;
 using SQLiteForensicExplorer.View;
-using StorageFramework;
+using Forensic.StorageFramework;
 
 namespace SQLiteForensicExplorer
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SQLiteForensicExplorer.Common;
-using StorageFramework;
+using Forensic.StorageFramework;
 using FilesProcessing;
 using System.Windows.Forms;
 using System.IO;

@@ -4,6 +4,7 @@ using System.Text;
 using SQLiteForensicExplorer.Common;
 using System.IO;
 using Forensic.StorageFramework;
+using Table_Column = Forensic.StorageFramework.Table_Column;
 using System.Data;
 using System.Data.Common;
 
@@ -118,15 +119,15 @@ namespace SQLiteForensicExplorer.Model
                 dr = dt.NewRow();
                 switch (p_enumTabType)
                 {
-                    case TableType.Table_RecordInfo:
+                    case TableType.RecordsInfo:
                         Table_Column.RecordInfoValue objRecordInfo = (Table_Column.RecordInfoValue)p_objClass;
 
-                        dr["RecordItem_ID"] = objRecordInfo.m_RecordItem_ID;
-                        dr["RecordItem_Object"] = objRecordInfo.m_RecordItem_Object;
+                        dr["RecordItem_ID"] = objRecordInfo.Record_ID;
+                        dr["RecordItem_Object"] = objRecordInfo.RecordItem_Object;
                         dr["RecordItem_Type"] = objRecordInfo.m_RecordItem_Type;
-                        dr["Table_ID"] = objRecordInfo.m_TableItem_ID;
+                        dr["Table_ID"] = objRecordInfo.Table_ID;
                         break;
-                    case TableType.Table_ParsedRecordInfo:
+                    case TableType.RecordsInfoProperty:
                         Table_Column.RecordInfoPropertyValue objRecordPropValue =
                             (Table_Column.RecordInfoPropertyValue)p_objClass;
                         dr["RecordItem_ID"] = objRecordPropValue.Record_ID;
@@ -393,10 +394,10 @@ namespace SQLiteForensicExplorer.Model
                     {
                         Filter objFilter = new Filter();
                         objFilter.FieldName = "CaseID";
-                        objFilter.Operator = Operator.Equals_to;
+                        objFilter.Operator = Operator.equalto;
                         objFilter.Value = p_CaseID;
 
-                        ds = m_objStorageBusiness.GetFilteredTable(m_strMasterDBPath + @"\glb.db", TableType.Table_Case, new Filter[] { objFilter });
+                        ds = m_objStorageBusiness.GetFilteredTable(m_strMasterDBPath + @"\glb.db", TableType.CaseInfo, new Filter[] { objFilter });
 
                         if (ds != null && ds.Tables.Count > 0)
                         {
@@ -429,10 +430,10 @@ namespace SQLiteForensicExplorer.Model
                     {
                         Filter objFilter = new Filter();
                         objFilter.FieldName = "CaseID";
-                        objFilter.Operator = Operator.Equals_to;
+                        objFilter.Operator = Operator.equalto;
                         objFilter.Value = p_CaseID;
 
-                        ds = m_objStorageBusiness.GetFilteredTable(m_strMasterDBPath + @"\glb.db", TableType.Table_Case, new Filter[] { objFilter });
+                        ds = m_objStorageBusiness.GetFilteredTable(m_strMasterDBPath + @"\glb.db", TableType.CaseInfo, new Filter[] { objFilter });
 
                         if (ds != null && ds.Tables.Count > 0)
                         {
@@ -455,10 +456,10 @@ namespace SQLiteForensicExplorer.Model
                         {
                             Filter objFilter = new Filter();
                             objFilter.FieldName = "MD5Value";
-                            objFilter.Operator = Operator.Equals_to;
+                            objFilter.Operator = Operator.equalto;
                             objFilter.Value = p_ReaderMD5;
 
-                            ds = m_objStorageBusiness.GetFilteredTable(strFileName, TableType.Table_FileInfo, new Filter[] { objFilter });
+                            ds = m_objStorageBusiness.GetFilteredTable(strFileName, TableType.SourceFilesInfo, new Filter[] { objFilter });
 
                             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                             {
@@ -723,8 +724,8 @@ namespace SQLiteForensicExplorer.Model
             try
             {
                 strDBPath = GetDatabaseFilePath(p_ReaderMD5, p_CaseID, IsDupTable);
-                m_objStorageBusiness.RunTransaction(strDBPath, TableType.Table_RecordInfo);
-                m_objStorageBusiness.RunTransaction(strDBPath, TableType.Table_ParsedRecordInfo);
+                m_objStorageBusiness.RunTransaction(strDBPath, TableType.RecordsInfo);
+                m_objStorageBusiness.RunTransaction(strDBPath, TableType.RecordsInfoProperty);
             }
             catch (Exception objException)
             {

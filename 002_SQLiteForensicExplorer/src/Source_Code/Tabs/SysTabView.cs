@@ -22,7 +22,7 @@ using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.Presenter;
 
 using HexViewer;
-using StorageFramework;
+using Forensic.StorageFramework;
 using FileTypeIdentifier;
 #endregion
 

@@ -5,16 +5,12 @@ using System.Windows.Forms;
 using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.View;
 using SQLiteReader;
-using Forensic.CommonUtility;
-using Forensic.Manager;
+using ISearch;
 using Forensic.FileCommon;
 using FileItems;
 using System.IO;
-using Forensic.Sorting;
 using System.Reflection;
-using Forensic.Utilities;
 using System.Runtime.InteropServices;
-using Forensic.LogWriter;
 using FileTypeIdentifier;
 
 namespace SQLiteForensicExplorer.Presenter

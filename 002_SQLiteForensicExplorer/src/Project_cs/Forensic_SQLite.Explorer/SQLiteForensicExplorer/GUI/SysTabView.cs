@@ -8,7 +8,7 @@ using SQLiteForensicExplorer.View;
 using System.Data;
 using SQLiteForensicExplorer.Common;
 using Forensic.FileCommon;
-using Forensic.FileTypeIdentifier;
+using FileTypeIdentifier;
 using FileItems;
 using SQLiteReader;
 using Microsoft.Win32;
