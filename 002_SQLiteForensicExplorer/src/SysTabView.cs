@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SQLiteForensicExplorer.Common;
 using System.Collections.Generic;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Schedule;
 using FileItems;
 using SQLiteForensicExplorer.Presenter;
 using LocalLibrary;

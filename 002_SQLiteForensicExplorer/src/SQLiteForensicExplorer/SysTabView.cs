@@ -19,8 +19,7 @@ namespace SQLiteForensicExplorer
 
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
-    using DevComponents.DotNetBar.Rendering;
-
+    
     using FileCommon;
 
     using FileItems;
