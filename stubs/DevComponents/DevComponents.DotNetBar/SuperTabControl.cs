@@ -62,6 +62,11 @@ namespace DevComponents.DotNetBar
             {
                 TabPages.RemoveAt(intPage);
             }
+            // Mono shows a page only when the selected index changes: show the one now selected, hide the others
+            foreach (TabPage objPage in TabPages)
+            {
+                ((Control)objPage).Visible = objPage == SelectedTab;
+            }
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
