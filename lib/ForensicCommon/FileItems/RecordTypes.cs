@@ -5,7 +5,7 @@ namespace FileItems
     /// </summary>
     public enum RECORD_TYPE
     {
-        NORMAL,
+        ACTIVE,
         DELETED,
         SECURRED,
         UNALLOCATED,
@@ -15,11 +15,12 @@ namespace FileItems
     }
 
     /// <summary>
-    /// The b-tree a record came from.
+    /// The file a record came from: the database itself or its rollback journal.
+    /// Named as DatabaseTable.DatabaseTableTypes, because the host filters stored records by that name.
     /// </summary>
     public enum DatabaseRecordTypes
     {
-        Table,
-        SqliteMaster
+        SQLITE,
+        JOURNAL
     }
 }
