@@ -1,6 +1,6 @@
 using HexViewer;
 using SQLiteReader;
-using FileCommon;
+using Forensic.FileCommon;
 using FileItems;
 using SQLiteForensicExplorer.Common;
 using CaseManager;

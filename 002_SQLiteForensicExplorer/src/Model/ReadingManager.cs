@@ -13,9 +13,6 @@ using Forensic.FileCommon;
 using SQLiteReader;
 using IDatabaseFile;
 using FileItems;
-using IWriter;
-using IReportWriter;
-using SysDataGridView;
 using CommonUtility;
 using SQLiteForensicExplorer.Common;
 

@@ -1,6 +1,6 @@
 using System;
 using SQLiteForensicExplorer.Common;
-using FileCommon;
+using Forensic.FileCommon;
 using Forensic.StorageFramework;
 using SQLiteReader;
 

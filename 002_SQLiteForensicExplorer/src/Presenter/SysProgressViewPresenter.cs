@@ -1,4 +1,4 @@
-using FileCommon;
+using Forensic.FileCommon;
 using LocalLibrary;
 using SQLiteForensicExplorer.Common;
 using Forensic.StorageFramework;

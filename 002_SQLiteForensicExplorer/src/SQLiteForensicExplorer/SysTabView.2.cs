@@ -577,7 +577,7 @@ namespace SQLiteForensicExplorer
                             string _strSelectedPath = m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath;
                             objFileParams.m_strDestPath = _strFilePath;
                             objFileParams.m_intExportPercent = 10;
-                            m_objManager.GetRecordsForExport(_objTableInfo, _strSelectedPath, FileItems.RECORD_TYPE.ALL_RECORDS);
+                            m_objManager.GetRecordsForExport(_objTableInfo, _strSelectedPath, FileItems.RECORD_TYPE.ALLRECORD);
                         }
                         break;
                 }

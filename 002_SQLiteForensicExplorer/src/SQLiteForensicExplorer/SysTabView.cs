@@ -5,7 +5,7 @@ using System.Data;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using FileCommon;
+using Forensic.FileCommon;
 using FileItems;
 using FileTypeIdentifier;
 using IDatabaseFile;
@@ -20,7 +20,7 @@ namespace SQLiteForensicExplorer
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
     
-    using FileCommon;
+    using Forensic.FileCommon;
 
     using FileItems;
 
@@ -43,23 +43,23 @@ namespace SQLiteForensicExplorer
             var tableobject = m_objManager.getTableObjectFromPageNo(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo + 1, dataset);
             if(tableobject != null)
             {
-                if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.TABLE)
+                if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
                 {
-                    if (tableobject.m_objTableType != DatabaseTable.DatabaseTableTypes.TABLE)
+                    if (tableobject.m_objTableType != DatabaseTable.DatabaseTableTypes.SQLITE)
                     {
                         tableobject = null;
                     }
                 }
                 else
                 {
-                    if (tableobject.m_objTableType != DatabaseTable.DatabaseTableTypes.INDEX)
+                    if (tableobject.m_objTableType != DatabaseTable.DatabaseTableTypes.JOURNAL)
                     {
                         tableobject = null;
                     }
                 }
             }
             m_objManager.GetRecordsFromPage(tableobject, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath,m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo + 1);
-            if(m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.TABLE)
+            if(m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
             {
                 m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = (ulong)m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo * (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
                 if(m_CurrentTablePageList.Contains(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo))
@@ -129,7 +129,7 @@ namespace SQLiteForensicExplorer
                     }
                     else
                     {
-                        if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.INDEX)
+                        if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                         {
                             if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset == 0)
                             {
@@ -152,7 +152,7 @@ namespace SQLiteForensicExplorer
                             
                             m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset += (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
                         }
-                        if(m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.INDEX)
+                        if(m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                         {
                             if(prevoffset >= (ulong)((long)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBSize - m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize - 4L))
                             {
@@ -189,16 +189,16 @@ namespace SQLiteForensicExplorer
                                 table = m_objManager.getTableObjectFromPageNo(pageno, dataset);
                                 if (table != null)
                                 {
-                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.TABLE)
+                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
                                     {
-                                        if (table.m_objTableType != DatabaseTable.DatabaseTableTypes.TABLE)
+                                        if (table.m_objTableType != DatabaseTable.DatabaseTableTypes.SQLITE)
                                         {
                                             table = null;
                                         }
                                     }
                                     else
                                     {
-                                        if (table.m_objTableType != DatabaseTable.DatabaseTableTypes.INDEX)
+                                        if (table.m_objTableType != DatabaseTable.DatabaseTableTypes.JOURNAL)
                                         {
                                             table = null;
                                         }

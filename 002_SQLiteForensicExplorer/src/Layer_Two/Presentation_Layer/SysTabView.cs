@@ -8,7 +8,7 @@ using System.Media;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using FileCommon;
+using Forensic.FileCommon;
 using FileItems;
 using HexViewer;
 using Logger;

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using SQLiteForensicExplorer.Common;
 using Forensic.StorageFramework;
-using FilesProcessing;
 using System.Windows.Forms;
 using System.IO;
 using SQLiteForensicExplorer.View;
-using FileCommon;
+using Forensic.FileCommon;
 using Forensic;
 using System.Data;
 

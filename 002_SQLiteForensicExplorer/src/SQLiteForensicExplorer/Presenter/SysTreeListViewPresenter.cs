@@ -175,7 +175,7 @@ namespace SQLiteForensicExplorer.Presenter
                                 l_RecordList = (Record)dr["RecordItem_Object"];
                                 break;
                         }
-                        if (l_RecordList.m_RecordType == RECORD_TYPE.NOTDELETE)
+                        if (l_RecordList.m_RecordType == RECORD_TYPE.DELETED)
                         {
                             l_nodeRecord.Text = l_RecordList.m_ColumnList[0].m_strColumnValue;
                             for (int index = 1; index < l_RecordList.m_ColumnList.Length; index++)
@@ -199,13 +199,13 @@ namespace SQLiteForensicExplorer.Presenter
                             l_objRecordInfo.RecordEndOffset = l_RecordList.m_iRecordEndOffset;
                             l_objRecordInfo.RecordType = l_RecordList.m_RecordType;
                             l_objRecordInfo.RecordObject = l_RecordList;
-                            if (l_RecordList.m_objDatabaseRecordTypes == DatabaseRecordTypes.Table)
+                            if (l_RecordList.m_objDatabaseRecordTypes == DatabaseRecordTypes.SQLITE)
                             {
-                                l_objRecordInfo.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.Table;
+                                l_objRecordInfo.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.SQLITE;
                             }
                             else
                             {
-                                l_objRecordInfo.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.Index;
+                                l_objRecordInfo.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.JOURNAL;
                             }
                             l_nodeRecord.Tag = l_objRecordInfo;
                             p_TableNode.Nodes.Add(l_nodeRecord);

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using HexViewer;
 using SQLiteReader;
-using FileCommon;
+using Forensic.FileCommon;
 using FileItems;
 using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.Presenter;
@@ -113,7 +113,7 @@ namespace SQLiteForensicExplorer
                 }
                 else
                 {
-                    if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.WAL)
+                    if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                     {
                         if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset != 516 && m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset != 0)//while dealing with wal journal file.
                         {
@@ -170,16 +170,16 @@ namespace SQLiteForensicExplorer
                                 objTable = m_objManager.getTableObjectFromPageNo(iPageNo, objTables);
                                 if (objTable != null)
                                 {
-                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.Master)
+                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
                                     {
-                                        if (objTable.m_objTableType != DatabaseTable.DatabaseTableTypes.Master)
+                                        if (objTable.m_objTableType != DatabaseTable.DatabaseTableTypes.SQLITE)
                                         {
                                             objTable = null;
                                         }
                                     }
                                     else
                                     {
-                                        if (objTable.m_objTableType != DatabaseTable.DatabaseTableTypes.WAL)
+                                        if (objTable.m_objTableType != DatabaseTable.DatabaseTableTypes.JOURNAL)
                                         {
                                             objTable = null;
                                         }
@@ -278,7 +278,7 @@ namespace SQLiteForensicExplorer
                 }
                 else
                 {
-                    if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.WAL)
+                    if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                     {
                         if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset == 0)
                         {
@@ -294,7 +294,7 @@ namespace SQLiteForensicExplorer
                     {
                         offset = m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset + (UInt64)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
                     }
-                    if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.WAL)
+                    if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                     {
                         if ((long)offset == (long)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBSize - m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize - 4)
                         {
@@ -340,16 +340,16 @@ namespace SQLiteForensicExplorer
                                 objTable = m_objManager.getTableObjectFromPageNo(iPageNo, objTables);
                                 if (objTable != null)
                                 {
-                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.Master)
+                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
                                     {
-                                        if (objTable.m_objTableType != DatabaseTable.DatabaseTableTypes.Master)
+                                        if (objTable.m_objTableType != DatabaseTable.DatabaseTableTypes.SQLITE)
                                         {
                                             objTable = null;
                                         }
                                     }
                                     else
                                     {
-                                        if (objTable.m_objTableType != DatabaseTable.DatabaseTableTypes.WAL)
+                                        if (objTable.m_objTableType != DatabaseTable.DatabaseTableTypes.JOURNAL)
                                         {
                                             objTable = null;
                                         }

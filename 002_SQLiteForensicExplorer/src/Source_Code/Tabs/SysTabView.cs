@@ -11,7 +11,7 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 
-using FileCommon;
+using Forensic.FileCommon;
 
 using FileItems;
 

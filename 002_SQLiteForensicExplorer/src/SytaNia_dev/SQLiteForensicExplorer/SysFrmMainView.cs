@@ -1598,7 +1598,7 @@ namespace SQLiteForensicExplorer
 
                         string strTableName;
 
-                        if (objRecord.m_objDatabaseRecordTypes == DatabaseRecordTypes.SqliteMaster)
+                        if (objRecord.m_objDatabaseRecordTypes == DatabaseRecordTypes.SQLITE)
                         {
                             strTableName = m_objManager.RemoveInvalidCharsFromFileName(objRecord.m_strTableName);
 

@@ -57,7 +57,7 @@ namespace SQLiteForensicExplorer
                             case SQLiteForensicExplorer.Common.Enumerators.NodeTypes.TABLENODE:
                                 {
 
-                                    dicRecords = GetSpecifiedRecords(strTableID, objIDInfo, RECORD_TYPE.NORMAL);
+                                    dicRecords = GetSpecifiedRecords(strTableID, objIDInfo, RECORD_TYPE.ACTIVE);
 
                                     if (dicRecords.Count == 0)
                                     {
@@ -67,7 +67,7 @@ namespace SQLiteForensicExplorer
                                         SQLiteForensicExplorer.Common.ReadHexThreadParams objReadThreadParams = new SQLiteForensicExplorer.Common.ReadHexThreadParams();
                                         objReadThreadParams.m_objIDInfo = objIDInfo;
                                         objReadThreadParams.objPageNextInfo = objPageNextInfo;
-                                        objReadThreadParams.m_enumRecordType = RECORD_TYPE.NORMAL;
+                                        objReadThreadParams.m_enumRecordType = RECORD_TYPE.ACTIVE;
                                         objReadThreadParams.m_strTableID = strTableID;
                                         m_objSysWaitProgressView = new SQLiteForensicExplorer.View.SysWaitProgressView(m_objViewDTO, m_objNavigator, m_objManager);
                                         m_objSysWaitProgressView.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
@@ -76,7 +76,7 @@ namespace SQLiteForensicExplorer
 
                                         objWorkerForReadprevData.RunWorkerAsync(objReadThreadParams);
                                         m_objSysWaitProgressView.ShowDialog();
-                                        dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.NORMAL);
+                                        dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.ACTIVE);
 
                                         bool bPreviousrecord = false;
                                         int iPageno = 0;
@@ -105,7 +105,7 @@ namespace SQLiteForensicExplorer
                                                 break;
                                             }
                                             ulong Offset;
-                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.NORMAL)
+                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.SQLITE)
                                             {
                                                 Offset = (ulong)(iPageno * m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize);
                                             }
@@ -152,7 +152,7 @@ namespace SQLiteForensicExplorer
                             case SQLiteForensicExplorer.Common.Enumerators.NodeTypes.JOURNAL:
                                 {
 
-                                    dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.NORMAL);
+                                    dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.ACTIVE);
                             if (dicRecords.Count == 0)
                             {
                                 PageNextInfo objPageNextInfo = new PageNextInfo();
@@ -161,7 +161,7 @@ namespace SQLiteForensicExplorer
                                 SQLiteForensicExplorer.Common.ReadHexThreadParams objReadThreadParams = new SQLiteForensicExplorer.Common.ReadHexThreadParams();
                                 objReadThreadParams.m_objIDInfo = objIDInfo;
                                 objReadThreadParams.objPageNextInfo = objPageNextInfo;
-                                objReadThreadParams.m_enumRecordType = RECORD_TYPE.NORMAL;
+                                objReadThreadParams.m_enumRecordType = RECORD_TYPE.ACTIVE;
                                 m_objSysWaitProgressView = new SQLiteForensicExplorer.View.SysWaitProgressView(m_objViewDTO, m_objNavigator, m_objManager);
                                 m_objSysWaitProgressView.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
                                 m_objSysWaitProgressView.lblHeader.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
@@ -169,7 +169,7 @@ namespace SQLiteForensicExplorer
                                 objWorkerForReadprevData.RunWorkerAsync(objReadThreadParams);
                                 m_objSysWaitProgressView.ShowDialog();
 
-                                dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.NORMAL);
+                                dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.ACTIVE);
                                 bool bPreviousrecord = false;
                                 int iPageno = 0;
                                 if (dicRecords.Count == 0)
@@ -199,7 +199,7 @@ namespace SQLiteForensicExplorer
                                 {
                                     foreach (ULONG ulong_Key in dicRecords.Keys)
                                     {
-                                        if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.NORMAL)
+                                        if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.SQLITE)
                                         {
                                             iPageno = (int)((ulong_Key) / (ULONG)iPageSize);
                                             break;
@@ -212,7 +212,7 @@ namespace SQLiteForensicExplorer
 
                                     }
                                     ulong Offset;
-                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.NORMAL)
+                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.SQLITE)
                                     {
                                         Offset = (ulong)(iPageno * iPageSize);
 
@@ -287,7 +287,7 @@ namespace SQLiteForensicExplorer
                                     m_DeletedRecordPos = 0;
                                     dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.SECURRED);
                                     if (dicRecords.Count == 0)
-                                        dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.NORMAL);
+                                        dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.ACTIVE);
                                     bPreviousrecord = true;
                                 }
                                 else
@@ -307,7 +307,7 @@ namespace SQLiteForensicExplorer
                                         break;
                                     }
                                     ulong Offset;
-                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.NORMAL)
+                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.SQLITE)
                                     {
                                         Offset = (ulong)(iPageno * iPageSize);
 
@@ -385,7 +385,7 @@ namespace SQLiteForensicExplorer
                                 if (dicRecords.Count == 0)
                                 {
                                     m_DeletedRecordPos = 0;
-                                    dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.NORMAL);
+                                    dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.ACTIVE);
                                     if (dicRecords.Count == 0)
                                         dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.SECURRED);
                                     bPreviousrecord = true;
@@ -480,7 +480,7 @@ namespace SQLiteForensicExplorer
                                 if (dicRecords.Count == 0)
                                 {
                                     m_SecuredRecordPos = 0;
-                                    dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.NORMAL);
+                                    dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.ACTIVE);
                                     if (dicRecords.Count == 0)
                                         dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.DELETED);
                                     bPreviousrecord = true;
@@ -500,7 +500,7 @@ namespace SQLiteForensicExplorer
                                         break;
                                     }
                                     ulong Offset;
-                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.NORMAL)
+                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.SQLITE)
                                     {
                                         Offset = (ulong)(iPageno * iPageSize);
                                     }
@@ -574,7 +574,7 @@ namespace SQLiteForensicExplorer
                                         if (dicRecords.Count == 0)
                                         {
                                             m_SecuredRecordPos = 0;
-                                            dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.NORMAL);
+                                            dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.ACTIVE);
                                             if (dicRecords.Count == 0)
                                                 dicRecords = GetSpecifiedRecords(null, objIDInfo, RECORD_TYPE.DELETED);
                                             bPreviousrecord = true;

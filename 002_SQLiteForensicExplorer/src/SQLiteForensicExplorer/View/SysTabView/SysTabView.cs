@@ -64,14 +64,14 @@ namespace SQLiteForensicExplorer
                         {
                             if (!(text2 == "SECURRED"))
                             {
-                                if (text2 == "NORMAL")
+                                if (text2 == "ACTIVE")
                                 {
                                     num5++;
                                     if (num5 == m_objNormalColorList.Count)
                                     {
                                         num5 = 0;
                                     }
-                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType.Equals(DatabaseTable.DatabaseTableTypes.WITHOUTROWID_TABLE))
+                                    if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType.Equals(DatabaseTable.DatabaseTableTypes.JOURNAL))
                                     {
                                         num8 -= 516uL;
                                         num9 -= 516uL;
@@ -90,7 +90,7 @@ namespace SQLiteForensicExplorer
                                 {
                                     num7 = 0;
                                 }
-                                if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType.Equals(DatabaseTable.DatabaseTableTypes.WITHOUTROWID_TABLE))
+                                if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType.Equals(DatabaseTable.DatabaseTableTypes.JOURNAL))
                                 {
                                     num8 -= 516uL;
                                     num9 -= 516uL;
@@ -109,7 +109,7 @@ namespace SQLiteForensicExplorer
                             {
                                 num6 = 0;
                             }
-                            if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType.Equals(DatabaseTable.DatabaseTableTypes.WITHOUTROWID_TABLE))
+                            if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType.Equals(DatabaseTable.DatabaseTableTypes.JOURNAL))
                             {
                                 num8 -= 516uL;
                                 num9 -= 516uL;
@@ -339,7 +339,7 @@ namespace SQLiteForensicExplorer
                     m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iUnAllocatedStartOffset = (int)pageUnAllocatedStartOffset;
                     m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iUnAllocatedEndOffset = (int)pageUnAllocatedEndOffset;
                     PageNaviagatorHexView_OnLoadFirstPageView(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo);
-                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.NORMAL_TABLE)
+                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
                     {
                         num = pageUnAllocatedStartOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
                         num2 = pageUnAllocatedEndOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
@@ -348,7 +348,7 @@ namespace SQLiteForensicExplorer
                             num2 = pageUnAllocatedEndOffset - pageUnAllocatedStartOffset;
                         }
                     }
-                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.WITHOUTROWID_TABLE)
+                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                     {
                         num = (pageUnAllocatedStartOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
                         num2 = (pageUnAllocatedEndOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
@@ -423,7 +423,7 @@ namespace SQLiteForensicExplorer
                     }
                     if (unallocatedParams.m_strIteratorType.Equals("Next"))
                     {
-                        if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.NORMAL_TABLE)
+                        if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
                         {
                             int num = (int)m_CurrentTablePageList[m_CurrentTablePageList.Count - 1];
                             if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo == num - 1)
@@ -435,7 +435,7 @@ namespace SQLiteForensicExplorer
                             int tableDataPageNo = getTableDataPageNo(++m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex);
                             m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo = tableDataPageNo - 1;
                         }
-                        if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.WITHOUTROWID_TABLE)
+                        if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                         {
                             EnabledNextRecordButton(p_Flag: false);
                             EnabledPreviousRecordButton(p_Flag: true);
@@ -502,7 +502,7 @@ namespace SQLiteForensicExplorer
                     recordHighlightInfo = new RecordHighlightInfo();
                     ulong num2;
                     ulong num3;
-                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.WITHOUTROWID_TABLE)
+                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                     {
                         num2 = (pageUnAllocatedStartOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
                         num3 = (pageUnAllocatedEndOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;

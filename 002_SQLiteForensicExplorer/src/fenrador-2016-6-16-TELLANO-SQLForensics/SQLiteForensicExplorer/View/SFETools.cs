@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using CommonUtility;
-using FileCommon.FileExtractors;
-using LocalLib.DataModel;
 using Logger;
-using binSearchTypes = FileCommon.FileExtractors.BinarySearchFileExtractor.BinearySearchFileType;
-using ExtractorItems = System.Collections.Generic.List<FileCommon.FileExtractors.FileExtractor.ExtractorItem>;
 
 namespace SQLiteForensicExplorer.View
 {

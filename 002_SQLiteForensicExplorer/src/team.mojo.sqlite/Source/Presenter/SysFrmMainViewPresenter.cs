@@ -372,7 +372,7 @@ namespace SQLiteForensicExplorer.Presenter
                     }
                     if (m_objViewDTO.m_objExportViewDTO.IsDeletedRecordsExport)
                     {
-                        Export(resultList, FileItems.RECORD_TYPE.CARVED);
+                        Export(resultList, FileItems.RECORD_TYPE.DELETEDRECORD);
                     }
                     if (m_objViewDTO.m_objExportViewDTO.IsActiveRecordsExport == false && m_objViewDTO.m_objExportViewDTO.IsDeletedRecordsExport && m_objViewDTO.m_objExportViewDTO.IsAllMedia)
                     {
@@ -383,13 +383,13 @@ namespace SQLiteForensicExplorer.Presenter
                     if (m_objViewDTO.m_objExportViewDTO.IsDeletedRecordsExport == false && m_objViewDTO.m_objExportViewDTO.IsActiveRecordsExport && m_objViewDTO.m_objExportViewDTO.IsAllMedia)
                     {
                         m_objManager.setMediaFlag(true);
-                        Export(resultList, FileItems.RECORD_TYPE.CARVED);
+                        Export(resultList, FileItems.RECORD_TYPE.DELETEDRECORD);
                         m_objManager.setMediaFlag(false);
                     }
                     if (m_objViewDTO.m_objExportViewDTO.IsActiveRecordsExport == false && m_objViewDTO.m_objExportViewDTO.IsDeletedRecordsExport == false && m_objViewDTO.m_objExportViewDTO.IsAllMedia)
                     {
                         m_objManager.setMediaFlag(true);
-                        Export(resultList, FileItems.RECORD_TYPE.ALL);
+                        Export(resultList, FileItems.RECORD_TYPE.ALLRECORD);
                         m_objManager.setMediaFlag(false);
                     }
                     count++;
@@ -425,7 +425,7 @@ namespace SQLiteForensicExplorer.Presenter
             {
                 l_strTableName = ((FileItems.Table)p_objNodeInfo.objTable).m_strTableName;
                 
-                if (p_objNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.SQLITE_DB)
+                if (p_objNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
                 {
                     l_strPath = Path.GetFileNameWithoutExtension(p_objNodeInfo.m_strFilePath);
                 }
@@ -452,7 +452,7 @@ namespace SQLiteForensicExplorer.Presenter
                         }
                     }
                 }
-                if (p_RecordType == RECORD_TYPE.CARVED && !m_objManager.IsOnlyMediaFlag)
+                if (p_RecordType == RECORD_TYPE.DELETEDRECORD && !m_objManager.IsOnlyMediaFlag)
                 {
                     l_strDestPath = l_strDestPath + "\\" + "Deleted";
                     if (!Directory.Exists(l_strDestPath))

@@ -37,7 +37,7 @@ namespace SQLiteForensicExplorer
                 statusInfo = NodeStatusInfo.NodeStatusInfoInstance.GetNodeStatusInfo(this.m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeId);
                 this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo = statusInfo.m_objHexViewDTO;
                 ulong prevOffset;
-                if (this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset == 0UL && this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.SystemTable)
+                if (this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset == 0UL && this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                 {
                     prevOffset = 516UL;
                     this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = prevOffset;
@@ -79,7 +79,7 @@ namespace SQLiteForensicExplorer
                         this.hexView1.sysHexViewer1.RemoveHighlightPosition();
                         if (this.m_CurrentTablePageList != null && this.m_CurrentTablePageList.Count > 0)
                         {
-                            if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.NonSystemTable)
+                            if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                             {
                                 startOffset = (ulong)(((long)Convert.ToInt64(this.m_CurrentTablePageList[this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex])) - 1L) * (ulong)dbPageSize;
                                 this.m_objViewDTO.m_objSysPageNavigatorViewDTO.m_strTotalPages = this.m_CurrentTablePageList.Count.ToString();
@@ -128,8 +128,8 @@ namespace SQLiteForensicExplorer
                         break;
                     case Enumerators.NodeTypes.DATABASENODE:
                         this.hexView1.sysHexViewer1.RemoveHighlightPosition();
-                        this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iNoOfPages = Convert.ToInt32(statusInfo.m_objDataBaseInfo.m_num_of_pages);
-                        this.m_objViewDTO.m_objSysPageNavigatorViewDTO.m_strTotalPages = statusInfo.m_objDataBaseInfo.m_num_of_pages;
+                        this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iNoOfPages = Convert.ToInt32(statusInfo.m_objDataBaseInfo.No_Of_Pages);
+                        this.m_objViewDTO.m_objSysPageNavigatorViewDTO.m_strTotalPages = statusInfo.m_objDataBaseInfo.No_Of_Pages;
                         this.hexView1.sysHexViewer1.HexViewOfNode((long)this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset, dbPageSize, STREAM_POSITION.POSITION_CURRENT, strFileName);
                         this.hexView1.propertyGrid1.SelectedObject = (object)this.m_objPageInfo;
                         this.hexView1.propertyGrid1.Update();
@@ -141,7 +141,7 @@ namespace SQLiteForensicExplorer
                                 break;
                             case Enumerators.StorageMode.ReaderBase:
                                 int pageNo = (int)(this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset / (ulong)dbPageSize) + 1;
-                                if (pageNo == 1 && this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.NonSystemTable)
+                                if (pageNo == 1 && this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                                 {
                                     this.m_objManager.ClearRecordInfoPropertyTable();
                                     this.m_objManager.SetPageNoIntoNavigator(this.m_objPageInfo.PAGE_N0);
@@ -152,18 +152,18 @@ namespace SQLiteForensicExplorer
                                 viewLoadThreadParams.m_iPageNo = pageNo;
                                 if (viewLoadThreadParams.m_objDatabaseTable == null)
                                 {
-                                    if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.NonSystemTable)
+                                    if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                                     {
                                         DataSet tables = this.m_objManager.GetTables(this.m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeId);
                                         viewLoadThreadParams.m_objDatabaseTable = this.m_objManager.getTableObjectFromPageNo(viewLoadThreadParams.m_iPageNo, tables);
                                         if (viewLoadThreadParams.m_objDatabaseTable != null)
                                         {
-                                            if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.NonSystemTable)
+                                            if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                                             {
-                                                if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.NonSystemTable)
+                                                if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                                                     viewLoadThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
                                             }
-                                            else if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.SystemTable)
+                                            else if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 viewLoadThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
                                         }
                                     }
@@ -173,12 +173,12 @@ namespace SQLiteForensicExplorer
                                         viewLoadThreadParams.m_objDatabaseTable = this.m_objManager.getTableObjectFromPageNo(viewLoadThreadParams.m_iPageNo, tables);
                                         if (viewLoadThreadParams.m_objDatabaseTable != null)
                                         {
-                                            if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.NonSystemTable)
+                                            if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                                             {
-                                                if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.NonSystemTable)
+                                                if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                                                     viewLoadThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
                                             }
-                                            else if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.SystemTable)
+                                            else if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 viewLoadThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
                                         }
                                     }
@@ -198,7 +198,7 @@ namespace SQLiteForensicExplorer
                         this.hexView1.sysHexViewer1.HexViewOfNode((long)this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset, dbPageSize, STREAM_POSITION.POSITION_CURRENT, strFileName);
                         this.hexView1.propertyGrid1.SelectedObject = (object)this.m_objPageInfo;
                         this.hexView1.propertyGrid1.Update();
-                        this.m_objViewDTO.m_objSysPageNavigatorViewDTO.m_strTotalPages = statusInfo.m_objDataBaseInfo.m_num_of_pages;
+                        this.m_objViewDTO.m_objSysPageNavigatorViewDTO.m_strTotalPages = statusInfo.m_objDataBaseInfo.No_Of_Pages;
                         switch (storageModeEnum)
                         {
                             case Enumerators.StorageMode.ReaderBase:
@@ -212,12 +212,12 @@ namespace SQLiteForensicExplorer
                                     journalThreadParams.m_objDatabaseTable = this.m_objManager.getTableObjectFromPageNo(journalThreadParams.m_iPageNo, journalTables);
                                     if (journalThreadParams.m_objDatabaseTable != null)
                                     {
-                                        if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.NonSystemTable)
+                                        if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                                         {
-                                            if (journalThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.NonSystemTable)
+                                            if (journalThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                                                 journalThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
                                         }
-                                        else if (journalThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.SystemTable)
+                                        else if (journalThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                             journalThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
                                     }
                                 }

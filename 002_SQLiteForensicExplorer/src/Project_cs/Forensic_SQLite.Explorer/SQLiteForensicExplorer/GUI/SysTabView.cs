@@ -93,7 +93,7 @@ namespace SQLiteForensicExplorer
                     else
                     {
 
-                        if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.CONTROLDATABASE)
+                        if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                         {
                             if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset != 516UL && m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset != 0)
                             {
@@ -156,16 +156,16 @@ namespace SQLiteForensicExplorer
 
                                         if (l_objCur_Table != null)
                                         {
-                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.MAINDATABASE)
+                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
                                             {
 
-                                                if (l_objCur_Table.m_objTableType != DatabaseTable.DatabaseTableTypes.MAINDATABASE)
+                                                if (l_objCur_Table.m_objTableType != DatabaseTable.DatabaseTableTypes.SQLITE)
                                                     l_objCur_Table = null;
 
                                             }
                                             else
                                             {
-                                                if (l_objCur_Table.m_objTableType != DatabaseTable.DatabaseTableTypes.CONTROLDATABASE)
+                                                if (l_objCur_Table.m_objTableType != DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                     l_objCur_Table = null;
                                             }
                                         }
@@ -212,7 +212,7 @@ namespace SQLiteForensicExplorer
                             {
                                 int l_iFirstPage = (int)m_CurrentTablePageList[0];
 
-                                if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.CONTROLDATABASE)
+                                if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                                 {
                                     l_iFirstPageView = (ulong)(m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize * (l_iFirstPage-1)) + 516UL;
                                 }
@@ -225,7 +225,7 @@ namespace SQLiteForensicExplorer
                             }
                             else
                             {
-                                if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.CONTROLDATABASE)
+                                if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                                 {
                                     l_iFirstPageView = 516UL;
                                 }
@@ -272,7 +272,7 @@ namespace SQLiteForensicExplorer
 
                             if (m_objViewDTO.m_objSysTreeViewDTO.m_NodeType == Enumerators.NodeTypes.TABLENODE)
                             {
-                                if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.CONTROLDATABASE)
+                                if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                                 {
                                     return;
                                 }
@@ -283,7 +283,7 @@ namespace SQLiteForensicExplorer
                             }
                             else
                             {
-                                if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.CONTROLDATABASE)
+                                if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                                 {
                                     l_iFirstPageView = m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBSize - (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize - 4UL;
                                 }
@@ -369,16 +369,16 @@ namespace SQLiteForensicExplorer
                                     l_objCur_Table = m_objManager.getTableObjectFromPageNo(l_iPageNo, l_objAllTables);
                                     if (l_objCur_Table != null)
                                     {
-                                        if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.MAINDATABASE)
+                                        if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
                                         {
 
-                                            if (l_objCur_Table.m_objTableType != DatabaseTable.DatabaseTableTypes.MAINDATABASE)
+                                            if (l_objCur_Table.m_objTableType != DatabaseTable.DatabaseTableTypes.SQLITE)
                                                 l_objCur_Table = null;
 
                                         }
                                         else
                                         {
-                                            if (l_objCur_Table.m_objTableType != DatabaseTable.DatabaseTableTypes.CONTROLDATABASE)
+                                            if (l_objCur_Table.m_objTableType != DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 l_objCur_Table = null;
                                         }
 
@@ -640,7 +640,7 @@ namespace SQLiteForensicExplorer
                         PageNaviagatorHexView_OnLoadFirstPageView(l_iPage);
                     }
 
-                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.CONTROLDATABASE)
+                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                     {
                         hexView1.sysHexViewer1.SelectRecordPosition((long)((l_objElement.Key - 516UL) %
                             (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize), 1);
@@ -756,7 +756,7 @@ namespace SQLiteForensicExplorer
 
 
 
-                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.CONTROLDATABASE)
+                    if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                     {
                         hexView1.sysHexViewer1.SelectRecordPosition((long)((l_objElement.Key - 516UL) %
                             (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize), 1);

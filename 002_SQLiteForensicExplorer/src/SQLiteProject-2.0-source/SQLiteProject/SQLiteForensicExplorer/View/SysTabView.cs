@@ -14,7 +14,7 @@ using Common = SQLiteForensicExplorer.Common;
 
 using Logger;
 using HexViewer;
-using FileCommon;
+using Forensic.FileCommon;
 using FileItems;
 
 using Resource = System.Resources.ResourceManager;
@@ -24,7 +24,6 @@ using SQLiteForensicExplorer.View;
 
 using DevComponents.DotNetBar.SuperGrid;
 using SQLiteReader;
-using IDataBaseFile;
 using SQLiteForensicExplorer.Common;
 using System.Linq;
 using System.Reflection;
@@ -75,7 +74,7 @@ namespace SQLiteForensicExplorer
 
                                 case Common.Enumerators.NodeTypes.DATABASENODE:
 
-                                    objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                    objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
                                     if (objRecordInfos.Count == 0)
                                     {
 
@@ -87,7 +86,7 @@ namespace SQLiteForensicExplorer
 
                                         objReadHexThreadParams.m_objIDInfo = objIDInfo;
                                         objReadHexThreadParams.objPageNextInfo = objPageNextInfo;
-                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.NORMAL;
+                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.ACTIVE;
 
                                         m_objSysWaitProgressView = new View.SysWaitProgressView(m_objViewDTO, m_objNavigator, m_objManager);
 
@@ -98,7 +97,7 @@ namespace SQLiteForensicExplorer
 
                                         m_objSysWaitProgressView.ShowDialog();
 
-                                        objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                        objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
                                         System.Boolean blnIsFromDArray = false;
 
@@ -139,7 +138,7 @@ namespace SQLiteForensicExplorer
 
                                             System.UInt64 ulngSeekPosition = 0;
 
-                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.ShadowDatabase)
+                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
@@ -188,7 +187,7 @@ namespace SQLiteForensicExplorer
 
                                 case Common.Enumerators.NodeTypes.TABLENODE:
 
-                                    objRecordInfos = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                    objRecordInfos = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
                                     if (objRecordInfos.Count == 0)
                                     {
@@ -201,7 +200,7 @@ namespace SQLiteForensicExplorer
 
                                         objReadHexThreadParams.m_objIDInfo = objIDInfo;
                                         objReadHexThreadParams.objPageNextInfo = objPageNextInfo;
-                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.NORMAL;
+                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.ACTIVE;
                                         objReadHexThreadParams.m_strTableID = strTableID;
 
                                         m_objSysWaitProgressView = new View.SysWaitProgressView(m_objViewDTO, m_objNavigator, m_objManager);
@@ -213,7 +212,7 @@ namespace SQLiteForensicExplorer
 
                                         m_objSysWaitProgressView.ShowDialog();
 
-                                        objRecordInfos = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                        objRecordInfos = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
 
 
@@ -255,7 +254,7 @@ namespace SQLiteForensicExplorer
                                             UInt64 ulngSeekPosition = 0;
 
 
-                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.ShadowDatabase)
+                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize - (516 - ((intShowPageNo * 4) * 2)));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize);
@@ -304,7 +303,7 @@ namespace SQLiteForensicExplorer
 
                                 case Common.Enumerators.NodeTypes.JOURNAL:
 
-                                    objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                    objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
                                     if (objRecordInfos.Count == 0)
                                     {
@@ -317,7 +316,7 @@ namespace SQLiteForensicExplorer
 
                                         objReadHexThreadParams.m_objIDInfo = objIDInfo;
                                         objReadHexThreadParams.objPageNextInfo = objPageNextInfo;
-                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.NORMAL;
+                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.ACTIVE;
 
                                         m_objSysWaitProgressView = new View.SysWaitProgressView(m_objViewDTO, m_objNavigator, m_objManager);
 
@@ -328,7 +327,7 @@ namespace SQLiteForensicExplorer
 
                                         m_objSysWaitProgressView.ShowDialog();
 
-                                        objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                        objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
                                         System.Boolean blnIsFromDArray = false;
 
@@ -369,7 +368,7 @@ namespace SQLiteForensicExplorer
 
                                             System.UInt64 ulngSeekPosition = 0;
 
-                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.ShadowDatabase)
+                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
@@ -457,7 +456,7 @@ namespace SQLiteForensicExplorer
                                         if (objRecordInfos.Count == 0)
                                         {
 
-                                            objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                            objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
                                             if (objRecordInfos.Count == 0)
                                                 objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.UNALLOCATED);
@@ -490,7 +489,7 @@ namespace SQLiteForensicExplorer
 
                                             System.UInt64 ulngSeekPosition = 0;
 
-                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.ShadowDatabase)
+                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
@@ -600,7 +599,7 @@ namespace SQLiteForensicExplorer
 
                                             System.UInt64 ulngSeekPosition = 0;
 
-                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.ShadowDatabase)
+                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
@@ -684,7 +683,7 @@ namespace SQLiteForensicExplorer
                                         if (objRecordInfos.Count == 0)
                                         {
 
-                                            objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                            objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
                                             if (objRecordInfos.Count == 0)
                                                 objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.UNALLOCATED);
@@ -717,7 +716,7 @@ namespace SQLiteForensicExplorer
 
                                             System.UInt64 ulngSeekPosition = 0;
 
-                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.ShadowDatabase)
+                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
@@ -812,7 +811,7 @@ namespace SQLiteForensicExplorer
                                         if (objRecordInfos.Count == 0)
                                         {
 
-                                            objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                            objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
                                             if (objRecordInfos.Count == 0)
                                                 objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.DELETED);
@@ -845,7 +844,7 @@ namespace SQLiteForensicExplorer
 
                                             System.UInt64 ulngSeekPosition = 0;
 
-                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.ShadowDatabase)
+                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
@@ -932,7 +931,7 @@ namespace SQLiteForensicExplorer
                                         if (objRecordInfos.Count == 0)
                                         {
 
-                                            objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                            objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
                                             if (objRecordInfos.Count == 0)
                                             {
@@ -965,7 +964,7 @@ namespace SQLiteForensicExplorer
                                             UInt64 ulngSeekPosition = 0;
 
 
-                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.ShadowDatabase)
+                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize - (516 - ((intShowPageNo * 4) * 2)));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize);
@@ -1048,7 +1047,7 @@ namespace SQLiteForensicExplorer
                                         if (objRecordInfos.Count == 0)
                                         {
 
-                                            objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.NORMAL);
+                                            objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
                                             if (objRecordInfos.Count == 0)
                                                 objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.DELETED);
@@ -1081,7 +1080,7 @@ namespace SQLiteForensicExplorer
 
                                             System.UInt64 ulngSeekPosition = 0;
 
-                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.ShadowDatabase)
+                                            if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
