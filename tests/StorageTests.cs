@@ -43,7 +43,7 @@ namespace Tests
             objStorage.Create_DataBase_Tables(strReader, DatabaseType.READER_DB, false);
             objStorage.AddRecordsToTransaction(strCase, TableType.SourceFilesInfo, new SourceFilesValue { MD5Value = "abc", SourceFileDBPath = strReader, SrcFileName = "a.db", CaseID = "c1" });
             objStorage.AddRecord("abc", TableType.TableInfo, new TableValue { m_TableID = "t1", m_Table_Name = "users", m_Table_Type = "Table", m_Table_Object = new byte[] { 1 } });
-            string[][] arrRecords = { new[] { "r1", "t1", "NORMAL" }, new[] { "r2", "t1", "DELETED" }, new[] { "r3", "t2", "NORMAL" } };
+            string[][] arrRecords = { new[] { "r1", "t1", "ACTIVE" }, new[] { "r2", "t1", "DELETED" }, new[] { "r3", "t2", "ACTIVE" } };
             ulong[] arrOffsets = { 900, 5000, 10000 };
             for (int i = 0; i < arrRecords.Length; i++)
             {
@@ -60,7 +60,7 @@ namespace Tests
             Assert.Equal(strReader, objFile.Rows[0]["SourceFileDBPath"]);
             Assert.Equal("users", objStorage.ReadRecords("abc", TableType.TableInfo, null, Logical_Operator.OR).Tables[0].Rows[0]["Table_Name"]);
 
-            Filter[] arrActiveOfT1 = { new Filter("Table_ID", "t1"), new Filter("RecordItem_Type", RECORD_TYPE.NORMAL) };
+            Filter[] arrActiveOfT1 = { new Filter("Table_ID", "t1"), new Filter("RecordItem_Type", RECORD_TYPE.ACTIVE) };
             DataTable objActive = objStorage.ReadRecords("abc", TableType.RecordsInfo, arrActiveOfT1, Logical_Operator.AND).Tables[0];
             Assert.Equal(new object[] { "r1" }, ColumnValues(objActive, "RecordItem_ID"));
             Assert.Equal(new object[] { "r1", "r2", "r3" }, ColumnValues(objStorage.ReadRecords("abc", TableType.RecordsInfo, arrActiveOfT1, Logical_Operator.OR).Tables[0], "RecordItem_ID"));
