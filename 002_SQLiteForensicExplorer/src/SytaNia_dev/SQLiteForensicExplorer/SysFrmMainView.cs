@@ -734,6 +734,10 @@ namespace SQLiteForensicExplorer
         {
             try
             {
+                if (p_objScanCompletedParams == null)
+                {
+                    return;
+                }
                 ScanCompletedParams objScanCompletedParams = (ScanCompletedParams)p_objScanCompletedParams;
                 CreateKeyValue(objScanCompletedParams);
                 m_objManager.UpdateFileId(objScanCompletedParams.m_strSrcFileID);
