@@ -1,6 +1,7 @@
 // Stands in for DevComponents DotNetBar's SuperTabControl, SuperTabItem and SuperTabControlPanel (commercial; no
 // registry serves them), over WinForms' TabControl and TabPage. Tabs lists every item; the control shows as pages only
-// the items whose Visible is true, in Tabs order. Clicking a tab raises that item's Click (as RaiseClick does); every
+// the items whose Visible is true, in Tabs order. Clicking a tab raises that item's Click (as RaiseClick does) once,
+// not again if a SelectedTabChanged handler already raised it during that click; every
 // change of the selected tab raises SelectedTabChanged. An item's content is its AttachedControl, a
 // SuperTabControlPanel docked in the page. TabColor is cosmetic and kept as plain settings.
 using System;
@@ -79,12 +80,21 @@ namespace DevComponents.DotNetBar
             }
         }
 
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            foreach (SuperTabItem objTabItem in Tabs)
+            {
+                objTabItem.m_blClickRaised = false;
+            }
+            base.OnMouseDown(e);
+        }
+
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
             for (int i = 0; i < TabPages.Count; i++)
             {
-                if (e.Button == MouseButtons.Left && GetTabRect(i).Contains(e.Location))
+                if (e.Button == MouseButtons.Left && GetTabRect(i).Contains(e.Location) && !((SuperTabItem)TabPages[i]).m_blClickRaised)
                 {
                     ((SuperTabItem)TabPages[i]).RaiseClick();
                 }
@@ -137,6 +147,7 @@ namespace DevComponents.DotNetBar
     public class SuperTabItem : TabPage
     {
         internal SuperTabControl m_objOwner;
+        internal bool m_blClickRaised;
         private bool m_blVisible = true;
         private Control m_objAttachedControl;
 
@@ -178,6 +189,7 @@ namespace DevComponents.DotNetBar
 
         public void RaiseClick()
         {
+            m_blClickRaised = true;
             OnClick(EventArgs.Empty);
         }
     }
