@@ -122,6 +122,7 @@ namespace Tests
         /// <summary>Makes a SQLite file in the test folder from the SQL given, with secure_delete off.</summary>
         internal static string MakeDatabase(string p_strName, string p_strSql)
         {
+            Directory.CreateDirectory(DataDir);
             string strPath = Path.Combine(DataDir, p_strName);
             using (SqliteConnection objConnection = new SqliteConnection("Data Source=" + strPath + ";Pooling=False"))
             {

@@ -71,7 +71,7 @@ namespace SQLiteForensicExplorer.Presenter
                     l_nodeTable.CheckBoxVisible = true;
 
                     FolderPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\Table.png";
-                    l_nodeTable.Image = Image.FromFile(FolderPath);
+                    l_nodeTable.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(FolderPath)));
                     l_nodeTable.Style = m_objSysTreeListView.elementStyle1;
 
                     l_objTableInfo = new TableRecordInfo();

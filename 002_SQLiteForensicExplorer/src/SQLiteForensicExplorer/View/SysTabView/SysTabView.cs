@@ -157,6 +157,8 @@ namespace SQLiteForensicExplorer
                 m_objManager.OnUpdateTabSelection += m_objManager_OnUpdateTabSelection;
                 m_objManager.OnClearHexData += m_objManager_OnClearHexData;
                 m_objManager.OnUpdateView += m_objManager_OnUpdateView;
+                m_objManager.OnRecordsOffsetForHex += m_objManager_OnRecordsOffsetForHex;
+                m_objManager.OnDeletedRecordSet += m_objManager_OnDeletedRecordSet;
                 m_objManager.OnRecordReadCompleteOrStop += m_objManager_OnRecordReadCompleteOrStop;
                 m_objManager.OnExoprtRecordComplete += m_objManager_OnExoprtRecordComplete;
                 m_objManager.OnSetHexVisibility += m_objManager_OnSetHexVisibility;
