@@ -26,6 +26,11 @@ namespace Tests
         internal static string s_strStartupLog;
         #endregion
 
+        static ProgramDriver()
+        {
+            Directory.CreateDirectory(DataDir);
+        }
+
         /// <summary>The main window, created and shown on first use.</summary>
         internal static SysFrmMainView Form
         {
@@ -34,7 +39,6 @@ namespace Tests
                 if (s_objForm == null)
                 {
                     SQLitePCL.Batteries.Init();
-                    Directory.CreateDirectory(DataDir);
                     File.Delete(LogPath);
                     s_objForm = new SysFrmMainView();
                     s_objForm.Show();
@@ -122,7 +126,6 @@ namespace Tests
         /// <summary>Makes a SQLite file in the test folder from the SQL given, with secure_delete off.</summary>
         internal static string MakeDatabase(string p_strName, string p_strSql)
         {
-            Directory.CreateDirectory(DataDir);
             string strPath = Path.Combine(DataDir, p_strName);
             using (SqliteConnection objConnection = new SqliteConnection("Data Source=" + strPath + ";Pooling=False"))
             {

@@ -17,6 +17,7 @@ namespace SQLiteForensicExplorer.View
         private Manager m_objManager;
         private int m_iNoOfTables;
         private string m_strTablesText = string.Empty;
+        private bool m_blIsScanCompleted;
         #endregion
 
         #region Constructor
@@ -27,6 +28,7 @@ namespace SQLiteForensicExplorer.View
             m_objNavigator = p_objNavigator;
             m_objManager = p_objManager;
             LoadResources();
+            this.Shown += SysScanProgressView_Shown;
         }
         #endregion
 
@@ -149,6 +151,7 @@ namespace SQLiteForensicExplorer.View
                 }
                 else
                 {
+                    m_blIsScanCompleted = true;
                     UnRegisterManagerEvents();
                     this.Close();
                 }
@@ -161,6 +164,17 @@ namespace SQLiteForensicExplorer.View
         #endregion
 
         #region Event Handlers
+        /// <summary>
+        /// A scan that ended before the dialog was shown has already asked it to close.
+        /// </summary>
+        private void SysScanProgressView_Shown(object sender, EventArgs e)
+        {
+            if (m_blIsScanCompleted)
+            {
+                this.Close();
+            }
+        }
+
         private void btnStop_Click(object sender, EventArgs e)
         {
             try

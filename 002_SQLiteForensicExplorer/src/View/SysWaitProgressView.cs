@@ -44,10 +44,22 @@ namespace SQLiteForensicExplorer.View
             m_objViewDTO = p_objViewDTO;
             m_objNavigator = p_objNavigator;
             m_objManager = p_objManager;
+            this.Shown += SysWaitProgressView_Shown;
         }
         #endregion
 
         #region Event Handlers
+        /// <summary>
+        /// A worker that ended before the dialog was shown has already asked it to close.
+        /// </summary>
+        private void SysWaitProgressView_Shown(object sender, EventArgs e)
+        {
+            if (m_blIsStopWorking)
+            {
+                this.Close();
+            }
+        }
+
         private void btnStop_Click(object sender, EventArgs e)
         {
             this.Close();
