@@ -10,6 +10,8 @@ using Forensic.FileCommon;
 using Forensic.FileReader;
 using IDatabaseFile;
 using Microsoft.Data.Sqlite;
+using SQLiteForensicExplorer.Common;
+using SQLiteForensicExplorer.Model;
 using SQLiteReader;
 using Xunit;
 using Record = FileItems.Record;
@@ -178,16 +180,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// Loads SQLiteReader.dll and calls the class that derives from IDatabaseReaderFactory, as ReadingManager does.
+        /// The reader as the program loads it: ReadingManager reads ReaderList.xml and creates the plug-in's factory.
         /// </summary>
         private static IDatabaseReader CreateReader(string p_strPath)
         {
-            string strDll = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ReaderTests).Assembly.CodeBase).LocalPath), "SQLiteReader.dll");
-            Type objFactory = Assembly.LoadFrom(strDll).GetTypes()
-                .First(t => t.IsClass && t.BaseType != null && t.BaseType.Name == "IDatabaseReaderFactory" && t.BaseType.IsAbstract);
-            CreateDatabaseParams objParams = new CreateDatabaseParams { m_strSourcePath = p_strPath, m_strEncoding = EncodingTypes.UTF_8 };
-            return (IDatabaseReader)objFactory.GetMethod("CreateInstance", new[] { typeof(CreateDatabaseParams), typeof(string) })
-                .Invoke(objFactory.GetConstructor(Type.EmptyTypes).Invoke(null), new object[] { objParams, "SQLITE-JOURNAL" });
+            ReadingManager objReadingManager = new ReadingManager();
+            objReadingManager.CreateReaderFile(Enumerators.ReaderType.SQLITE, p_strPath, new FilePropertyParams());
+            return ProgramDriver.Get<IDatabaseReader>(objReadingManager, "m_objReader");
         }
 
         private static List<DatabaseTable> Scan(IDatabaseReader p_objReader, string p_strJournal, out ScanCompletedParams p_objDone, out List<object> p_lstProgress)
