@@ -480,6 +480,7 @@ namespace SQLiteForensicExplorer.Presenter
                     }
                 }
 
+                m_objManager.m_RecordContext = Enumerators.RecordContext.Export;
                 m_objManager.GetRecordsForExport(l_objSQLiteTable, p_objNodeInfo.m_strFilePath,p_RecordType);            
 
 
