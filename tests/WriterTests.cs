@@ -1,10 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using FileItems;
-using Forensic.FileCommon;
-using Forensic.IFileWriter;
+using SQLiteForensicExplorer.Common;
+using SQLiteForensicExplorer.Model;
 using UglyToad.PdfPig;
 using Xunit;
 using Record = FileItems.Record;
@@ -12,7 +11,7 @@ using Record = FileItems.Record;
 namespace Tests
 {
     /// <summary>
-    /// The CSV and PDF writer plug-ins, loaded and driven the way WritingManager drives them.
+    /// The CSV and PDF writer plug-ins, loaded and driven by the program's WritingManager.
     /// </summary>
     public class WriterTests : IDisposable
     {
@@ -32,7 +31,7 @@ namespace Tests
         public void CsvWriterWritesHeaderAndRecordsInOrder()
         {
             string strFile = Path.Combine(m_strDir, "records.csv");
-            Export("CSVFileWriter.dll", "csv", strFile, new[]
+            Export(Enumerators.ExportType.CSV, strFile, new[]
             {
                 MakeRecord("1", "Alice", "Smith, Jane"),
                 MakeRecord("2", "Bob", "say \"hi\""),
@@ -53,7 +52,7 @@ namespace Tests
         {
             string strFile = Path.Combine(m_strDir, "records.pdf");
             Record[] arrRecords = Enumerable.Range(1, 40).Select(i => MakeRecord("row" + i, "name" + i, "note, " + i)).ToArray();
-            Export("PDFWriter.dll", "pdf", strFile, arrRecords);
+            Export(Enumerators.ExportType.PDF, strFile, arrRecords);
 
             string strText;
             using (PdfDocument objPdf = PdfDocument.Open(strFile))
@@ -69,38 +68,19 @@ namespace Tests
         }
 
         /// <summary>
-        /// Finds the writer factory in the plug-in DLL and exports the records as WritingManager does:
-        /// CreateInstance, Initialize, AddItem for each record, Commit(null).
+        /// Exports the records through the program's WritingManager as the Manager drives it: CreateBackupFile loads the
+        /// writer plug-in named in WriterList.xml, then InitializeParames, AddItem for each record, CommitWriter.
         /// </summary>
-        private static void Export(string p_strDllName, string p_strExportType, string p_strFile, Record[] p_arrRecords)
+        private static void Export(Enumerators.ExportType p_ExportType, string p_strFile, Record[] p_arrRecords)
         {
-            Assembly objAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, p_strDllName));
-            Type objFactoryType = objAssembly.GetTypes().Single(t => t.IsClass && t.BaseType == typeof(IFileWriterFactory));
-            IFileWriterFactory objFactory = (IFileWriterFactory)Activator.CreateInstance(objFactoryType);
-
-            CreateWriterParams objCreateParams = new CreateWriterParams();
-            objCreateParams.objMode = Mode.CREATE;
-            objCreateParams.p_strPath = p_strFile;
-            if (p_strExportType == "csv")
-            {
-                objCreateParams.CSVSettings = new CSVSettings();
-                objCreateParams.CSVSettings.m_strDestinationPath = p_strFile;
-            }
-            IFileWriter objWriter = objFactory.CreateInstance(objCreateParams);
-
-            InitializeParams objInitParams = new InitializeParams();
-            objInitParams.m_strDestPath = p_strFile;
-            objWriter.Initialize(objInitParams);
+            WritingManager objWritingManager = new WritingManager();
+            Assert.True(objWritingManager.CreateBackupFile(p_ExportType, p_strFile));
+            objWritingManager.InitializeParames(p_strFile, p_ExportType);
             foreach (Record objRecord in p_arrRecords)
             {
-                AddItemParams objParams = new AddItemParams();
-                objParams.DestinationFolderPath = p_strFile;
-                objParams.DestinationFileNameWithoutExtension = Guid.NewGuid().ToString() + "." + p_strExportType;
-                objParams.TempStorageFolderPath = "BRASATRO";
-                objParams.objRecord = objRecord;
-                objWriter.AddItem(objParams);
+                objWritingManager.AddItem(objRecord);
             }
-            objWriter.Commit(null);
+            objWritingManager.CommitWriter();
         }
 
         private static Record MakeRecord(string p_strId, string p_strName, string p_strNote)
