@@ -331,6 +331,16 @@ namespace SQLiteForensicExplorer
 
                 }
 
+                // the record pane's hex view shows the record at the clicked position
+                if (objRecord != null)
+                {
+                    RecordLengInfo objRecordLengInfo = new RecordLengInfo();
+                    objRecordLengInfo.RecordStartOffset = objRecord.m_iRecordStartOffset;
+                    objRecordLengInfo.RecordEndOffset = objRecord.m_iRecordEndOffset;
+                    objRecordLengInfo.m_objSQLiteRecord = objRecord;
+                    m_objManager.RecordHexView(objRecordLengInfo);
+                }
+
                 m_objNavigator.NavigateTo(Enumerators.ViewNames.SysGridView, m_objManager, m_objViewDTO);
                 hexView1.sysHexViewer1.OnGetPosition += new HexViewer.SysHexViewer.GetPosition(sysHexViewer1_OnGetPosition);
                 hexView1.sysHexViewer1.Enabled = true;
