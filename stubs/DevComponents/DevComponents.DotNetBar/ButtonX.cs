@@ -13,11 +13,20 @@ namespace DevComponents.DotNetBar
         private Image m_objPressedImage;
         private Image m_objReleasedImage;
         private eImagePosition m_ImagePosition = eImagePosition.Left;
+        private bool m_blEnabled = true;
 
         public eButtonColor ColorTable { get; set; }
         public eDotNetBarStyle Style { get; set; }
         public RoundRectangleShapeDescriptor Shape { get; set; }
         public bool FocusCuesEnabled { get; set; } = true;
+
+        // the button's own state, as the program's workers read it while a wait dialog is modal (Mono then turns
+        // the other forms off, and with them every control's Enabled; .NET leaves Enabled as it was)
+        public new bool Enabled
+        {
+            get { return m_blEnabled; }
+            set { m_blEnabled = value; base.Enabled = value; }
+        }
 
         public string Tooltip
         {
