@@ -738,6 +738,11 @@ namespace SQLiteForensicExplorer
                 {
                     return;
                 }
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new Manager.ScanComplete(m_objManager_OnScanComplete), new object[] { p_objScanCompletedParams });
+                    return;
+                }
                 ScanCompletedParams objScanCompletedParams = (ScanCompletedParams)p_objScanCompletedParams;
                 CreateKeyValue(objScanCompletedParams);
                 m_objManager.UpdateFileId(objScanCompletedParams.m_strSrcFileID);
