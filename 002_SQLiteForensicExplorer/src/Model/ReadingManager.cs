@@ -24,6 +24,7 @@ namespace SQLiteForensicExplorer.Model
         IDatabaseReader m_objReader;
         string m_strFilePath;
         string m_strJournalFilePath;
+        bool m_blIsReadData;
         BackgroundWorker m_objBackgroundWorker;
         ManualResetEvent manualResetEvent;
 
@@ -81,6 +82,7 @@ namespace SQLiteForensicExplorer.Model
             try
             {
                 m_strFilePath = p_strFilePath;
+                m_blIsReadData = p_FilePropertyParams.m_blIsIndex;
 
                 if (p_ReaderType == Enumerators.ReaderType.SQLITE)
                 {
@@ -607,7 +609,7 @@ namespace SQLiteForensicExplorer.Model
                 scanParams.m_ObjScanType = ScanType.FULLSCAN;
                 scanParams.m_strFilePath = m_strFilePath;
                 scanParams.m_strAssociateFilePath = m_strJournalFilePath;
-                scanParams.m_blIsReadData = false;
+                scanParams.m_blIsReadData = m_blIsReadData;
                 ((ISysFileReader)m_objReader).Scan(scanParams);
             }
             catch (Exception ex)

@@ -63,6 +63,7 @@ namespace SQLiteForensicExplorer.View
                 FilePropertyParams objFilePropertyParams = new FilePropertyParams();
                 objFilePropertyParams.m_strJournalFilePath = p_strJournalFileName;
                 objFilePropertyParams.m_encodingType = m_objViewDTO.m_objSysAddFileViewDTO.m_EncodingType;
+                objFilePropertyParams.m_blIsIndex = m_objViewDTO.m_objSysAddFileViewDTO.m_blIsIndex;
 
                 //the reader's events come from its worker thread: the window must exist to take them
                 if (!this.IsHandleCreated)

@@ -106,6 +106,7 @@ namespace SQLiteForensicExplorer.Common
         #region Properties
         public Enumerators.EncodingTypes m_encodingType;
         public string m_strJournalFilePath;
+        public bool m_blIsIndex;
         #endregion
     }
 }

@@ -876,6 +876,10 @@ namespace SQLiteForensicExplorer.Presenter
                             m_objDeletedRecordTable.Rows.Add(objrow);
                         }
                         break;
+
+                    case Enumerators.RecordContext.Scan:
+                        m_objReadingManager_OnRecordFound(objCurrentRecord);
+                        break;
                 }
             }
             catch (Exception ex)
@@ -1991,6 +1995,7 @@ namespace SQLiteForensicExplorer.Presenter
             try
             {
                 m_IsScanCompleted = true;
+                processRecordsQueue();
 
                 if (IsIndexing)
                 {
@@ -2091,6 +2096,7 @@ namespace SQLiteForensicExplorer.Presenter
                             Enumerators.StorageMode objMode = (Enumerators.StorageMode)Enum.Parse(typeof(Enumerators.StorageMode), MessageClass.StorageMode);
                             switch (objMode)
                             {
+                                case Enumerators.StorageMode.ReaderBase:
                                 case Enumerators.StorageMode.Dataset:
 
                                     // Record values saved to Storage
@@ -2130,8 +2136,6 @@ namespace SQLiteForensicExplorer.Presenter
                                         objDictionary.Add(strColName, strValue);
                                     }
                                     this.m_objStorageManager.Save(this.m_objCommon.CurrentFileID, this.m_objCommon.CurrentCaseID, record.m_strTableName, objDictionary);
-                                    break;
-                                case Enumerators.StorageMode.ReaderBase:
                                     break;
                             }
                         }

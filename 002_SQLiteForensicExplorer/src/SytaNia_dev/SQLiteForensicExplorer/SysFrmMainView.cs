@@ -477,7 +477,14 @@ namespace SQLiteForensicExplorer
             try
             {
                 SysFrmAddFileView objSysAddFileView = (SysFrmAddFileView)p_obj;
-                objSysAddFileView.ShowDialog();
+                if (objSysAddFileView.ShowDialog() == DialogResult.OK)
+                {
+                    string strHashValue = m_objHashCalulator.ComputeMD5HashForString(m_ViewDTOObj.m_objSysAddFileViewDTO.m_strFileName);
+                    m_ViewDTOObj.m_objCaseInfo.m_strCurrentIndexDir = m_objManager.m_objStorageManager.m_strCasePath + "\\" + strHashValue;
+                    m_ViewDTOObj.m_objCaseInfo.m_indexDirList[strHashValue] = m_ViewDTOObj.m_objCaseInfo.m_strCurrentIndexDir;
+                    m_ViewDTOObj.m_objSysAddFileViewDTO.m_blIsIndex = true;
+                    m_objManager.SetReader(m_ViewDTOObj.m_objSysAddFileViewDTO.m_strFileName);
+                }
             }
             catch (Exception ex)
             {

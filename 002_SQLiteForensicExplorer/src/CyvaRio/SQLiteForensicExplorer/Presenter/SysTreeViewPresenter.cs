@@ -578,7 +578,7 @@ namespace SQLiteForensicExplorer.Presenter
             if (m_objViewDTO.m_objSysAddFileViewDTO.m_blIsIndex)
             {
                 Interlocked.Increment(ref m_intNoOfJobs);
-                ThreadPool.QueueUserWorkItem(IndexItem, p_objRecord);
+                IndexItem(p_objRecord);
             }
         }
 
