@@ -843,6 +843,7 @@ namespace SQLiteForensicExplorer
             // 
             // chbxColumnSearch
             // 
+            this.chbxColumnSearch.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.chbxColumnSearch.Frozen = true;
             this.chbxColumnSearch.HeaderText = "";
             this.chbxColumnSearch.Name = "chbxColumnSearch";
