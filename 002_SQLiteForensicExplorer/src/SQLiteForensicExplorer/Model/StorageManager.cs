@@ -260,7 +260,7 @@ namespace SQLiteForensicExplorer.Model
             DataSet dsRecords = null;
             try
             {
-                if (!IsDataBaseMode)
+                if (!IsDataBaseMode && !string.IsNullOrEmpty(p_ReaderMD5))
                 {
                     #region DataSet mode 
                     dsRecords = m_objStorageBusiness.ReadRecords(p_ReaderMD5, p_TableType, p_Filter, p_objLogOper);
