@@ -167,7 +167,7 @@ namespace SQLiteForensicExplorer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void sysDataGridSQLite1_CellDoubleClick(object sender, GridCellDoubleClickEventArgs e)
         {
-            ShowContentOfCell(e.GridCell ,null);
+            sysDataGridSQLite1_CellClick(sender, new GridCellClickEventArgs(e.GridPanel, e.GridCell));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -510,7 +510,7 @@ namespace SQLiteForensicExplorer
                         if (!string.IsNullOrEmpty(strTableName) && !isSQuareBracket )
                         {
                             string strTableWithSquareBracket =  '\'' +  strTableName + '\'';
-                            strQueryText = strQueryText.Replace(strTableName, strTableWithSquareBracket);
+                            strQueryText = Regex.Replace(strQueryText, @"\b" + Regex.Escape(strTableName) + @"\b", strTableWithSquareBracket);
                         }
 
                         if (!string.IsNullOrEmpty(strDBFilePath))
