@@ -228,6 +228,12 @@ namespace SQLiteForensicExplorer
 
             try
             {
+                // the workers call it too: the box is shown on the thread of this view
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new Action<string>(ShowMessage), message);
+                    return;
+                }
                 objSysWarningBox = new SysWarningBox(false);
                 objSysWarningBox.lblMessage.Text = message;
                 objSysWarningBox.ShowDialog();
