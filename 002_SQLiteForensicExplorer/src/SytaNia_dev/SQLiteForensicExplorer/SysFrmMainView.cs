@@ -738,6 +738,12 @@ namespace SQLiteForensicExplorer
                 {
                     return;
                 }
+                // the reader's worker raises it: the tree and the views are set on the thread of this window
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new Manager.ScanComplete(m_objManager_OnScanComplete), p_objScanCompletedParams);
+                    return;
+                }
                 ScanCompletedParams objScanCompletedParams = (ScanCompletedParams)p_objScanCompletedParams;
                 CreateKeyValue(objScanCompletedParams);
                 m_objManager.UpdateFileId(objScanCompletedParams.m_strSrcFileID);
