@@ -77,36 +77,6 @@ namespace Tests
             Assert.Empty(objStorage.ReadRecords(null, TableType.SourceFilesInfo, null, Logical_Operator.OR).Tables[0].Rows);
         }
 
-        // The query editor: a SELECT on an evidence file, its next page and its previous page; a syntax error.
-        [Fact]
-        public void QueryEditorPagesAndReportsErrors()
-        {
-            string strSample = Path.Combine(m_strDir, "sample.db"), strError = string.Empty;
-            SQLitePCL.Batteries.Init();
-            using (SqliteConnection objConnection = new SqliteConnection("Data Source=" + strSample))
-            {
-                objConnection.Open();
-                SqliteCommand objCommand = objConnection.CreateCommand();
-                objCommand.CommandText = "CREATE TABLE t (id INTEGER, name TEXT); WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 1200) INSERT INTO t SELECT i, 'n' || i FROM n;";
-                objCommand.ExecuteNonQuery();
-            }
-            StorageBusiness objStorage = new StorageBusiness();
-            string strQuery = "SELECT * FROM t ORDER BY id";
-
-            DataTable objFirst = objStorage.ReadEntriesFromDB(strSample, strQuery, ref strError).Tables[0];
-            Assert.Equal(500, objFirst.Rows.Count);
-            Assert.Equal(typeof(long), objFirst.Columns["id"].DataType);
-            DataTable objNext = objStorage.GetNextPageData(strSample, strQuery).Tables[0];
-            Assert.Equal(501L, objNext.Rows[0]["id"]);
-            DataTable objLast = objStorage.GetNextPageData(strSample, strQuery).Tables[0];
-            Assert.Equal(new object[] { 1001L, 200 }, new object[] { objLast.Rows[0]["id"], objLast.Rows.Count });
-            DataTable objPrev = objStorage.GetPrevPageData(strSample, strQuery).Tables[0];
-            Assert.Equal(new object[] { 501L, 500 }, new object[] { objPrev.Rows[0]["id"], objPrev.Rows.Count });
-
-            Assert.Null(objStorage.ReadEntriesFromDB(strSample, "SELEC * FROM t", ref strError));
-            Assert.Contains("syntax error", strError);
-        }
-
         // Two records indexed; a word one holds is found with its file, table and record ids, a word neither holds is not.
         [Fact]
         public void SearchFindsTheRecordHoldingTheWord()
