@@ -14,6 +14,9 @@ namespace Tests
         [Fact]
         public void J07_Hex_ShowsTheTablePagesAsInTheFile_AndJ08_StepsIntoTheNextPageToTheDeletedRecord()
         {
+            // the view keeps one record counter a type, from table to table: the walk runs first, from a new program's
+            StepsThroughTheDeletedRecordsBothWays_AndNextFindsTheSecuredOne();
+
             string strPath = ProgramDriver.MakeDatabase("hexnotes.db", "CREATE TABLE notes(body TEXT);" +
                 "WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 40) " +
                 "INSERT INTO notes SELECT printf('note-%02d-%s', i, hex(zeroblob(60))) FROM n;" +
@@ -57,6 +60,47 @@ namespace Tests
             ProgramDriver.Select(ProgramDriver.FileNode(strPath));
             Assert.Equal(0L, ProgramDriver.Get<long>(objHex, "m_lStartOffset"));
             Assert.Equal(arrFile.Take(4096), ProgramDriver.Get<byte[]>(objHex, "m_objData"));
+        }
+
+        /// <summary>J08: Next and Previous walk the deleted records across pages; Next with Secured finds a secured one.</summary>
+        private static void StepsThroughTheDeletedRecordsBothWays_AndNextFindsTheSecuredOne()
+        {
+            string strRows = "CREATE TABLE memos(body TEXT);" +
+                "WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 60) " +
+                "INSERT INTO memos SELECT printf('note-%03d-%s', i, hex(zeroblob(45))) FROM n;" +
+                "DELETE FROM memos WHERE rowid IN (5, 6, 7, 30, 31, 58);";
+            string strPath = ProgramDriver.MakeDatabase("stepnotes.db", "PRAGMA page_size = 1024;" + strRows);
+            byte[] arrFile = File.ReadAllBytes(strPath);
+            ProgramDriver.AddFile(strPath);
+            ProgramDriver.Select(ProgramDriver.TableNode(strPath, "memos"));
+            ProgramDriver.Click(ProgramDriver.TabView, "HexViewTabItem_Click");
+            SysHexViewer objHex = ProgramDriver.TabView.hexView1.sysHexViewer1;
+            ComboBox objTypes = ProgramDriver.Get<ComboBox>(ProgramDriver.TabView, "combBoxRecordTypes");
+            Assert.True(objTypes.Left >= 0, "the record-type box lies inside its panel, so its caption reads in full");
+            objTypes.SelectedIndex = 1;
+            System.Func<string, string> fnStep = strHandler =>
+            {
+                ProgramDriver.Click(ProgramDriver.TabView, strHandler);
+                long lSelected = ProgramDriver.Get<long>(objHex, "m_lStartOffset") + ProgramDriver.Get<long>(objHex, "m_lSelectionStart");
+                string strRecord = Encoding.ASCII.GetString(arrFile, (int)lSelected, 24);
+                return strRecord.Substring(strRecord.IndexOf("note-"), 8);
+            };
+
+            Assert.Equal(new[] { "note-005", "note-006", "note-007", "note-030", "note-031", "note-058" },
+                Enumerable.Range(0, 6).Select(i => fnStep("btnNextRecords_Click")));
+            // Previous walks back across the pages; its first press re-selects the record Next left selected
+            Assert.Equal(new[] { "note-058", "note-031", "note-030", "note-007", "note-006", "note-005" },
+                Enumerable.Range(0, 6).Select(i => fnStep("btnPrevRecords_Click")));
+
+            // Secured: on a file deleted with secure_delete on, Next selects a record in the secured colour
+            string strSecure = ProgramDriver.MakeDatabase("stepsecure.db", "PRAGMA page_size = 1024; PRAGMA secure_delete = ON;" + strRows);
+            ProgramDriver.AddFile(strSecure);
+            ProgramDriver.Select(ProgramDriver.TableNode(strSecure, "memos"));
+            ProgramDriver.Click(ProgramDriver.TabView, "HexViewTabItem_Click");
+            objTypes.SelectedIndex = 2;
+            ProgramDriver.Click(ProgramDriver.TabView, "btnNextRecords_Click");
+            Color objSelected = ProgramDriver.Get<Color[]>(objHex, "m_objBackColors")[ProgramDriver.Get<long>(objHex, "m_lSelectionStart")];
+            Assert.Contains(objSelected.ToArgb(), new[] { "#4daff3", "#79c8fe", "#bfe5fe" }.Select(s => ColorTranslator.FromHtml(s).ToArgb()));
         }
 
         [Fact]

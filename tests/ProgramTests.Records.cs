@@ -26,8 +26,10 @@ namespace Tests
                 Enumerable.Range(0, 3).Select(r => objGrid["name", r].Value + " " + objGrid["age", r].Value));
             objGrid.CurrentCell = objGrid["name", 1];
             ProgramDriver.Call(ProgramDriver.TabView, "dataGridViewForTabuler_Click", objGrid, System.EventArgs.Empty);
-            byte[] arrShown = ProgramDriver.Get<byte[]>(ProgramDriver.Get<RecordView>(ProgramDriver.Form, "recordView1").sysHexViewerOfRecord, "m_objData");
+            RecordView objRecordView = ProgramDriver.Get<RecordView>(ProgramDriver.Form, "recordView1");
+            byte[] arrShown = ProgramDriver.Get<byte[]>(objRecordView.sysHexViewerOfRecord, "m_objData");
             Assert.Contains("Cid", System.Text.Encoding.ASCII.GetString(arrShown));
+            Assert.Same(objRecordView.HexTabItem, objRecordView.tabControl.SelectedTab);
 
             ProgramDriver.Select(ProgramDriver.FileNode(strPath).Nodes.Cast<Node>().First(n => n.Text == "Deleted Records"));
             AdvTree objDeleted = ProgramDriver.TabView.pnlForTreeListView.Controls.OfType<SysTreeListView>().First().advTreeListView;

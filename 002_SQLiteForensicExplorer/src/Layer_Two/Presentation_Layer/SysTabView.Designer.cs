@@ -347,7 +347,7 @@ namespace SQLiteForensicExplorer
             // 
             // combBoxRecordTypes
             // 
-            this.combBoxRecordTypes.Dock = System.Windows.Forms.DockStyle.Right;
+            this.combBoxRecordTypes.Dock = System.Windows.Forms.DockStyle.Fill;
             this.combBoxRecordTypes.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.combBoxRecordTypes.Name = "combBoxRecordTypes";
             this.combBoxRecordTypes.Size = new System.Drawing.Size(150, 21);

@@ -247,6 +247,8 @@ namespace SQLiteForensicExplorer
 
                 recordView1.sysHexViewerOfRecord.HexViewOfNode((long)iRecordStartOffset, (int)(iRecordEndOffset - iRecordStartOffset) + 1, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
                 m_ViewDTOObj.m_objRecordViewDTO.IsHexViewFilled = true;
+                recordView1.HexTabItem.Visible = true;
+                recordView1.tabControl.SelectedTab = recordView1.HexTabItem;
 
                 recordView1.Visible = true;
             }

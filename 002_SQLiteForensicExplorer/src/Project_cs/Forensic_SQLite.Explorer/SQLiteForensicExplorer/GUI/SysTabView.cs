@@ -675,7 +675,7 @@ namespace SQLiteForensicExplorer
                                 PageNaviagatorHexView_OnLoadPrevView(l_objNextInfo);
                                 if (btnPrevRecords.Enabled)
                                 {
-                                    p_iPostion = p_objList.Count;
+                                    p_iPostion = -1;
                                     btnPrevRecords_Click(null, null);
                                 }
                                 break;

@@ -780,7 +780,7 @@ namespace SQLiteForensicExplorer
 
                                 case Common.Enumerators.NodeTypes.DATABASENODE:
 
-                                    objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.UNALLOCATED);
+                                    objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.SECURRED);
                                     if (objRecordInfos.Count == 0)
                                     {
 
@@ -792,7 +792,7 @@ namespace SQLiteForensicExplorer
 
                                         objReadHexThreadParams.m_objIDInfo = objIDInfo;
                                         objReadHexThreadParams.objPageNextInfo = objPageNextInfo;
-                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.UNALLOCATED;
+                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.SECURRED;
 
                                         m_objSysWaitProgressView = new View.SysWaitProgressView(m_objViewDTO, m_objNavigator, m_objManager);
 
@@ -805,7 +805,7 @@ namespace SQLiteForensicExplorer
 
                                         System.Boolean blnIsFromDArray = false;
 
-                                        objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.UNALLOCATED);
+                                        objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.SECURRED);
 
                                         System.Int32 intShowPageNo = 0;
                                         if (objRecordInfos.Count == 0)
@@ -897,7 +897,7 @@ namespace SQLiteForensicExplorer
 
                                 case Common.Enumerators.NodeTypes.TABLENODE:
 
-                                    objRecordInfos = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.UNALLOCATED);
+                                    objRecordInfos = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.SECURRED);
 
                                     if (objRecordInfos.Count == 0)
                                     {
@@ -911,7 +911,7 @@ namespace SQLiteForensicExplorer
 
                                         objReadHexThreadParams.m_objIDInfo = objIDInfo;
                                         objReadHexThreadParams.objPageNextInfo = objPageNextInfo;
-                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.UNALLOCATED;
+                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.SECURRED;
                                         objReadHexThreadParams.m_strTableID = strTableID;
 
                                         m_objSysWaitProgressView = new View.SysWaitProgressView(m_objViewDTO, m_objNavigator, m_objManager);
@@ -923,7 +923,7 @@ namespace SQLiteForensicExplorer
 
                                         m_objSysWaitProgressView.ShowDialog();
 
-                                        objRecordInfos = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.UNALLOCATED);
+                                        objRecordInfos = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.SECURRED);
 
                                         System.Boolean blnIsFromDArray = false;
 
@@ -1016,7 +1016,7 @@ namespace SQLiteForensicExplorer
 
                                 case Common.Enumerators.NodeTypes.JOURNAL:
 
-                                    objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.UNALLOCATED);
+                                    objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.SECURRED);
                                     if (objRecordInfos.Count == 0)
                                     {
 
@@ -1028,7 +1028,7 @@ namespace SQLiteForensicExplorer
 
                                         objReadHexThreadParams.m_objIDInfo = objIDInfo;
                                         objReadHexThreadParams.objPageNextInfo = objPageNextInfo;
-                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.UNALLOCATED;
+                                        objReadHexThreadParams.m_enumRecordType = RECORD_TYPE.SECURRED;
 
                                         m_objSysWaitProgressView = new View.SysWaitProgressView(m_objViewDTO, m_objNavigator, m_objManager);
 
@@ -1041,7 +1041,7 @@ namespace SQLiteForensicExplorer
 
                                         System.Boolean blnIsFromDArray = false;
 
-                                        objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.UNALLOCATED);
+                                        objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.SECURRED);
 
                                         System.Int32 intShowPageNo = 0;
                                         if (objRecordInfos.Count == 0)
