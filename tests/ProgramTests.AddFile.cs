@@ -29,6 +29,16 @@ namespace Tests
             Assert.Equal("CREATE TABLE b(y, z)", objTable.TABLE_SCHEMA);
             ProgramDriver.Select(ProgramDriver.FileNode(strPath));
             Assert.Same(objInfo, ProgramDriver.TabView.propertyGrid1.SelectedObject);
+
+            // a second file with the same table names is the node selected, and each table's count lands on its own row
+            string strOther = ProgramDriver.MakeDatabase("three2.db", "CREATE TABLE a(x); CREATE TABLE b(y, z); CREATE TABLE c(w); INSERT INTO a VALUES (1), (2), (3);");
+            ProgramDriver.AddFile(strOther);
+            Assert.Same(ProgramDriver.FileNode(strOther), ProgramDriver.CaseTree.SelectedNode);
+            Assert.Equal(strOther, ProgramDriver.Get<ViewDTO>(ProgramDriver.Form, "m_ViewDTOObj").m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath);
+            ProgramDriver.Select(ProgramDriver.TableNode(strOther, "a"));
+            ProgramDriver.Select(ProgramDriver.TableNode(strPath, "a"));
+            Assert.True(ProgramDriver.Pump(() => ProgramDriver.TableNode(strPath, "a").Cells[1].Text.Contains("(1)")));
+            Assert.Contains("(3)", ProgramDriver.TableNode(strOther, "a").Cells[1].Text);
         }
 
         [Fact]

@@ -230,7 +230,7 @@ namespace SQLiteReader
             objTable.m_strTableSchema = p_strSchema;
             objTable.m_objTableType = p_objType;
             objTable.m_ObjTableID = new TableID();
-            objTable.m_ObjTableID.m_strTableID = p_objType + "_" + p_strName;
+            objTable.m_ObjTableID.m_strTableID = m_objFileID.m_strFileID + "_" + p_objType + "_" + p_strName;
             objTable.m_ObjTableID.m_objFileID = m_objFileID;
             objTable.ColumnList = new ArrayList(TableSchema.Parse(p_strSchema).m_lstNames);
             objTable.DataPageNumberList = new ArrayList();

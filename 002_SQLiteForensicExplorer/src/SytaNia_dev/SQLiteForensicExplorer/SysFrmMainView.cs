@@ -774,9 +774,9 @@ namespace SQLiteForensicExplorer
             NodeInfo objNodeInfo = null;
 
             //Get the database node object
-            objGetPreviousView.TreeOfNodes.SelectedNode = objGetPreviousView.TreeOfNodes.Nodes[0];
+            objGetPreviousView.TreeOfNodes.SelectedNode = objGetPreviousView.TreeOfNodes.Nodes[objGetPreviousView.TreeOfNodes.Nodes.Count - 1];
 
-            objNodeInfo = (NodeInfo)objGetPreviousView.TreeOfNodes.Nodes[0].Tag;
+            objNodeInfo = (NodeInfo)objGetPreviousView.TreeOfNodes.Nodes[objGetPreviousView.TreeOfNodes.Nodes.Count - 1].Tag;
             m_ViewDTOObj.m_objSysTreeViewDTO.m_NodeType = objNodeInfo.NodeType;
             m_ViewDTOObj.m_objSysTreeViewDTO.m_strNodeID = objNodeInfo.NodeId;
             m_ViewDTOObj.m_objSysTreeViewDTO.m_strNodeName = objNodeInfo.NodeName;
