@@ -82,7 +82,15 @@ namespace Tests
         public void J13_SqlEditor_AClickOrADoubleClickOnACell_ShowsItsWholeValueInThePreview()
         {
             string strLong = new string('a', 250) + new string('b', 50);
-            string strPath = ProgramDriver.MakeDatabase("preview.db", "CREATE TABLE notes(body TEXT); INSERT INTO notes VALUES ('" + strLong + "');");
+            byte[] arrPng;
+            using (System.Drawing.Bitmap objBitmap = new System.Drawing.Bitmap(2, 2))
+            using (System.IO.MemoryStream objStream = new System.IO.MemoryStream())
+            {
+                objBitmap.Save(objStream, System.Drawing.Imaging.ImageFormat.Png);
+                arrPng = objStream.ToArray();
+            }
+            string strPath = ProgramDriver.MakeDatabase("preview.db", "CREATE TABLE notes(body TEXT, pic BLOB); INSERT INTO notes VALUES ('" + strLong + "', x'" +
+                System.BitConverter.ToString(arrPng).Replace("-", "") + "');");
             SysTabView objView = OpenSqlEditor(strPath);
             SysDataGridSQLite.SysDataGridSQLite objGrid = ProgramDriver.Get<SysDataGridSQLite.SysDataGridSQLite>(objView, "sysDataGridSQLite1");
             QueryEditor(objView).txtbxQuery.Text = "SELECT body FROM notes";
@@ -96,6 +104,19 @@ namespace Tests
                 ProgramDriver.Call(objGrid, strEvent, new DataGridViewCellEventArgs(0, 0));
                 Assert.Equal(strLong, strShown);
             }
+
+            // a picture: the Image tab appears, and its page is the only one shown
+            QueryEditor(objView).txtbxQuery.Text = "SELECT pic FROM notes";
+            ProgramDriver.Click(objView, "ExcuteMenuItem_Click");
+            Assert.Equal("1 rows from System.Drawing.Bitmap", ShownRows(objGrid).Trim());
+            string strPagesShown = null;
+            ProgramDriver.WhenShown<SysPreview>(f =>
+            {
+                strPagesShown = string.Join(" ", new[] { "PreviewTabItem", "HexTabItem", "ImageTabItem" }.Where(s => ((Control)ProgramDriver.Get<SuperTabItem>(f, s)).Visible));
+                f.Close();
+            });
+            ProgramDriver.Call(objGrid, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal("ImageTabItem", strPagesShown);
         }
 
         /// <summary>Runs the query by the Execute menu and returns the text of the warning it brings (answered OK), or null.</summary>

@@ -63,16 +63,32 @@ namespace DevComponents.DotNetBar
             {
                 TabPages.RemoveAt(intPage);
             }
-            // Mono shows a page only when the selected index changes: show the one now selected, hide the others
+            ShowSelectedPage();
+        }
+
+        /// <summary>
+        /// Shows the selected tab's page and hides the others: Mono shows a page only when the selected index changes,
+        /// hides the one that stood at the old index (another page once tabs were shown or hidden), and shows the first
+        /// page again when the handle is made.
+        /// </summary>
+        private void ShowSelectedPage()
+        {
             foreach (TabPage objPage in TabPages)
             {
                 ((Control)objPage).Visible = objPage == SelectedTab;
             }
         }
 
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            ShowSelectedPage();
+        }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
+            ShowSelectedPage();
             SuperTabItem objSelectedTab = SelectedTab as SuperTabItem;
             if (objSelectedTab != null)
             {
