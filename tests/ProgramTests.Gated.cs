@@ -65,9 +65,19 @@ namespace Tests
         /// <summary>New Case, then the case tree's Add File with the file, answered by p_fnAnswer before OK.</summary>
         private static void NewCaseWithFile(string p_strCase, string p_strPath, Action<SysFrmAddFileView> p_fnAnswer)
         {
-            SysFrmMainView objForm = ProgramDriver.Form;
+            NewCase(p_strCase);
+            AddCaseFile(p_strPath, p_fnAnswer);
+        }
+
+        private static void NewCase(string p_strCase)
+        {
             ProgramDriver.WhenShown<SysFrmCreateCaseView>(f => { ProgramDriver.Get<TextBox>(f, "txtCaseName").Text = p_strCase; ProgramDriver.Press(f, "btnOK"); });
-            ProgramDriver.Get<SysFrmMainViewPresenter>(objForm, "m_objMainViewPresenter").NavigateToCreateCaseView();
+            ProgramDriver.Get<SysFrmMainViewPresenter>(ProgramDriver.Form, "m_objMainViewPresenter").NavigateToCreateCaseView();
+        }
+
+        private static void AddCaseFile(string p_strPath, Action<SysFrmAddFileView> p_fnAnswer)
+        {
+            SysFrmMainView objForm = ProgramDriver.Form;
             ProgramDriver.WhenShown<SysFrmAddFileView>(f =>
             {
                 p_fnAnswer(f);
@@ -104,6 +114,15 @@ namespace Tests
 
             objPresenter.SearchKeyWord("nowhere");
             Assert.Empty(objSearchTree.Nodes);
+
+            // a new case searches its own files only: none at first, then the one added to it, by its name
+            NewCase("Case_" + Guid.NewGuid().ToString("N"));
+            objPresenter.SearchKeyWord("zanzibar");
+            Assert.Empty(objSearchTree.Nodes);
+            string strOther = ProgramDriver.MakeDatabase("gated_mailbox_b.db", "CREATE TABLE mail(body TEXT); INSERT INTO mail VALUES ('Zanzibar again');");
+            AddCaseFile(strOther, f => { });
+            objPresenter.SearchKeyWord("zanzibar");
+            Assert.Equal("gated_mailbox_b.db", objSearchTree.Nodes.Cast<Node>().Single().Text);
         }
     }
 }

@@ -56,6 +56,7 @@ namespace SQLiteForensicExplorer.View
                 m_objViewDTO.m_objSysCreateCaseViewDTO.m_strCaseName = txtCaseName.Text.Trim();
                 m_objViewDTO.m_objSysCreateCaseViewDTO.m_strCaseDirectory = txtCaseDirectory.Text;
                 m_objSysFrmCreateCaseViewPresenter.InitializeCaseDB(m_objViewDTO.m_objSysCreateCaseViewDTO.m_strCaseName, m_objViewDTO.m_objSysCreateCaseViewDTO.m_strCaseDirectory);
+                m_objViewDTO.m_objCaseInfo.m_indexDirList.Clear();
                 m_objSysFrmCreateCaseViewPresenter.NavigateToSysTreeView();
                 this.DialogResult = DialogResult.OK;
             }
