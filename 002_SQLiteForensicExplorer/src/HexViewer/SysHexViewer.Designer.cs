@@ -45,7 +45,7 @@ namespace HexViewer
             // 
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.vScrollBar1);
-            this.Font = new System.Drawing.Font("Courier New", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Font = SQLiteForensicExplorer.View.ViewFonts.HEX;
             this.ForeColor = System.Drawing.Color.Black;
             this.Name = "SysHexViewer";
             this.Size = new System.Drawing.Size(560, 400);

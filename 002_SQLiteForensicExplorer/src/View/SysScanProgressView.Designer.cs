@@ -40,7 +40,7 @@ namespace SQLiteForensicExplorer.View
             // 
             this.lblHeader.AutoEllipsis = true;
             this.lblHeader.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lblHeader.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold);
+            this.lblHeader.Font = ViewFonts.BOLD;
             this.lblHeader.Location = new System.Drawing.Point(0, 0);
             this.lblHeader.Name = "lblHeader";
             this.lblHeader.Padding = new System.Windows.Forms.Padding(12, 0, 12, 0);
@@ -51,7 +51,7 @@ namespace SQLiteForensicExplorer.View
             // lblTables
             // 
             this.lblTables.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lblTables.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.lblTables.Font = ViewFonts.MESSAGE;
             this.lblTables.Location = new System.Drawing.Point(0, 32);
             this.lblTables.Name = "lblTables";
             this.lblTables.Padding = new System.Windows.Forms.Padding(12, 0, 12, 0);

@@ -39,7 +39,7 @@ namespace SQLiteForensicExplorer.View
             // lblHeader
             // 
             this.lblHeader.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lblHeader.Font = new System.Drawing.Font("Segoe UI", 10F, System.Drawing.FontStyle.Bold);
+            this.lblHeader.Font = ViewFonts.HEADER;
             this.lblHeader.Location = new System.Drawing.Point(0, 0);
             this.lblHeader.Name = "lblHeader";
             this.lblHeader.Padding = new System.Windows.Forms.Padding(12, 0, 12, 0);
@@ -50,7 +50,7 @@ namespace SQLiteForensicExplorer.View
             // lblMessage
             // 
             this.lblMessage.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lblMessage.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.lblMessage.Font = ViewFonts.MESSAGE;
             this.lblMessage.Location = new System.Drawing.Point(0, 32);
             this.lblMessage.Name = "lblMessage";
             this.lblMessage.Padding = new System.Windows.Forms.Padding(12);

@@ -38,7 +38,7 @@ namespace SQLiteForensicExplorer.View
             // lblMessage
             // 
             this.lblMessage.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lblMessage.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.lblMessage.Font = ViewFonts.MESSAGE;
             this.lblMessage.Location = new System.Drawing.Point(0, 0);
             this.lblMessage.Name = "lblMessage";
             this.lblMessage.Padding = new System.Windows.Forms.Padding(12);
