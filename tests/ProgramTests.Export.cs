@@ -44,6 +44,8 @@ namespace Tests
             ProgramDriver.Call(objTab, "chBoxTabuler_CheckedChanged", objTab.chBoxTabuler, EventArgs.Empty);
             ProgramDriver.Call(objGrid, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
             ProgramDriver.Call(objGrid, "OnCellClick", new DataGridViewCellEventArgs(0, 2));
+            ProgramDriver.Call(objGrid, "OnCellClick", new DataGridViewCellEventArgs(0, 1));
+            ProgramDriver.Call(objGrid, "OnCellClick", new DataGridViewCellEventArgs(0, 1)); // a second click unchecks it
             string strPdf = PdfWords(Export("pdf", () => ProgramDriver.Call(objTab, "ExportTabuler", Enumerators.ExportType.PDF)).Single());
             Assert.Contains(" apple ", strPdf);
             Assert.Contains(" 3 ", strPdf);
@@ -58,6 +60,20 @@ namespace Tests
             objDeleted.Nodes[0].Checked = true;
             strCsv = Export("deleted", () => ProgramDriver.Call(objTab, "ExportDelete", Enumerators.ExportType.CSV)).Single();
             Assert.Equal(new[] { "name,qty", "fig,9" }, File.ReadAllLines(strCsv));
+
+            // A file that cannot be written (a folder holds its name) is reported as failed, not as exported.
+            objDeleted.Nodes[0].Checked = false;
+            objDeleted.Nodes[0].Checked = true;
+            Directory.CreateDirectory(Path.Combine(ChooseDestination("unwritable"), "fruit.csv"));
+            string strMessage = null;
+            ProgramDriver.WhenShown<SysWarningBox>(f =>
+            {
+                strMessage = f.lblMessage.Text;
+                ProgramDriver.Press(f, "btnOK");
+            });
+            ProgramDriver.Call(objTab, "ExportDelete", Enumerators.ExportType.CSV);
+            Assert.True(ProgramDriver.Pump(() => strMessage != null));
+            Assert.StartsWith("Export failed", strMessage);
         }
 
         [Fact]
@@ -129,6 +145,13 @@ namespace Tests
             string strDest = ChooseDestination("hex");
             using (ContextExport objContextExport = new ContextExport(objViewDTO))
             {
+                // With all chosen, clearing Hex View leaves the records chosen.
+                ExportHexTab objOptions = ProgramDriver.Get<Panel>(objContextExport, "pnlExportOption").Controls.OfType<ExportHexTab>().Single();
+                ProgramDriver.Get<DevComponents.DotNetBar.Controls.CheckBoxX>(objOptions, "chbxSelectAll").Checked = true;
+                ProgramDriver.Get<DevComponents.DotNetBar.Controls.CheckBoxX>(objOptions, "chbxHex").Checked = false;
+                Assert.True(ProgramDriver.Get<DevComponents.DotNetBar.Controls.CheckBoxX>(objOptions, "chbxRows").Checked);
+                Assert.False(objViewDTO.m_objExportViewDTO.IsHexExport);
+                Assert.True(objViewDTO.m_objExportViewDTO.IsRecordsViewExport);
                 objContextExport.ShowDialog();
             }
             ProgramDriver.Call(objTab, "ExportHex");

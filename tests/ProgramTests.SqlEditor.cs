@@ -29,6 +29,7 @@ namespace Tests
             Assert.False(ProgramDriver.Get<ButtonX>(objView, "btnNextPageRecord").Enabled);
             ProgramDriver.Click(objView, "btnPrevPageRecords_Click");
             Assert.Equal("500 rows from 501 n501", ShownRows(objGrid));
+            Assert.True(ProgramDriver.Get<ButtonX>(objView, "btnNextPageRecord").Enabled);
             ProgramDriver.Click(objView, "btnPrevPageRecords_Click");
             Assert.Equal("500 rows from 1 n1", ShownRows(objGrid));
         }

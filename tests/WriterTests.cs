@@ -42,7 +42,7 @@ namespace Tests
             {
                 "id,name,note",
                 "1,Alice,\"Smith, Jane\"",
-                "2,Bob,say \"\"hi\"\"",
+                "2,Bob,\"say \"\"hi\"\"\"",
                 "3,Carol,\"a \"\"b\"\", c\"",
             }, File.ReadAllLines(strFile));
         }
@@ -78,9 +78,9 @@ namespace Tests
             objWritingManager.InitializeParames(p_strFile, p_ExportType);
             foreach (Record objRecord in p_arrRecords)
             {
-                objWritingManager.AddItem(objRecord);
+                Assert.True(objWritingManager.AddItem(objRecord));
             }
-            objWritingManager.CommitWriter();
+            Assert.True(objWritingManager.CommitWriter());
         }
 
         private static Record MakeRecord(string p_strId, string p_strName, string p_strNote)

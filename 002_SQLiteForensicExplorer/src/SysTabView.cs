@@ -213,9 +213,9 @@ namespace SQLiteForensicExplorer
                 m_objViewDTO.m_objExportViewDTO.m_objExportType = p_ExportType;
                             
 
-                ExportSearchRecords();
+                bool blnExported = ExportSearchRecords();
 
-                message = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
+                message = MessageClass.f_ClassResourceManager.GetString(blnExported ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
                 this.ShowMessage(message);
 
             }
@@ -245,9 +245,10 @@ namespace SQLiteForensicExplorer
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void ExportSearchRecords()
+        private bool ExportSearchRecords()
         {
             Record objRecord = null;
+            bool blnResult = false;
 
             try
             {
@@ -265,12 +266,13 @@ namespace SQLiteForensicExplorer
                     m_objManager.SaveItem(objRecord, objExportType);
                 }
 
-                m_objManager.CommitWriterObject();
+                blnResult = m_objManager.CommitWriterObject();
             }
             catch (Exception ex)
             {
                 LogClass.Instance.LogError("SysTabView", "ExportActiveRecords", ex);
             }
+            return blnResult;
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]

@@ -71,27 +71,30 @@ namespace SQLiteForensicExplorer.Model
             }
         }
 
-        public void CommitWriter()
+        public bool CommitWriter()
         {
+            bool blnResult = false;
             try
             {
-                this.m_objWriter.Commit(null);
+                blnResult = this.m_objWriter.Commit(null);
             }
             catch (Exception e)
             {
                 LogClass.Instance.LogError("WritingManager", "CommitWriter", e);
             }
+            return blnResult;
         }
 
-        public void CommitWriter( TableID p_objTableID)
+        public bool CommitWriter( TableID p_objTableID)
         {
             IFileWriter objWriter = null;
+            bool blnResult = false;
             try
             {
                 if (this.m_objWriterObjCollection.ContainsKey(p_objTableID))
                 {
                     objWriter = (IFileWriter)this.m_objWriterObjCollection[p_objTableID];
-                    objWriter.Commit(null);
+                    blnResult = objWriter.Commit(null);
 
                     this.m_objWriterObjCollection.Remove(p_objTableID);
                 }
@@ -100,7 +103,7 @@ namespace SQLiteForensicExplorer.Model
             {
                 LogClass.Instance.LogError("WritingManager", "CommitWriter", e);
             }
-
+            return blnResult;
         }
 
         public bool AddItem(Record p_objRecord)

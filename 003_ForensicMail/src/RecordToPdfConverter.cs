@@ -127,9 +127,13 @@ namespace PDFWriter
                 m_objDoc.Add(m_objPdfPTable);
                 m_objDoc.Close();
                 m_objPDFWriter.Close();
+                blnResult = true;
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                MessageClass.ObjLogger.Error("RecordToPdfConverter->Commit :: ", ex);
+                MessageClass.ObjLogger.Error("StackTrace :: " + ex.StackTrace);
+            }
 
             return blnResult;
         }
@@ -146,8 +150,10 @@ namespace PDFWriter
                 m_objDoc.Open();
                 m_objDoc.Add(new Phrase("Acquire SQLite Forensic Explorer", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.TIMES_ROMAN, 15f, iTextSharp.text.Font.BOLD)));
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageClass.ObjLogger.Error("RecordToPdfConverter->Initialize :: ", ex);
+                MessageClass.ObjLogger.Error("StackTrace :: " + ex.StackTrace);
             }
         }
 
@@ -164,6 +170,7 @@ namespace PDFWriter
             }
             catch (Exception ex)
             {
+                blnResult = false;
                 MessageClass.ObjLogger.Error("RecordToPdfConverter->CreatePDF :: ", ex);
                 MessageClass.ObjLogger.Error("StackTrace :: " + ex.StackTrace);
             }

@@ -71,6 +71,7 @@ namespace CSVFileWriter
             try
             {
                 AddRecordToList(p_Params.objRecord);
+                Retval = true;
                 if (Retval)
                 {
                     RaiseOnExportSuccess(objItemInfo);
@@ -142,6 +143,7 @@ namespace CSVFileWriter
             {
                 MessageClass.ObjLogger.Error("CSVManager->Commit :: " + exc.Message);
                 MessageClass.ObjLogger.Error("StackTrace :: " + exc.StackTrace);
+                return false;
             }
             return true;
         }
@@ -163,9 +165,11 @@ namespace CSVFileWriter
                     try
                     {
                         objItemInfo = new ItemInfo();
+                        blStatus = false;
                         if (p_objParams[iIndex].objRecord != null)
                         {
                             AddRecordToList(p_objParams[iIndex].objRecord);
+                            blStatus = true;
                         }
                         else
                         {
@@ -231,7 +235,7 @@ namespace CSVFileWriter
                     {
                         if (l_strTemp.Contains("\""))
                         {
-                            l_strTemp = l_strTemp.Replace("\"", "\"\"");
+                            l_strTemp = "\"" + l_strTemp.Replace("\"", "\"\"") + "\"";
                         }
                         if (l_strTemp.Contains(","))
                         {

@@ -12,6 +12,7 @@ namespace SQLiteForensicExplorer.Common
         public static string AboutUs = ConfigurationSettings.AppSettings["AboutUs"];
         public static string HelpUrl = ConfigurationSettings.AppSettings["HelpUrl"];
         public static string BuyUrl = ConfigurationSettings.AppSettings["BuyOnline"];
+        public static string FileProtectionKey = ConfigurationSettings.AppSettings["FileProtectionKey"];
         public const string GlobalDBFileName = "glb.db";        
         public const string CaseDBFileName = "CM.db";
         public static ClassResourceManager f_ClassResourceManager = null;

@@ -93,7 +93,10 @@ namespace SQLiteForensicExplorer.Model
                     m_strJournalFilePath = "";
                 }
 
-                CreateReaderFile(p_ReaderType, p_strFilePath, p_FilePropertyParams);
+                if (!CreateReaderFile(p_ReaderType, p_strFilePath, p_FilePropertyParams))
+                {
+                    return;
+                }
 
                 m_objReader.eGetTable -= objSQLiteReader_eGetTable;
                 m_objReader.eRecordFound -= objSQLiteReader_eGetRecordFound;

@@ -50,7 +50,7 @@ namespace SQLiteForensicExplorer.Presenter
             {
                 foreach (DevComponents.AdvTree.Node node in this.m_objSysSearchTreeView.TreeOfNodes.Nodes)
                 {
-                    foreach (DevComponents.AdvTree.Node node2 in this.GetCheckedNodes(this.getTABLENode(node)))
+                    foreach (DevComponents.AdvTree.Node node2 in this.GetCheckedNodes(node))
                     {
                         info = (SearchTableNodeInfo) node2.Tag;
                         record = this.m_objManager.GetRecord(info.RecordList, info.m_objIDInfo.DataBaseID);

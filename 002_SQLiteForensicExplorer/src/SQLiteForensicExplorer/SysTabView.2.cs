@@ -510,7 +510,7 @@ namespace SQLiteForensicExplorer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void objContextExportWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-                ExportActiveRecords();
+                e.Result = ExportActiveRecords();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void objContextExportWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -521,14 +521,15 @@ namespace SQLiteForensicExplorer
                 m_objSysWaitProgressView.IsStopWorking = true;
                 m_objSysWaitProgressView.Close();
             }
-            string p_strValidationmessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
+            string p_strValidationmessage = MessageClass.f_ClassResourceManager.GetString((bool)e.Result ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
             ShowMessage(p_strValidationmessage);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void ExportActiveRecords()
+        internal bool ExportActiveRecords()
         {
             Record _objRecord = null;
+            bool blnResult = true;
             try
             {
                 Common.Enumerators.StorageMode _ConfigStorage = (Common.Enumerators.StorageMode)Enum.Parse(typeof(Common.Enumerators.StorageMode), MessageClass.StorageMode);
@@ -547,7 +548,7 @@ namespace SQLiteForensicExplorer
                             _objRecord = m_objViewDTO.m_objRecordList.m_objRecordList[_iRecord];
                             m_objManager.SaveItem(_objRecord, _eExportType);
                         }
-                        m_objManager.CommitWriterObject();
+                        blnResult = m_objManager.CommitWriterObject();
                         break;
                     case Common.Enumerators.StorageMode.ReaderBase:
                         m_objManager.InitializeWriterObject(_strFilePath, _eExportType, m_objViewDTO.m_objSysTreeViewDTO.m_objTable.m_ObjTableID);
@@ -567,7 +568,7 @@ namespace SQLiteForensicExplorer
                             }
                             objFileParams.m_intExportPercent = 100;
                             m_objManager.UpdateExportProgress(objFileParams);
-                            m_objManager.CommitWriterObject(m_objViewDTO.m_objSysTreeViewDTO.m_objTable.m_ObjTableID);
+                            blnResult = m_objManager.CommitWriterObject(m_objViewDTO.m_objSysTreeViewDTO.m_objTable.m_ObjTableID);
                             m_objManager.exportCompleted();
                         }
                         else
@@ -586,7 +587,9 @@ namespace SQLiteForensicExplorer
             catch (Exception ex)
             {
                 LogClass.Instance.LogError("SysTabView", "ExportActiveRecords", ex);
+                blnResult = false;
             }
+            return blnResult;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -633,18 +636,19 @@ namespace SQLiteForensicExplorer
 
                 m_objViewDTO.m_objExportViewDTO.m_objExportType = p_ExportType;
 
-                ExportDeletedRecords();
+                bool blnExported = ExportDeletedRecords();
 
-                p_strValidationmessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
+                p_strValidationmessage = MessageClass.f_ClassResourceManager.GetString(blnExported ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
                 ShowMessage(p_strValidationmessage);
 
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void ExportDeletedRecords()
+        internal bool ExportDeletedRecords()
         {
             Record _objRecord = null;
+            bool blnResult = true;
             try
             {
                 Common.Enumerators.ExportType _eExportType = m_objViewDTO.m_objExportViewDTO.m_objExportType;
@@ -664,7 +668,7 @@ namespace SQLiteForensicExplorer
                                 m_objManager.SaveItem(_objRecord, _eExportType);
                             }
                         }
-                        m_objManager.CommitWriterObject();
+                        blnResult = m_objManager.CommitWriterObject();
                         break;
                     case Common.Enumerators.StorageMode.ReaderBase:
                         foreach (KeyValuePair<String, Common.ViewDTO.RecordList> objRecordList in m_objViewDTO.m_objSysTreeListViewDTO.m_objDicRecords)
@@ -680,7 +684,7 @@ namespace SQLiteForensicExplorer
                                 _objRecord = _objRecords.m_objRecordList[_iRecord];
                                 m_objManager.SaveItem(_objRecord, _eExportType);
                             }
-                            m_objManager.CommitWriterObject(_objRecords.m_objRecordList[0].m_objRecordID.m_ObjTableID);
+                            blnResult &= m_objManager.CommitWriterObject(_objRecords.m_objRecordList[0].m_objRecordID.m_ObjTableID);
                         }
                         m_objViewDTO.m_objSysTreeListViewDTO.m_objDicRecords.Clear();
                         break;
@@ -690,7 +694,9 @@ namespace SQLiteForensicExplorer
             catch (Exception ex)
             {
                 LogClass.Instance.LogError("SysTabView", "btnExportDelete_Click", ex);
+                blnResult = false;
             }
+            return blnResult;
         }
         #endregion
 

@@ -267,11 +267,13 @@ namespace PDFWriter
             bool returnValue = false;
             try
             {
-                m_ObjRecordToPdfConverter.Commit();
+                returnValue = m_ObjRecordToPdfConverter.Commit();
 
             }
             catch (Exception ex)
             {
+                MessageClass.ObjLogger.Error("PDFManager->Commit :: " + ex.Message);
+                MessageClass.ObjLogger.Error("StackTrace :: " + ex.StackTrace);
             }
             return returnValue;
         }

@@ -68,9 +68,9 @@ namespace SQLiteForensicExplorer
                 Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter,
                 BackColor = System.Drawing.Color.FromArgb(252, 220, 126),
                 Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0))),
-                ForeColor = System.Drawing.Color.FromArgb(252, 220, 126),
+                ForeColor = System.Drawing.Color.Black,
                 SelectionBackColor = System.Drawing.Color.FromArgb(252, 220, 126),
-                SelectionForeColor = System.Drawing.Color.FromArgb(252, 220, 126),
+                SelectionForeColor = System.Drawing.Color.Black,
                 WrapMode = System.Windows.Forms.DataGridViewTriState.True
             };
             this.dgvForRows.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;

@@ -342,14 +342,17 @@ namespace SQLiteForensicExplorer
                 }
 
                 m_objNavigator.NavigateTo(Enumerators.ViewNames.SysGridView, m_objManager, m_objViewDTO);
-                hexView1.sysHexViewer1.OnGetPosition += new HexViewer.SysHexViewer.GetPosition(sysHexViewer1_OnGetPosition);
-                hexView1.sysHexViewer1.Enabled = true;
 
 
             }
             catch (System.Exception ex)
             {
                 LogClass.Instance.LogError("SysTabView", "sysHexViewer1_OnGetPosition", ex);
+            }
+            finally
+            {
+                hexView1.sysHexViewer1.OnGetPosition += new HexViewer.SysHexViewer.GetPosition(sysHexViewer1_OnGetPosition);
+                hexView1.sysHexViewer1.Enabled = true;
             }
         }
 

@@ -17,8 +17,8 @@ namespace SQLiteForensicExplorer.Common
         #region Constructor
         public FileProtection()
         {
-            key = Encoding.ASCII.GetBytes("KEY_PLACEHOLDER_");
-            Generalkey = Encoding.ASCII.GetBytes("KEY_PLACEHOLDER_");
+            key = Encoding.ASCII.GetBytes(MessageClass.FileProtectionKey);
+            Generalkey = Encoding.ASCII.GetBytes(MessageClass.FileProtectionKey);
         }
         #endregion
 
@@ -49,6 +49,7 @@ namespace SQLiteForensicExplorer.Common
             }
             catch (Exception)
             {
+                return false;
             }
             return true;
         }

@@ -588,6 +588,7 @@ namespace SQLiteForensicExplorer.Model
                 strFilePath = p_strDBPath + @"\glb.db";
                 #region Storage Framework
                 m_objStorageBusiness.Create_DataBase_Tables(strFilePath, DatabaseType.MASTER_DB);
+                ThisReturnValue = true;
                 #endregion
 
             }
@@ -608,11 +609,12 @@ namespace SQLiteForensicExplorer.Model
 
                 strDBPath = GetDatabaseFilePath(null, p_CaseID, IsDupTable);
                 m_objStorageBusiness.UpdateRecord(strDBPath, pTableType, Fields, Data, p_Filter, pOperator);
+                ThisReturnValue = true;
 
             }
-            catch (Exception)
+            catch (Exception objException)
             {
-
+                LogClass.Instance.LogError(CLASS_NAME, "Update", objException);
             }
             return ThisReturnValue;
         }
@@ -633,10 +635,11 @@ namespace SQLiteForensicExplorer.Model
                     strDBPath = GetDatabaseFilePath(pFileMD5, p_CaseID, IsDupTable);
                 }
                 m_objStorageBusiness.DeleteRecords(strDBPath, pTableType, p_Filter, pOperator);
+                ThisReturnValue = true;
             }
-            catch (Exception)
+            catch (Exception objException)
             {
-
+                LogClass.Instance.LogError(CLASS_NAME, "DeleteRecords", objException);
             }
             return ThisReturnValue;
         }
@@ -657,6 +660,7 @@ namespace SQLiteForensicExplorer.Model
                 m_strCasePath = p_strDBPath;
                 m_strCaseDBPath = strFilePath = p_strDBPath + @"\CM.db";
                 m_objStorageBusiness.Create_DataBase_Tables(strFilePath, DatabaseType.CASE_DB);
+                ThisReturnValue = true;
             }
             catch (Exception objException)
             {

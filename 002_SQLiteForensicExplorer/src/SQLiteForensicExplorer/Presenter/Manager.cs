@@ -1714,31 +1714,35 @@ namespace SQLiteForensicExplorer.Presenter
         /// <summary>
         /// Commit the writer object once writing completed.
         /// </summary>
-        internal void CommitWriterObject()
+        internal bool CommitWriterObject()
         {
+            bool blStatus = false;
             try
             {
-                this.m_objWritingManager.CommitWriter();
+                blStatus = this.m_objWritingManager.CommitWriter();
             }
             catch (Exception e)
             {
                 LogClass.Instance.LogError("Manager", "CommitWriterObject", e);
             }
+            return blStatus;
         }
 
         /// <summary>
         /// Commit the writer object once writing completed.
         /// </summary>
-        internal void CommitWriterObject(TableID p_objTableID)
+        internal bool CommitWriterObject(TableID p_objTableID)
         {
+            bool blStatus = false;
             try
             {
-                this.m_objWritingManager.CommitWriter(p_objTableID);
+                blStatus = this.m_objWritingManager.CommitWriter(p_objTableID);
             }
             catch (Exception ex)
             {
                 LogClass.Instance.LogError("Manager", "CommitWriterObject", ex);
             }
+            return blStatus;
         }
 
         /// <summary>

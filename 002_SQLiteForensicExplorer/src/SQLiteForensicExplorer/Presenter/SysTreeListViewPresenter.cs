@@ -223,7 +223,7 @@ namespace SQLiteForensicExplorer.Presenter
         /// </summary>
         private void StopLoadingProcess()
         {
-            if (objBackgroundWorker.IsBusy)
+            if (objBackgroundWorker != null && objBackgroundWorker.IsBusy)
             {
                 IsStopReading = true;
                 objBackgroundWorker.CancelAsync();
@@ -243,6 +243,7 @@ namespace SQLiteForensicExplorer.Presenter
             l_objTableInfo.NodeType = Common.Enumerators.NodeTypes.DATABASENODE;
             m_objSysTreeListView.advTreeListView.Nodes[0].Tag = l_objTableInfo;
             objBackgroundWorker = new BackgroundWorker();
+            objBackgroundWorker.WorkerSupportsCancellation = true;
             objBackgroundWorker.DoWork += objBackgroundWorker_DoWork;
             objBackgroundWorker.RunWorkerCompleted += objBackgroundWorker_RunWorkerCompleted;
             m_objSysWaitProgressView = new SysWaitProgressView(m_objViewDTO, m_objNavigator, m_objManager);

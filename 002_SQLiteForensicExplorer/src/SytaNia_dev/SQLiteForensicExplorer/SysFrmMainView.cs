@@ -528,8 +528,8 @@ namespace SQLiteForensicExplorer
                 //create necessary columns for the grid which holds the content of the table.
                 objGridView.UpdateDataGrid(m_ViewDTOObj.m_objSysGridViewDTO.m_objGridData);
                 objGridView.Dock = DockStyle.Fill;
-                //create rows for the grid.
-                for (int iRowNo = 0; iRowNo < m_ViewDTOObj.m_objSysGridViewDTO.m_objGridData.Rows.Count; iRowNo++)
+                //create the columns for the grid, once.
+                for (int iRowNo = 0; iRowNo < m_ViewDTOObj.m_objSysGridViewDTO.m_objGridData.Rows.Count && recordView1.dataGridViewOfRecords.ColumnCount == 0; iRowNo++)
                 {
                     if (m_ViewDTOObj.m_objSysGridViewDTO.m_objGridData.Columns.Count > 12)
                     {

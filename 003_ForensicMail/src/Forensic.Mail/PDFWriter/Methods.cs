@@ -67,6 +67,7 @@ namespace PDFWriter
             // To read the supplied PDF file.
             PdfReader pdfReader = null;
             PdfStamper pdfStamper = null;
+            FileStream objFileStream = null;
 
             Rectangle pdfPageSize;
             PdfContentByte pdfData;
@@ -98,7 +99,8 @@ namespace PDFWriter
                         pdfPageSize = pdfReader.GetPageSizeWithRotation(1);
 
                         // Open a FileStream to the destinationPath where user wanted to save the output.
-                        pdfStamper = new PdfStamper(pdfReader, new FileStream(p_WatermarkDetails.destinationPath, FileMode.Append));
+                        objFileStream = new FileStream(p_WatermarkDetails.destinationPath, FileMode.Create);
+                        pdfStamper = new PdfStamper(pdfReader, objFileStream);
 
                         // create an instance of the watermark
                         img = Image.GetInstance(p_WatermarkDetails.ImagePath);
@@ -125,15 +127,15 @@ namespace PDFWriter
                         {
                             case Position.BottomLeft:
                                 absWidth = p_WatermarkDetails.X_Position;
-                                absHeight = pageWidth - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
+                                absHeight = p_WatermarkDetails.Y_Position;
                                 break;
                             case Position.BottomMiddle:
                                 absWidth = (pageHeight - img.ScaledWidth) / 2.0f;
-                                absHeight = pageWidth - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
+                                absHeight = p_WatermarkDetails.Y_Position;
                                 break;
                             case Position.BottomRight:
                                 absWidth = pageHeight - img.ScaledWidth - p_WatermarkDetails.X_Position;
-                                absHeight = pageWidth - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
+                                absHeight = p_WatermarkDetails.Y_Position;
                                 break;
 
                             case Position.MiddleLeft:
@@ -151,15 +153,15 @@ namespace PDFWriter
 
                             case Position.TopLeft:
                                 absWidth = p_WatermarkDetails.X_Position;
-                                absHeight = p_WatermarkDetails.Y_Position;
+                                absHeight = pageWidth - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
                                 break;
                             case Position.TopMiddle:
                                 absWidth = (pageHeight - img.ScaledWidth) / 2.0f;
-                                absHeight = p_WatermarkDetails.Y_Position;
+                                absHeight = pageWidth - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
                                 break;
                             case Position.TopRight:
                                 absWidth = pageHeight - img.ScaledWidth - p_WatermarkDetails.X_Position;
-                                absHeight = p_WatermarkDetails.Y_Position;
+                                absHeight = pageWidth - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
                                 break;
                             // default postion middle
                             default:
@@ -203,6 +205,10 @@ namespace PDFWriter
                             "Methods->AddWatermark:: pdfReader object is null.");
                     }
                 }
+                else
+                {
+                    bRetVal = false;
+                }
             }
             catch (Exception exp)
             {
@@ -220,6 +226,10 @@ namespace PDFWriter
                 if (pdfStamper != null)
                 {
                     pdfStamper.Close();
+                }
+                else if (objFileStream != null)
+                {
+                    objFileStream.Close();
                 }
                 pdfStamper = null;
                 if (pdfReader != null)
@@ -1581,6 +1591,9 @@ CreatePdfFile(string DestinationFilePath, Document p_objDoc, out string SavedFil
                 try
                 {
                     p_objDoc.Close();
+                    p_objDoc = null;
+                    boolRetVal = true;
+                    SavedFilePath = DestinationFilePath;
                 }
                 catch (Exception exp)
                 {
@@ -1705,7 +1718,7 @@ CreatePdfFile(string DestinationFilePath, Document p_objDoc, out string SavedFil
                     DestFilePath = DestinationFolderPath.TrimEnd('\\') + "\\" + DestinationFileName + FileExtention;
                 }
 
-                NewFileName = DestinationFileName;
+                NewFileName = DestinationFileName + FileExtention;
             }
             catch (Exception exp)
             {
@@ -1769,8 +1782,13 @@ CreatePdfFile(string DestinationFilePath, Document p_objDoc, out string SavedFil
                     }
                     if (objPropertyValue != null && !(string.IsNullOrEmpty(Convert.ToString(objPropertyValue.ToString()))))
                     {
-                        PdfPTable objPPTable = null;
-                        AddPropertyAndVal(null, ref objPPTable);
+                        PdfPTable objPPTable = new PdfPTable(2);
+                        Record objRecord = new Record();
+                        objRecord.m_ColumnList = new Column[] { new Column() };
+                        objRecord.m_ColumnList[0].m_strColumnName = PropertyName;
+                        objRecord.m_ColumnList[0].m_strColumnValue = Convert.ToString(objPropertyValue);
+                        AddPropertyAndVal(objRecord, ref objPPTable);
+                        objPdfPDoc.Add(objPPTable);
                     }
                 }
             }

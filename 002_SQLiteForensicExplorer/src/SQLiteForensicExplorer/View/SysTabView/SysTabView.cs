@@ -422,7 +422,7 @@ namespace SQLiteForensicExplorer
                     }
                     if (m_objViewDTO.m_objSysTreeViewDTO.m_NodeType != NodeTypes.TABLENODE)
                     {
-                        continue;
+                        break;
                     }
                     if (unallocatedParams.m_strIteratorType.Equals("Next"))
                     {

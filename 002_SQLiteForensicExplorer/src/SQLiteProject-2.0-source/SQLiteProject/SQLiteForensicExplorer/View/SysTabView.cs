@@ -130,7 +130,7 @@ namespace SQLiteForensicExplorer
                                             foreach (UInt64 lngRecID in objRecordInfos.Keys)
                                             {
 
-                                                intShowPageNo = (Int32)(lngRecID / (UInt64)dbPageSize);
+                                                intShowPageNo = (Int32)(m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL ? (lngRecID - 516) / (UInt64)(dbPageSize + 8) + 1 : lngRecID / (UInt64)dbPageSize);
                                                 break;
 
                                             }
@@ -139,7 +139,7 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
+                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
@@ -246,7 +246,7 @@ namespace SQLiteForensicExplorer
                                             foreach (UInt64 lngRecID in objRecordInfos.Keys)
                                             {
 
-                                                intShowPageNo = (Int32)(lngRecID / (UInt64)intDBPageSize);
+                                                intShowPageNo = (Int32)(m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL ? (lngRecID - 516) / (UInt64)(intDBPageSize + 8) + 1 : lngRecID / (UInt64)intDBPageSize);
                                                 break;
 
                                             }
@@ -255,7 +255,7 @@ namespace SQLiteForensicExplorer
 
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize - (516 - ((intShowPageNo * 4) * 2)));
+                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (intDBPageSize + 8));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize);
 
@@ -360,7 +360,7 @@ namespace SQLiteForensicExplorer
                                             foreach (UInt64 lngRecID in objRecordInfos.Keys)
                                             {
 
-                                                intShowPageNo = (Int32)(lngRecID / (UInt64)dbPageSize);
+                                                intShowPageNo = (Int32)(m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL ? (lngRecID - 516) / (UInt64)(dbPageSize + 8) + 1 : lngRecID / (UInt64)dbPageSize);
                                                 break;
 
                                             }
@@ -369,7 +369,7 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
+                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
@@ -481,7 +481,7 @@ namespace SQLiteForensicExplorer
                                             foreach (UInt64 lngRecID in objRecordInfos.Keys)
                                             {
 
-                                                intShowPageNo = (Int32)(lngRecID / (UInt64)dbPageSize);
+                                                intShowPageNo = (Int32)(m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL ? (lngRecID - 516) / (UInt64)(dbPageSize + 8) + 1 : lngRecID / (UInt64)dbPageSize);
                                                 break;
 
                                             }
@@ -490,7 +490,7 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
+                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
@@ -591,7 +591,7 @@ namespace SQLiteForensicExplorer
                                             foreach (UInt64 lngRecID in objRecordInfos.Keys)
                                             {
 
-                                                intShowPageNo = (Int32)(lngRecID / (UInt64)dbPageSize);
+                                                intShowPageNo = (Int32)(m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL ? (lngRecID - 516) / (UInt64)(dbPageSize + 8) + 1 : lngRecID / (UInt64)dbPageSize);
                                                 break;
 
                                             }
@@ -600,7 +600,7 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
+                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
@@ -708,7 +708,7 @@ namespace SQLiteForensicExplorer
                                             foreach (UInt64 lngRecID in objRecordInfos.Keys)
                                             {
 
-                                                intShowPageNo = (Int32)(lngRecID / (UInt64)dbPageSize);
+                                                intShowPageNo = (Int32)(m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL ? (lngRecID - 516) / (UInt64)(dbPageSize + 8) + 1 : lngRecID / (UInt64)dbPageSize);
                                                 break;
 
                                             }
@@ -717,7 +717,7 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
+                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
@@ -836,7 +836,7 @@ namespace SQLiteForensicExplorer
                                             foreach (UInt64 lngRecID in objRecordInfos.Keys)
                                             {
 
-                                                intShowPageNo = (Int32)(lngRecID / (UInt64)dbPageSize);
+                                                intShowPageNo = (Int32)(m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL ? (lngRecID - 516) / (UInt64)(dbPageSize + 8) + 1 : lngRecID / (UInt64)dbPageSize);
                                                 break;
 
                                             }
@@ -845,7 +845,7 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
+                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 
@@ -956,7 +956,7 @@ namespace SQLiteForensicExplorer
                                             foreach (UInt64 lngRecID in objRecordInfos.Keys)
                                             {
 
-                                                intShowPageNo = (Int32)(lngRecID / (UInt64)intDBPageSize);
+                                                intShowPageNo = (Int32)(m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL ? (lngRecID - 516) / (UInt64)(intDBPageSize + 8) + 1 : lngRecID / (UInt64)intDBPageSize);
                                                 break;
 
                                             }
@@ -965,7 +965,7 @@ namespace SQLiteForensicExplorer
 
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize - (516 - ((intShowPageNo * 4) * 2)));
+                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (intDBPageSize + 8));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize);
 
@@ -1072,7 +1072,7 @@ namespace SQLiteForensicExplorer
                                             foreach (UInt64 lngRecID in objRecordInfos.Keys)
                                             {
 
-                                                intShowPageNo = (Int32)(lngRecID / (UInt64)dbPageSize);
+                                                intShowPageNo = (Int32)(m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL ? (lngRecID - 516) / (UInt64)(dbPageSize + 8) + 1 : lngRecID / (UInt64)dbPageSize);
                                                 break;
 
                                             }
@@ -1081,7 +1081,7 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize - (516 - ((intShowPageNo * 4) * 2)));
+                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
                                             else
                                                 ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
 

@@ -249,11 +249,11 @@ namespace SQLiteForensicExplorer.View
                     switch (p_checkBox.Name)
                     {
                         case "chbxHex":
-                            chbxHex.Checked = true;
+                            chbxRows.Checked = true;
                             break;
 
                         case "chbxRows":
-                            chbxRows.Checked = true;
+                            chbxHex.Checked = true;
                             break;
 
                         case "chbxProperties":

@@ -54,7 +54,6 @@ namespace SQLiteForensicExplorer.View
             this.txtbxQuery.TabIndex = 0;
             this.txtbxQuery.TextChanged += new EventHandler(this.txtbxQuery_TextChanged);
             this.txtbxQuery.KeyDown += new KeyEventHandler(this.txtbxQuery_KeyDown);
-            this.txtbxQuery.PreviewKeyDown += new PreviewKeyDownEventHandler(this.txtbxQuery_PreviewKeyDown);
             // 
             // QueryEditorCntrl
             // 

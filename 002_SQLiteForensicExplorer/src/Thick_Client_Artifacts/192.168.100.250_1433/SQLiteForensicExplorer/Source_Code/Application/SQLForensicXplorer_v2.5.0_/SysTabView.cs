@@ -414,6 +414,7 @@ namespace SQLiteForensicExplorer
                 if (objDataTable != null && objDataTable.Rows.Count > 0)
                 {
                     loadSysGridView(objDataTable);
+                    btnNextPageRecord.Enabled = true;
                     if (objDataTable.Rows.Count < 500)
                     {
                         btnPrevPageRecords.Enabled = false;
