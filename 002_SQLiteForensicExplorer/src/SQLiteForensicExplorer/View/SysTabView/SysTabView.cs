@@ -206,8 +206,8 @@ namespace SQLiteForensicExplorer
             ExportParams exportParams = new ExportParams();
             exportParams.m_intExportPercent = 100;
             m_objManager.UpdateExportProgress(exportParams);
-            m_objManager.CommitWriterObject(((Table)m_objViewDTO.m_objSysTreeViewDTO.m_objTable).m_ObjTableID);
-            string @string = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
+            bool blnExported = m_objManager.CommitWriterObject(((Table)m_objViewDTO.m_objSysTreeViewDTO.m_objTable).m_ObjTableID);
+            string @string = MessageClass.f_ClassResourceManager.GetString(blnExported ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
             new SysWarningBox(acceptButton: false)
             {
                 lblMessage =

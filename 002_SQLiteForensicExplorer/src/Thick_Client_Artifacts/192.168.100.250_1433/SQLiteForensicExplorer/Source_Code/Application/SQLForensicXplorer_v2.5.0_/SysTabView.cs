@@ -198,8 +198,8 @@ namespace SQLiteForensicExplorer
                     m_objManager.SaveItem(objRecord, strExportType);
                 }
 
-                m_objManager.CommitWriterObject();
-                strShowMessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
+                bool blnExported = m_objManager.CommitWriterObject();
+                strShowMessage = MessageClass.f_ClassResourceManager.GetString(blnExported ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
 
                 ShowMessage(strShowMessage);
             }
