@@ -47,8 +47,9 @@ namespace SQLiteForensicExplorer.Common
                 File.Delete(p_FilePath);
                 File.Move(pathForTempFile,p_FilePath);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogClass.Instance.LogError("FileProtection", "EncryptXMLFile", ex);
                 return false;
             }
             return true;
