@@ -10,10 +10,10 @@ namespace CSVFileWriter
         {
             string CallName = "CreateInstance";
 
-            CSVFileWriter objResManager = null;
+            CSVFileWriter objCSVWriter = null;
             try
             {
-                objResManager = new CSVManager(p_objCreateParam.CSVSettings);
+                objCSVWriter = new CSVManager(p_objCreateParam.CSVSettings);
             }
             catch (Exception exc)
             {
@@ -24,7 +24,7 @@ namespace CSVFileWriter
             {
                 p_objCreateParam = null;
             }
-            return objResManager;
+            return objCSVWriter;
         }
     }
 }

@@ -106,18 +106,17 @@ namespace CSVFileWriter
                 {
                     AddCSVHeader(p_objRecord);
                 }
-                objRowValues.m_objStr = new string[p_objRecord.m_ColumnList.Length];
                 for (int iIndex = 0; iIndex < p_objRecord.m_ColumnList.Length; iIndex++)
                 {
                     if (p_objRecord.m_ColumnList[iIndex] != null)
-                        objRowValues.m_objStr[iIndex] = validate(p_objRecord.m_ColumnList[iIndex].m_strColumnValue);
+                        objRowValues.m_objStr[iIndex] = EscapeCSVField(p_objRecord.m_ColumnList[iIndex].m_strColumnValue);
                 }
                 m_objList.Add(objRowValues);
                 
             }
             catch (Exception exc)
             {
-                MessageClass.ObjLogger.Error("CSVManager->AddRecordToDataTable :: " + exc.Message);
+                MessageClass.ObjLogger.Error("CSVManager->AddRecordToList :: " + exc.Message);
                 MessageClass.ObjLogger.Error("StackTrace :: " + exc.StackTrace);
             }
         }
@@ -133,9 +132,7 @@ namespace CSVFileWriter
                 StringBuilder sb = new StringBuilder();
                 for (int i = 0; i < m_objList.Count; i++)
                 {
-                    string[] strArr;
-                    strArr = m_objList[i].m_objStr;
-                    sb.AppendLine(string.Join(",", strArr));    
+                    sb.AppendLine(string.Join(",", m_objList[i].m_objStr));    
                 }
                 System.IO.File.WriteAllText(outputFile, sb.ToString());
             }
@@ -150,12 +147,10 @@ namespace CSVFileWriter
 
         public override bool AddItemList(AddItemParams[] p_objParams)
         {
-            String l_CallName = "AddFolderItems";
-            String l_strTempPath = string.Empty;
+            String l_CallName = "AddItemList";
             bool blAdded = true;
             ItemInfo objItemInfo = null;
             bool blStatus = false;
-            String l_strItemPath = string.Empty;
 
             try
             {
@@ -209,14 +204,14 @@ namespace CSVFileWriter
             return blAdded;
         }
 
-        private string validate(string p_temp)
+        private string EscapeCSVField(string p_strValue)
         {
             String l_strTemp = String.Empty;
             try
             {
-                if (p_temp != null)
+                if (p_strValue != null)
                 {
-                    l_strTemp = p_temp.ToString();
+                    l_strTemp = p_strValue;
                     if (l_strTemp.Contains("\n"))
                     {
                         l_strTemp = l_strTemp.Replace("\n", "\t");
@@ -249,7 +244,7 @@ namespace CSVFileWriter
             }
             catch (Exception exc)
             {
-                MessageClass.ObjLogger.Error("CSVManager->validate :: " + exc.Message);
+                MessageClass.ObjLogger.Error("CSVManager->EscapeCSVField :: " + exc.Message);
                 MessageClass.ObjLogger.Error("StackTrace :: " + exc.StackTrace);
 
             }
