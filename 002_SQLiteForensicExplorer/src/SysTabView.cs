@@ -1,470 +1,364 @@
 using System;
-using System.Windows.Forms;
-using SQLiteForensicExplorer.Common;
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Media;
+using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using Forensic.FileCommon;
 using FileItems;
+using HexViewer;
+using Logger;
+using SQLiteForensicExplorer.Common;
 using SQLiteForensicExplorer.Presenter;
-using LocalLibrary;
 using SQLiteForensicExplorer.View;
-using static SQLiteForensicExplorer.Common.Enumerators;
-using System.Runtime.CompilerServices;
+using Forensic.StorageFramework;
+
 namespace SQLiteForensicExplorer
 {
     public partial class SysTabView : UserControl
     {
-        #region Methods...
+        #region Events And Declarations
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void dataGridViewForTabuler_CellClick(object sender, DataGridViewCellEventArgs e)
+        // SysDataGridView Event. 
+
+        public event SelectedTabName OnSelectedTab;
+
+        // SysHexDetails Event. 
+        public event SelectedRecordInfo OnSelectedRecordInfo;
+
+        // Hex View.
+
+        public event HexViewOFPage OnHexViewOFPage;
+
+
+        #endregion
+
+        #region Local Variables
+
+        ArrayList m_CurrentTablePageList;
+        Dictionary<ulong, RecordLengInfo> m_recordLengInfoList;
+        SysTabViewPresenter m_objSysTabViewPresenter;
+        public CheckBox chBoxTabuler = new CheckBox();
+        public CheckBox chBoxSearch = new CheckBox();
+        public DataGridViewCheckBoxColumn colCheckBox;
+        SysWaitProgressView m_objSysWaitProgressView;
+        PageInfo m_objUnAllocatedPageInfo;
+        Dictionary<string, int> m_ColumnNameAndColIndex;
+        ViewDTO m_objViewDTO;
+        Navigator m_objNavigator;
+        Manager m_objManager;
+        PagePropertiesInfo m_objPageInfo;
+        ArrayList m_objDeleteColorList;
+        ArrayList m_objNormalColorList;
+        ArrayList m_objSecuredColorList;
+        Dictionary<string, ArrayList> m_objDicOffestList;
+        Dictionary<int, List<RecordHighlightInfo>> m_objRecordHighLightInfoList;
+        SelectedMenuItem objSelectedMenuItem;
+        BackgroundWorker m_objBgForPrevPage;
+        int m_DeletedRecordPos;
+        int m_NormalRecordPos;
+        int m_SecuredRecordPos;
+
+        #endregion
+
+        #region Controls
+
+        private IContainer components;
+        private TableLayoutPanel tlpMain;
+        private SuperTabControlPanel tabControlPanel;
+        private SuperTabControlPanel superTabControlPanel1;
+        internal SuperTabItem HexViewTabItem;
+        public SuperTabItem PropertyTabItem;
+        private SuperTabControlPanel superTabControlPanel4;
+        private SuperTabItem SecureDeleteTabItem;
+        private SuperTabControlPanel superTabControlPanel3;
+        internal SuperTabItem DeletedTabItem;
+        private SuperTabControlPanel superTabControlPanel2;
+        private Panel HexViewPnl;
+        private Panel PropertiesPnl;
+        private Panel SecuredDeletePnl;
+        internal SuperTabItem TabularTabItem;
+        internal Panel TabularPnl;
+        private TableLayoutPanel tlpForTabular;
+        private SysPageNaviagatorView sysPageNavigatorTabularView;
+        internal Panel pnlForGridView;
+        private TableLayoutPanel tlpForHexView;
+        private TableLayoutPanel tlpForProperty;
+        public PropertyGrid propertyGrid1;
+        public Panel DeletedPnl;
+        private Panel pnlDeletedTabRow;
+        public TableLayoutPanel tlpDeletedTab;
+        public Panel pnlForTreeListView;
+        public SuperTabControl tabControl;
+        private SuperTabControlPanel superTabControlPanel5;
+        public Panel pnlSearchResultView;
+        public TableLayoutPanel tableLayoutPanel1;
+        private Panel pnlSearchResultTop;
+        public Panel pnlForSearchTreeList;
+        public SuperTabItem SearchTabItem;
+        private ButtonX btnBack;
+        internal DataGridViewX dataGridViewForSearch;
+        private TableLayoutPanel tlpHeaderTabelTab;
+        private Panel panel4;
+        private TableLayoutPanel tlpHexControls;
+        internal Panel pnlForHexControl;
+        private Panel panel1;
+        private Label lbl_legendsUnallocated;
+        private Panel panel2;
+        private PictureBox pbUnAllocated;
+        private Label lbl_legendsSecured;
+        private Label lbl_legendsActive;
+        private Label lbl_legendsDeleted;
+        private Panel pnlSecuredCode;
+        private PictureBox pbSecuredCode;
+        private Panel pnlNormalCode;
+        private PictureBox pbNormalCode;
+        private Panel pnlDeletedCode;
+        private PictureBox pbDeletedCode;
+        private SysPageNaviagatorView PageNaviagatorHexView;
+        private TableLayoutPanel tlpHexPageNavigation;
+        private Panel pnlHeaderProperties;
+        internal ButtonX btnExportProperties;
+        private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn1;
+        private DataGridViewCheckBoxColumn chbxColumnSearch;
+        private DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn2;
+        public HexViewer.HexView hexView1;
+        private TableLayoutPanel tableLayoutPanel2;
+        private Panel pnlForHexMenu;
+        private MenuStrip menuStrip1;
+        private ToolStripMenuItem Export_HexMenuItem;
+        private Panel pnlForRecordIteration;
+        internal ComboBoxEx combBoxRecordTypes;
+        private ButtonX btnNextRecords;
+        private ButtonX btnPrevRecords;
+        private Panel panel3;
+        private Button btnExportDeletePDF;
+        private Button btnExportDeleteCSV;
+        private Button btnExportSearchPDF;
+        private Button btnExportSearchCSV;
+        internal Button btnExportTabulerPDF;
+        internal Button btnExportTabulerCSV;
+        internal SysDotNetBarDataGridView sysDotNetBarDataGridView1;
+        private SuperTabControlPanel QueryControlPnl;
+        private SuperTabItem QueryEditorTabItem;
+        private Panel pnlQueryResult;
+        private TableLayoutPanel tlpQueryEditor;
+        private Panel pnlQueryMenuItems;
+        private MenuStrip QueryMenuStrip;
+        private ToolStripMenuItem ExcuteMenuItem;
+        private TableLayoutPanel tlpQueryResult;
+        private SuperTabItem QueryResultTabItem;
+        private Panel pnlForResultGridMenuItems;
+        internal Button btnPDF;
+        private Label lblResultGrid;
+        internal Button btnCSV;
+        private SysDataGridSQLite.SysDataGridSQLite sysDataGridSQLite1;
+        private SuperTabControl QueryTabControl;
+        private SuperTabControlPanel superTabControlPanel6;
+        private SuperTabItem QueryTabItem;
+        private Panel panel5;
+        private ToolStripMenuItem AddQueryMenuItem;
+        private QueryEditorCntrl queryEditorCntrl1;
+        private ToolStripMenuItem SaveQueryMenuItem;
+        private ToolStripMenuItem OpenQueryMenuItems;
+        private ButtonX btnPrevPageRecords;
+        private ButtonX btnNextPageRecord;
+
+        #endregion
+
+        #region Constructor
+
+        public SysTabView()
         {
-            Record m_objSQLiteRecord = null;
-            RecordLengInfo objRecordLengInfo = null;
-            int intLastColumnIndex = 0;
+            InitializeComponent();
 
+            RegisterPageNavigatorEvents();
+            RegisterHexViewEvents();
+            m_objPageInfo = new PagePropertiesInfo();
+            m_objDeleteColorList = new ArrayList();
+            AddDeletedRecordsColors(m_objDeleteColorList);
+            m_objNormalColorList = new ArrayList();
+            AddNormalRecordsColors(m_objNormalColorList);
+            m_objSecuredColorList = new ArrayList();
+            AddSecuredRecordsColors(m_objSecuredColorList);
+            m_objDicOffestList = new Dictionary<string, ArrayList>();
+            m_objRecordHighLightInfoList = new Dictionary<int, List<RecordHighlightInfo>>();
+            m_recordLengInfoList = new Dictionary<ulong, RecordLengInfo>();
+            m_objBgForPrevPage = new BackgroundWorker();
+            m_objBgForPrevPage.DoWork += new DoWorkEventHandler(objBgForPrevPage_DoWork);
+            m_objBgForPrevPage.RunWorkerCompleted += new RunWorkerCompletedEventHandler(objBgForPrevPage_RunWorkerCompleted);
+
+        }
+
+        private void RegisterHexViewEvents()
+        {
+            hexView1.sysHexViewer1.OnGetPosition += new HexViewer.SysHexViewer.GetPosition(sysHexViewer1_OnGetPosition);
+            hexView1.OnNextButtonClicked += new HexViewer.HexView.NextButtonClicked(hexView1_OnNextButtonClicked);
+            hexView1.OnPreviousButtonClicked += new HexViewer.HexView.PreviousButtonClicked(hexView1_OnPreviousButtonClicked);
+
+            OnHexViewOFPage += new HexViewOFPage(SysTabView_OnHexViewOFPage);
+        }
+
+        void SysTabView_OnHexViewOFPage(DataTable p_objDatabaseTable, int p_iPageNo)
+        {
             try
             {
-                if (e.ColumnIndex == 0 && e.RowIndex >= 0)
+                if (p_objDatabaseTable != null)
                 {
-                    if (sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null ||
-                        (bool)sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == false)
-                    {
-                        sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = true;
-                        intLastColumnIndex = sysDotNetBarDataGridView1.Columns.Count;
-
-                        objRecordLengInfo = (RecordLengInfo)sysDotNetBarDataGridView1.
-                            Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
-
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
-
-                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(m_objSQLiteRecord))
-                        {
-                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(m_objSQLiteRecord);
-                        }
-
-                        if (m_objViewDTO.m_objRecordList.m_objRecordList.Count ==
-                            sysDotNetBarDataGridView1.RowCount)
-                        {
-                            chBoxTabuler.Checked = true;
-                        }
-                    }
-                    else
-                    {
-                        intLastColumnIndex = sysDotNetBarDataGridView1.Columns.Count;
-
-                        objRecordLengInfo = (RecordLengInfo)sysDotNetBarDataGridView1.
-                            Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
-
-                        sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
-                        chBoxTabuler.Checked = false;
-                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(m_objSQLiteRecord);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                LogClass.Instance.LogError("SysTabView", "dataGridViewForTabuler_CellClick", ex);
-            }
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void Export_Click(object sender, EventArgs e)
-        {
-            string destPath = string.Empty;
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void dataGridViewForSearch_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                DevComponents.DotNetBar.Controls.DataGridViewX dataGridViewXForSearch = (DevComponents.DotNetBar.Controls.DataGridViewX)sender;
-
-                RecordLengInfo objRecordLengInfo = (RecordLengInfo)dataGridViewXForSearch.Rows[dataGridViewXForSearch.CurrentCell.RowIndex].Cells[dataGridViewXForSearch.ColumnCount - 1].Value;
-
-                if (OnSelectedRecordInfo != null)
-                {
-                    OnSelectedRecordInfo(objRecordLengInfo);
-                }
-            }
-            catch (Exception ex)
-            {
-                LogClass.Instance.LogError("SysTabView", "dataGridViewForSearch_Click", ex);
-            }
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void sysDotNetBarDataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
-        {
-            Record m_objSQLiteRecord = null;
-            RecordLengInfo objRecordLengInfo = null;
-            int intLastColumnIndex = 0;
-
-            try
-            {
-                if (e.ColumnIndex == 0 && e.RowIndex >= 0)
-                {
-                    if (sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null ||
-                        (bool)sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == true)
-                    {
-                        sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = true;
-                        intLastColumnIndex = sysDotNetBarDataGridView1.Columns.Count;
-
-                        objRecordLengInfo = (RecordLengInfo)sysDotNetBarDataGridView1.
-                            Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
-
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
-
-                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(m_objSQLiteRecord))
-                        {
-                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(m_objSQLiteRecord);
-                        }
-
-                        if (m_objViewDTO.m_objRecordList.m_objRecordList.Count ==
-                            sysDotNetBarDataGridView1.RowCount)
-                        {
-                            chBoxTabuler.Checked = true;
-                        }
-                    }
-                    else
-                    {
-                        intLastColumnIndex = sysDotNetBarDataGridView1.Columns.Count;
-
-                        objRecordLengInfo = (RecordLengInfo)sysDotNetBarDataGridView1.
-                            Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
-
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
-                        sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
-                        chBoxTabuler.Checked = false;
-                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(m_objSQLiteRecord);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                LogClass.Instance.LogError("SysTabView", "sysDotNetBarDataGridView1_CellClick", ex);
-            }
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void dataGridViewForSearch_CellClick(object sender, DataGridViewCellEventArgs e)
-        {
-            Record m_objSQLiteRecord = null;
-            RecordLengInfo objRecordLengInfo = null;
-            int intLastColumnIndex = 0;
-
-            try
-            {
-                if (e.ColumnIndex == 0 && e.RowIndex >= 0)
-                {
-                    if (dataGridViewForSearch.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null ||
-                       (bool)dataGridViewForSearch.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == false)
-                    {
-                        dataGridViewForSearch.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = true;
-                        intLastColumnIndex = dataGridViewForSearch.Columns.Count;
-
-                        objRecordLengInfo = (RecordLengInfo)dataGridViewForSearch.
-                            Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
-
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
-
-                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(m_objSQLiteRecord))
-                        {
-                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(m_objSQLiteRecord);
-                        }
-
-                        if (m_objViewDTO.m_objRecordList.m_objRecordList.Count ==
-                            dataGridViewForSearch.RowCount)
-                        {
-                            chBoxSearch.Checked = true;
-                        }
-                    }
-                    else
-                    {
-                        intLastColumnIndex = dataGridViewForSearch.Columns.Count;
-
-                        objRecordLengInfo = (RecordLengInfo)dataGridViewForSearch.
-                            Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
-
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
-                        dataGridViewForSearch.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
-                        chBoxSearch.Checked = false;
-                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(m_objSQLiteRecord);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                LogClass.Instance.LogError("SysTabView", "dataGridViewForTabuler_CellClick", ex);
-            }
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void SearchExport(Common.Enumerators.ExportType p_ExportType)
-        {
-            string message;
-            ContextExport objContextExport = new ContextExport(m_objViewDTO);
-            objContextExport.ShowDialog();
-
-            if (objContextExport.DialogResult == DialogResult.OK)
-            {
-
-                m_objViewDTO.m_objExportViewDTO.m_objExportType = p_ExportType;
-                            
-
-                bool blnExported = ExportSearchRecords();
-
-                message = MessageClass.f_ClassResourceManager.GetString(blnExported ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
-                this.ShowMessage(message);
-
-            }
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        internal void ShowMessage(string message)
-        {
-            SysWarningBox objSysWarningBox = null;
-
-            try
-            {
-                // the workers call it too: the box is shown on the thread of this view
-                if (this.InvokeRequired)
-                {
-                    this.Invoke(new Action<string>(ShowMessage), message);
-                    return;
-                }
-                objSysWarningBox = new SysWarningBox(false);
-                objSysWarningBox.lblMessage.Text = message;
-                objSysWarningBox.ShowDialog();
-            }
-            catch (Exception ex)
-            {
-                LogClass.Instance.LogError("SysTabView", "ShowMessage", ex);
-            }
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private bool ExportSearchRecords()
-        {
-            Record objRecord = null;
-            bool blnResult = false;
-
-            try
-            {
-                ExportType objExportType = m_objViewDTO.m_objExportViewDTO.m_objExportType;
-
-                string destFilePath = m_objViewDTO.m_objExportViewDTO.m_strDestPath +
-                 @"\" + Guid.NewGuid() + "." + objExportType.ToString().ToLower();
-
-                m_objManager.InitializeWriterObject(destFilePath, objExportType);
-
-                for (int k = 0; k < m_objViewDTO.m_objRecordList.m_objRecordList.Count; k++)
-                {
-                    objRecord = m_objViewDTO.m_objRecordList.m_objRecordList[k];
-
-                    m_objManager.SaveItem(objRecord, objExportType);
+                    HighLightsRecordsFromPage(p_objDatabaseTable, p_iPageNo - 1);//Hex viewer PageNO starts from 1, so considering HighLightsRecords from 0 and all, subtracted 1
                 }
 
-                blnResult = m_objManager.CommitWriterObject();
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "ExportActiveRecords", ex);
+                LogClass.Instance.LogError("SysTabView", "SysTabView_OnHexViewOFPage", ex);
             }
-            return blnResult;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void combBoxRecordTypes_SelectedIndexChanged(object sender, EventArgs e)
+
+        private void hexView1_OnPreviousButtonClicked()
         {
             try
             {
-                btnNextRecords.Enabled = true ;
-                btnPrevRecords.Enabled = true;
+                PageNextInfo objPageNextInfo = new PageNextInfo();
+                objPageNextInfo.SelectedNodeType = m_objViewDTO.m_objSysTreeViewDTO.m_NodeType;
+                PageNaviagatorHexView_OnLoadPrevView(objPageNextInfo);
 
-                  EnabledNextButton(true);
-                switch (combBoxRecordTypes.SelectedIndex)
+            }
+            catch (System.Exception ex)
+            {
+                LogClass.Instance.LogError("SysTabView", "btnPrevPage_Click", ex);
+            }
+        }
+
+        private void hexView1_OnNextButtonClicked()
+        {
+            PageNextInfo objPageNextInfo = new PageNextInfo();
+            objPageNextInfo.SelectedNodeType = m_objViewDTO.m_objSysTreeViewDTO.m_NodeType;
+            PageNaviagatorHexView_OnLoadNextView(objPageNextInfo);
+        }
+
+
+        void AddDeletedRecordsColors(ArrayList p_objList)
+        {
+            p_objList.Add("#f54a4c");
+            p_objList.Add("#f87b7c");
+            p_objList.Add("#fbb6b7");
+        }
+
+        void AddNormalRecordsColors(ArrayList p_objList)
+        {
+            p_objList.Add("#62c544");
+            p_objList.Add("#8fdd77");
+            p_objList.Add("#c9fbb9");
+        }
+
+        void AddSecuredRecordsColors(ArrayList p_objList)
+        {
+            p_objList.Add("#4daff3");
+            p_objList.Add("#79c8fe");
+            p_objList.Add("#bfe5fe");
+        }
+
+        public SysTabView(ViewDTO p_objViewDTO, Navigator p_objNavigator, Manager p_objManager)
+        {
+            m_objViewDTO = p_objViewDTO;
+            m_objNavigator = p_objNavigator;
+            m_objManager = p_objManager;
+            InitializeComponent();
+
+            RegisterPageNavigatorEvents();
+            RegisterManagerEvents();
+            RegisterHexViewEvents();
+
+            m_objPageInfo = new PagePropertiesInfo();
+            m_objDeleteColorList = new ArrayList();
+            AddDeletedRecordsColors(m_objDeleteColorList);
+            m_objNormalColorList = new ArrayList();
+            AddNormalRecordsColors(m_objNormalColorList);
+            m_objSecuredColorList = new ArrayList();
+            AddSecuredRecordsColors(m_objSecuredColorList);
+            m_objDicOffestList = new Dictionary<string, ArrayList>();
+            m_objRecordHighLightInfoList = new Dictionary<int, List<RecordHighlightInfo>>();
+            m_recordLengInfoList = new Dictionary<ulong, RecordLengInfo>();
+
+        }
+
+        #endregion
+
+        #region Event Fires
+
+        void sysHexViewer1_OnGetPosition(long Position)
+        {
+            hexView1.sysHexViewer1.Enabled = false;
+            hexView1.sysHexViewer1.OnGetPosition -= new HexViewer.SysHexViewer.GetPosition(sysHexViewer1_OnGetPosition);
+            try
+            {
+                m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Columns.Clear();
+                m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Clear();
+                m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_objSelectedHexPositionInfo.m_objRecordList.Clear();
+                DataRow m_objGridRow = null;
+                Enumerators.StorageMode m_objStorageMode = (Enumerators.StorageMode)System.Enum.Parse(typeof(Enumerators.StorageMode), MessageClass.StorageMode);
+                Record objRecord = null;
+                switch (m_objStorageMode)
                 {
-                    case 0:
-                        objSelectedMenuItem = SelectedMenuItem.NORMAL;
+                    case Enumerators.StorageMode.Dataset:
+                    case Enumerators.StorageMode.DataBase:
+
+                        DataSet objDataSet = m_objManager.GetRecordsOfHexPosition(Position);
+                        foreach (DataTable objDataTable in objDataSet.Tables)
+                        {
+                            foreach (DataRow objRow in objDataTable.Rows)
+                            {
+                                m_objGridRow = m_objViewDTO.m_objSysGridViewDTO.m_objGridData.NewRow();
+                                objRecord = (Record)m_objManager.GetObjectFromByte((byte[])objRow["RecordItem_Object"]);
+                                addRecordinRecordGrid(m_objGridRow, objRecord);
+                                m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Add(m_objGridRow);
+                            }
+                        }
                         break;
-                    case 1:
-                        objSelectedMenuItem = SelectedMenuItem.DELETED;
+
+                    case Enumerators.StorageMode.ReaderBase:
+                        objRecord = m_objManager.GetRecordOfHexPosition(Position);
+                        m_objGridRow = m_objViewDTO.m_objSysGridViewDTO.m_objGridData.NewRow();
+                        addRecordinRecordGrid(m_objGridRow, objRecord);
+                        m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Add(m_objGridRow);
                         break;
-                    case 2:
-                        objSelectedMenuItem = SelectedMenuItem.SECURRED;
-                        break;
-                    case 3:
-                        objSelectedMenuItem = SelectedMenuItem.UNALLOCATED;
-                        break;
+
                 }
-            }
-            catch (Exception ex)
-            {
-                LogClass.Instance.LogError("SysTabView", "combBoxRecordTypes_SelectedIndexChanged", ex);
-            }
-        }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void btnExportTableCSV_Click(object sender, EventArgs e)
-        {
-           
-
-
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void btnExportTablePDF_Click(object sender, EventArgs e)
-        {
-
-         
-
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void btnExportDeletePDF_Click(object sender, EventArgs e)
-        {
-            
-
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void btnExportDeleteCSV_Click(object sender, EventArgs e)
-        {
-
-
-        }        
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void btnExportSearchCSV_Click(object sender, EventArgs e)
-        {
-            string message;
-            if (m_objViewDTO.m_objRecordList.m_objRecordList.Count > 0)
-            {
-                SearchExport(ExportType.CSV);
-            }
-            else
-            {
-                message = MessageClass.f_ClassResourceManager.GetString("EXPORT_SELECT_OBJECT", ResourceMapper.APP_LANGUAGE);
-                this.ShowMessage(message);
-            }
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void btnExportSearchPDF_Click(object sender, EventArgs e)
-        {
-            string message;
-            if (m_objViewDTO.m_objRecordList.m_objRecordList.Count > 0)
-            {
-                SearchExport(ExportType.PDF);
-            }
-            else
-            {
-                message = MessageClass.f_ClassResourceManager.GetString("EXPORT_SELECT_OBJECT", ResourceMapper.APP_LANGUAGE);
-                this.ShowMessage(message);
-            }
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void dataGridViewForTabuler_RowEnter(object sender, DataGridViewCellEventArgs e)
-        {
-            try
-            {
-                DevComponents.DotNetBar.Controls.DataGridViewX dataGridViewXForSearch = (DevComponents.DotNetBar.Controls.DataGridViewX)sender;
-                RecordLengInfo objRecordLengInfo = (RecordLengInfo)dataGridViewXForSearch.
-                    Rows[e.RowIndex].Cells[dataGridViewXForSearch.ColumnCount - 1].Value;
-
-                if (OnSelectedRecordInfo != null)
+                // the record pane's hex view shows the record at the clicked position
+                if (objRecord != null)
                 {
-                    OnSelectedRecordInfo(objRecordLengInfo);
-                }
-            }
-            catch (Exception ex)
-            {
-                LogClass.Instance.LogError("SysTabView", "dataGridViewForTabuler_RowEnter", ex);
-            }
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private void tabControl_SelectedTabChanged(object sender, SuperTabStripSelectedTabChangedEventArgs e)
-        {
-            bool boolCheckStatus = true;
-
-            try
-            {
-                bool checkStatus = m_objManager.CheckTableRecordsProcessing();
-
-                if (checkStatus)
-                {
-                    m_objManager.StopProcess();
-                    m_objSysWaitProgressView = new SysWaitProgressView(m_objViewDTO, m_objNavigator, m_objManager);
-                    m_objSysWaitProgressView.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
-                    m_objSysWaitProgressView.lblHeader.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
-                    m_objSysWaitProgressView.lblMessage.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
-                    m_objSysWaitProgressView.ShowDialog();
+                    RecordLengInfo objRecordLengInfo = new RecordLengInfo();
+                    objRecordLengInfo.RecordStartOffset = objRecord.m_iRecordStartOffset;
+                    objRecordLengInfo.RecordEndOffset = objRecord.m_iRecordEndOffset;
+                    objRecordLengInfo.m_objSQLiteRecord = objRecord;
+                    m_objManager.RecordHexView(objRecordLengInfo);
                 }
 
-                if (boolCheckStatus)
-                {
-                    TabNames objTabNames = (TabNames)Enum.Parse(typeof(TabNames), e.NewValue.Tag.ToString());
+                m_objNavigator.NavigateTo(Enumerators.ViewNames.SysGridView, m_objManager, m_objViewDTO);
 
-                    m_objManager.ClearTabulerview();
-                    sysDataGridSQLite1.ClearSysGridView();
 
-                    switch (objTabNames)
-                    {
-                        case TabNames.SecuredDeleteTab:
-                            break;
-
-                        case TabNames.HexTab:
-                            m_objViewDTO.m_objRecordList.m_objRecordList.Clear();
-                            m_objViewDTO.m_objSysTabViewDTO.SelectedTabName = TabNames.HexTab;
-                            HexViewTabItem.RaiseClick();
-                            break;
-
-                        case TabNames.DeletedTab:
-                            m_objViewDTO.m_objRecordList.m_objRecordList.Clear();
-                            m_objViewDTO.m_objSysTabViewDTO.SelectedTabName = TabNames.DeletedTab;
-                            DeletedTabItem.RaiseClick();
-                            break;
-
-                        case TabNames.TabularTab:
-                            m_objViewDTO.m_objSysTabViewDTO.SelectedTabName = TabNames.TabularTab;
-                            TabularTabItem.RaiseClick();
-                            break;
-
-                        case TabNames.SQLEditorTab:
-                            m_objManager.ClearRecordView();
-                            QueryEditorTabItem.RaiseClick();
-                            break;
-                    }
-                }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "tabControl_SelectedTabChanged", ex);
+                LogClass.Instance.LogError("SysTabView", "sysHexViewer1_OnGetPosition", ex);
             }
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]     
-        private void txtbxQuery_TextChanged(object sender, EventArgs e)
-        {
-        }
-
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        private byte[] ObjectToByteArray(Object obj)
-        {
-            if (obj == null)
-                return null;
-            System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+            finally
             {
-                bf.Serialize(ms, obj);
-                return ms.ToArray();
+                hexView1.sysHexViewer1.OnGetPosition += new HexViewer.SysHexViewer.GetPosition(sysHexViewer1_OnGetPosition);
+                hexView1.sysHexViewer1.Enabled = true;
             }
         }
 
-        #endregion      
+        #endregion
+
     }
+
+
 }
