@@ -355,7 +355,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "RegisterNavigatorEvents", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "RegisterManagerEvents", ex);
             }
         }
 
@@ -432,7 +432,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "m_objManager_OnUpdateRecordHexView", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "m_objManager_OnUpdateSearchRecordHexView", ex);
             }
         }
 
@@ -502,8 +502,8 @@ namespace SQLiteForensicExplorer
         /// <param name="p_obj">view object</param>
         private void loadSysGridView(object p_obj)
         {
-            //varaible which all holds the column count
-            int iColCount = -1;
+            //variable which holds the index of the added row
+            int iRowIndex = -1;
             //variable used to store the datagridviewcell value
             string strValues = "";
 
@@ -564,7 +564,7 @@ namespace SQLiteForensicExplorer
                 for (int iRowNo = 0; iRowNo < m_ViewDTOObj.m_objSysGridViewDTO.m_objGridData.Rows.Count; iRowNo++)
                 {
                     //add row.
-                    iColCount = recordView1.dataGridViewOfRecords.Rows.Add();
+                    iRowIndex = recordView1.dataGridViewOfRecords.Rows.Add();
 
 
                     for (int iColNo = 0; iColNo < m_ViewDTOObj.m_objSysGridViewDTO.m_objGridData.Columns.Count; iColNo++)
@@ -574,7 +574,7 @@ namespace SQLiteForensicExplorer
                         //get value for each column from each row to set it to grid view cell.
                         objColumnValue = (Column)m_ViewDTOObj.m_objSysGridViewDTO.m_objGridData.Rows[iRowNo][iColNo];
 
-                        recordView1.dataGridViewOfRecords[iColNo, iColCount].Style.WrapMode = DataGridViewTriState.True;
+                        recordView1.dataGridViewOfRecords[iColNo, iRowIndex].Style.WrapMode = DataGridViewTriState.True;
                         if (!string.IsNullOrEmpty(objColumnValue.m_strColumnValue) && objColumnValue.m_strColumnValue.Length > 250)
                         {
                             strValues = objColumnValue.m_strColumnValue.Substring(0, 250);
@@ -584,8 +584,8 @@ namespace SQLiteForensicExplorer
                             strValues = objColumnValue.m_strColumnValue;
                         }
 
-                        recordView1.dataGridViewOfRecords[iColNo, iColCount].Value = strValues;
-                        recordView1.dataGridViewOfRecords.Rows[iColCount].Cells[iColNo].Tag = objColumnValue;
+                        recordView1.dataGridViewOfRecords[iColNo, iRowIndex].Value = strValues;
+                        recordView1.dataGridViewOfRecords.Rows[iRowIndex].Cells[iColNo].Tag = objColumnValue;
                     }
                 }
 
@@ -687,8 +687,7 @@ namespace SQLiteForensicExplorer
                     m_ViewDTOObj.m_objSysPageNavigatorViewDTO.m_strTotalPages = m_ViewDTOObj.m_objSysTabViewDTO.objHexViewInfo.m_iNoOfPages.ToString();
                     p_objDataBaseInfo.No_Of_Pages = m_ViewDTOObj.m_objSysPageNavigatorViewDTO.m_strTotalPages;
                 }
-                string filePath = p_strFilePath;
-                string strMD5Hash = m_objManager.m_objHashCalulator.ComputeMD5HashForString(filePath);
+                string strMD5Hash = m_objManager.m_objHashCalulator.ComputeMD5HashForString(p_strFilePath);
 
                 NodeStatusInfo.NodeStatusInfoInstance.AddNodeStatusInfo(strMD5Hash);
                 var _statusInfo = NodeStatusInfo.NodeStatusInfoInstance.GetNodeStatusInfo(strMD5Hash);
@@ -769,14 +768,14 @@ namespace SQLiteForensicExplorer
         {
 
             //get the object of the SysTreeView object from the navigator.
-            SysTreeView objGetPreviousView = (SysTreeView)m_objNavigator.GetViewObject(Enumerators.ViewNames.SysTreeView);
+            SysTreeView objSysTreeView = (SysTreeView)m_objNavigator.GetViewObject(Enumerators.ViewNames.SysTreeView);
 
             NodeInfo objNodeInfo = null;
 
             //Get the database node object
-            objGetPreviousView.TreeOfNodes.SelectedNode = objGetPreviousView.TreeOfNodes.Nodes[objGetPreviousView.TreeOfNodes.Nodes.Count - 1];
+            objSysTreeView.TreeOfNodes.SelectedNode = objSysTreeView.TreeOfNodes.Nodes[objSysTreeView.TreeOfNodes.Nodes.Count - 1];
 
-            objNodeInfo = (NodeInfo)objGetPreviousView.TreeOfNodes.Nodes[objGetPreviousView.TreeOfNodes.Nodes.Count - 1].Tag;
+            objNodeInfo = (NodeInfo)objSysTreeView.TreeOfNodes.Nodes[objSysTreeView.TreeOfNodes.Nodes.Count - 1].Tag;
             m_ViewDTOObj.m_objSysTreeViewDTO.m_NodeType = objNodeInfo.NodeType;
             m_ViewDTOObj.m_objSysTreeViewDTO.m_strNodeID = objNodeInfo.NodeId;
             m_ViewDTOObj.m_objSysTreeViewDTO.m_strNodeName = objNodeInfo.NodeName;
@@ -897,7 +896,7 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                SysHomeOverView objSysTabView = (SysHomeOverView)p_obj;
+                SysHomeOverView objSysHomeOverView = (SysHomeOverView)p_obj;
             }
             catch (Exception ex)
             {
@@ -987,7 +986,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "loadPropertiesView", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "loadKeyValueView", ex);
             }
             finally
             {
@@ -1024,7 +1023,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "loadScanProgressView", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "loadSysTreeListView", ex);
             }
             finally
             {
@@ -1143,11 +1142,11 @@ namespace SQLiteForensicExplorer
                 ExitMenuItem.ToolTipText = MessageClass.f_ClassResourceManager.GetString("TOOLTIP_EXIT", ResourceMapper.APP_LANGUAGE);
                 AboutUsMenuItem.Text = MessageClass.f_ClassResourceManager.GetString("MAINVIEW_MENUSTRIP_ABOUTUS", ResourceMapper.APP_LANGUAGE);
                 AboutUsMenuItem.ToolTipText = MessageClass.f_ClassResourceManager.GetString("TOOLTIP_ABOUTUS", ResourceMapper.APP_LANGUAGE);
-                ToolTip t = new ToolTip();
-                t.SetToolTip(btnExportPropertiesPDF, MessageClass.f_ClassResourceManager.GetString("EXPORT_TOOLTIP_PDF", ResourceMapper.APP_LANGUAGE));
-                t.SetToolTip(btnExportPropertiesCSV, MessageClass.f_ClassResourceManager.GetString("EXPORT_TOOLTIP_CSV", ResourceMapper.APP_LANGUAGE));
-                t.SetToolTip(btnExportRecordPDF, MessageClass.f_ClassResourceManager.GetString("EXPORT_TOOLTIP_PDF", ResourceMapper.APP_LANGUAGE));
-                t.SetToolTip(btnExportRecordCSV, MessageClass.f_ClassResourceManager.GetString("EXPORT_TOOLTIP_CSV", ResourceMapper.APP_LANGUAGE));
+                ToolTip objToolTip = new ToolTip();
+                objToolTip.SetToolTip(btnExportPropertiesPDF, MessageClass.f_ClassResourceManager.GetString("EXPORT_TOOLTIP_PDF", ResourceMapper.APP_LANGUAGE));
+                objToolTip.SetToolTip(btnExportPropertiesCSV, MessageClass.f_ClassResourceManager.GetString("EXPORT_TOOLTIP_CSV", ResourceMapper.APP_LANGUAGE));
+                objToolTip.SetToolTip(btnExportRecordPDF, MessageClass.f_ClassResourceManager.GetString("EXPORT_TOOLTIP_PDF", ResourceMapper.APP_LANGUAGE));
+                objToolTip.SetToolTip(btnExportRecordCSV, MessageClass.f_ClassResourceManager.GetString("EXPORT_TOOLTIP_CSV", ResourceMapper.APP_LANGUAGE));
             }
             catch (Exception ex)
             {
@@ -1318,7 +1317,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "btnMainSearch_Click", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "ConfigureSearchBox", ex);
             }
         }
 
@@ -1441,7 +1440,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "ExportSelectedItems", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "ExportSearchSelectedItems", ex);
             }
         }
 
@@ -1466,7 +1465,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "ExportSelectedItems", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "ExportTabularItems", ex);
             }
         }
 
@@ -1481,7 +1480,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "ExportSelectedItems", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "ExportPropertiesItems", ex);
             }
         }
 
@@ -1504,7 +1503,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "ExportSelectedItems", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "ExportDeletedSelectedItems", ex);
             }
         }
 
@@ -1529,7 +1528,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "ExportSelectedItems", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "ExportHexSelectedItems", ex);
             }
         }
 
@@ -1647,7 +1646,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "btnExportRecords_Click", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "ExportRecordView", ex);
             }
 
         }
@@ -1694,11 +1693,11 @@ namespace SQLiteForensicExplorer
                 if (blnNavigatetoAddFileView)
                 {
                     //get the objects from the navigator.
-                    SysTreeView objGetPreviousView = (SysTreeView)m_objNavigator.GetViewObject(Enumerators.ViewNames.SysTreeView);
+                    SysTreeView objSysTreeView = (SysTreeView)m_objNavigator.GetViewObject(Enumerators.ViewNames.SysTreeView);
                     SysTreeListView objTreeListView = (SysTreeListView)m_objNavigator.GetViewObject(Enumerators.ViewNames.SysTreeListView);
 
                     //get the selected node object from the navigator.
-                    Node objSelectedNode = objGetPreviousView.TreeOfNodes.SelectedNode;
+                    Node objSelectedNode = objSysTreeView.TreeOfNodes.SelectedNode;
                     Node objRootNode = objTreeListView.advTreeListView.Nodes[0];
 
 
@@ -1731,7 +1730,7 @@ namespace SQLiteForensicExplorer
                             objRootNode.Visible = false;
 
                             //Check whether any other nodes are there in the tree. If Not, Do the necessary updates.
-                            if (objGetPreviousView.TreeOfNodes.Nodes.Count == 0)
+                            if (objSysTreeView.TreeOfNodes.Nodes.Count == 0)
                             {
                                 propertyGrid1.SelectedObject = null;
                                 propertyGrid1.Update();
@@ -1749,7 +1748,7 @@ namespace SQLiteForensicExplorer
                             else
                             {
                                 //get the first node in the treeview and navigate to that.
-                                objGetPreviousView.TreeOfNodes.Nodes[0].RaiseClick();
+                                objSysTreeView.TreeOfNodes.Nodes[0].RaiseClick();
                             }
                         }
                     }
@@ -1807,7 +1806,7 @@ namespace SQLiteForensicExplorer
             TableProperties tableProperties;
             Enumerators.ExportType enmExportType;
             Record objExportRecord = null;
-            string strTablename = string.Empty;
+            string strFilePath = string.Empty;
             string strFileName = string.Empty;
             try
             {
@@ -1825,8 +1824,8 @@ namespace SQLiteForensicExplorer
                 }
 
                 //to handle the export with the same exixting file name.
-                strTablename = m_ViewDTOObj.m_objExportViewDTO.m_strDestPath + "\\" + strFileName + "." + enmExportType.ToString().ToLower();
-                strTablename = m_objManager.getNewFileSequence(strTablename);
+                strFilePath = m_ViewDTOObj.m_objExportViewDTO.m_strDestPath + "\\" + strFileName + "." + enmExportType.ToString().ToLower();
+                strFilePath = m_objManager.getNewFileSequence(strFilePath);
 
                 PropertyInfo[] objPropertyInfo = p_objPropertyView.GetType().GetProperties();
 
@@ -1843,7 +1842,7 @@ namespace SQLiteForensicExplorer
                 }
 
                 //initialize the writer obj.
-                m_objManager.InitializeWriterObject(strTablename, enmExportType);
+                m_objManager.InitializeWriterObject(strFilePath, enmExportType);
                 m_objManager.SaveItem(objExportRecord, enmExportType);
                 m_objManager.CommitWriterObject();
 
@@ -1874,7 +1873,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "CreateRecordFrmDataBaseInfo", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "CreateRecordFrmObject", ex);
             }
 
             return objRecord;
@@ -1884,8 +1883,7 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                Control.ControlCollection controlCollection = pnlMainBody.Controls;
-                Control ctrl = controlCollection[Enumerators.ViewNames.SysHomeOverView.ToString()];
+                Control ctrl = pnlMainBody.Controls[Enumerators.ViewNames.SysHomeOverView.ToString()];
                 ctrl.Hide();
                 splitContainer1.Show();
                 m_IsHomeMenuSelected = false;
@@ -1967,7 +1965,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmMainView", "ExitMenuItem_Click", ex);
+                LogClass.Instance.LogError("SysFrmMainView", "SysFrmMainView_FormClosing", ex);
             }
 
         }

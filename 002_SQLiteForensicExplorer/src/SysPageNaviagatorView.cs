@@ -153,7 +153,7 @@ namespace SQLiteForensicExplorer
             {
                 if (OnLoadFirstPageView != null)
                 {
-                    OnLoadFirstPageView(0);
+                    OnLoadFirstPageView((int)Common.Enumerators.PageStates.STARTPAGE);
                 }
             }
             catch (Exception f_ex)
@@ -170,7 +170,7 @@ namespace SQLiteForensicExplorer
             {
                 if (OnLoadFirstPageView != null)
                 {
-                    OnLoadFirstPageView(1);
+                    OnLoadFirstPageView((int)Common.Enumerators.PageStates.PAGE1);
                 }
             }
             catch (Exception f_ex)
@@ -185,7 +185,7 @@ namespace SQLiteForensicExplorer
             {
                 if (OnLoadFirstPageView != null)
                 {
-                    OnLoadFirstPageView(2);
+                    OnLoadFirstPageView((int)Common.Enumerators.PageStates.PAGE2);
                 }
             }
             catch (Exception f_ex)
@@ -200,7 +200,7 @@ namespace SQLiteForensicExplorer
             {
                 if (OnLoadFirstPageView != null)
                 {
-                    OnLoadFirstPageView(3);
+                    OnLoadFirstPageView((int)Common.Enumerators.PageStates.PAGE3);
                 }
             }
             catch (Exception f_ex)
@@ -215,7 +215,7 @@ namespace SQLiteForensicExplorer
             {
                 if (OnLoadFirstPageView != null)
                 {
-                    OnLoadFirstPageView(4);
+                    OnLoadFirstPageView((int)Common.Enumerators.PageStates.PAGE4);
                 }
             }
             catch (Exception f_ex)
@@ -230,7 +230,7 @@ namespace SQLiteForensicExplorer
             {
                 if (OnLoadFirstPageView != null)
                 {
-                    OnLoadFirstPageView(5);
+                    OnLoadFirstPageView((int)Common.Enumerators.PageStates.PAGE5);
                 }
             }
             catch (Exception f_ex)
@@ -245,7 +245,7 @@ namespace SQLiteForensicExplorer
             {
                 if (OnLoadFirstPageView != null)
                 {
-                    OnLoadFirstPageView(-1);
+                    OnLoadFirstPageView((int)Common.Enumerators.PageStates.ENDPGAE);
                 }
             }
             catch (Exception f_ex)

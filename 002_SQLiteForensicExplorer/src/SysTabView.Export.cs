@@ -22,11 +22,11 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                int p_iPageNo = m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo;
-                int p_iPageSize = m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                string p_strDBPath = m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath;
-                byte[] p_objHexData = this.hexView1.sysHexViewer1.GetByteProvider((long)m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset, p_iPageSize, p_strDBPath);
-                ParseData(p_objHexData, p_iPageNo);
+                int _iPageNo = m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo;
+                int _iPageSize = m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                string _strDBPath = m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath;
+                byte[] _objHexData = this.hexView1.sysHexViewer1.GetByteProvider((long)m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset, _iPageSize, _strDBPath);
+                ParseData(_objHexData, _iPageNo);
                 
             }
             catch (Exception ex)
@@ -40,11 +40,11 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                int p_iPageNo = m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo;
-                int p_iPageSize = m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                string p_strDBPath = m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath;
-                byte[] p_objHexData = this.hexView1.sysHexViewer1.GetByteProvider((long)m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset, p_iPageSize, p_strDBPath);
-                ParseData(p_objHexData, p_iPageNo);
+                int _iPageNo = m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo;
+                int _iPageSize = m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                string _strDBPath = m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath;
+                byte[] _objHexData = this.hexView1.sysHexViewer1.GetByteProvider((long)m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset, _iPageSize, _strDBPath);
+                ParseData(_objHexData, _iPageNo);
             }
             catch (Exception ex)
             {
@@ -58,14 +58,14 @@ namespace SQLiteForensicExplorer
             BackgroundWorker _objWorkerParseHex = new BackgroundWorker();
             _objWorkerParseHex.DoWork += new DoWorkEventHandler(objBgForParseData_DoWork);
             _objWorkerParseHex.RunWorkerCompleted += new RunWorkerCompletedEventHandler(objBgForParseData_RunWorkerCompleted);
-            var p_objHexParseData = new HexViewParseDataThreadParams();
-            p_objHexParseData.m_objData = p_objHexData;
-            p_objHexParseData.m_iPageNo = p_iPageNo;
+            var _objHexParseData = new HexViewParseDataThreadParams();
+            _objHexParseData.m_objData = p_objHexData;
+            _objHexParseData.m_iPageNo = p_iPageNo;
             m_objSysWaitProgressView = new SysWaitProgressView(m_objViewDTO,m_objNavigator,m_objManager);
             m_objSysWaitProgressView.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
             m_objSysWaitProgressView.lblHeader.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
             m_objSysWaitProgressView.lblMessage.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
-            _objWorkerParseHex.RunWorkerAsync(p_objHexParseData);
+            _objWorkerParseHex.RunWorkerAsync(_objHexParseData);
             m_objSysWaitProgressView.ShowDialog();
         }
 
@@ -82,35 +82,31 @@ namespace SQLiteForensicExplorer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void objBgForParseData_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            byte[] _objHexData = null;
             int _iPageNo = -1;
             byte[] _objGroup = null;
-            int _iRowNumber = -1;
             StringBuilder _objHexBuilder = new StringBuilder();
             StringBuilder _objAsciiString = new StringBuilder();
             StringBuilder _ObjFinalBuilder = new StringBuilder();
-            HexViewParseDataThreadParams p_objHexParseData = (HexViewParseDataThreadParams)e.Argument;
+            HexViewParseDataThreadParams _objHexParseData = (HexViewParseDataThreadParams)e.Argument;
             string _strGroupStr;
 
             try
             {
-                var Data = p_objHexParseData.m_objData;
-                _objHexData = Data;
-                _iPageNo = p_objHexParseData.m_iPageNo;
+                var _objHexData = _objHexParseData.m_objData;
+                _iPageNo = _objHexParseData.m_iPageNo;
                 int _iStrLenght = 0;
-                while (_iStrLenght < Data.Length)
+                while (_iStrLenght < _objHexData.Length)
                 {
-                    _iRowNumber = _iRowNumber + 1;
-                    if (16 > (Data.Length - _iStrLenght))
+                    if (16 > (_objHexData.Length - _iStrLenght))
                     {
-                        _objGroup = new byte[Data.Length - _iStrLenght];
+                        _objGroup = new byte[_objHexData.Length - _iStrLenght];
                     }
                     else
                     {
                         _objGroup = new byte[16];
                     }
 
-                    Array.Copy(Data, _iStrLenght, _objGroup, 0, _objGroup.Length);
+                    Array.Copy(_objHexData, _iStrLenght, _objGroup, 0, _objGroup.Length);
 
                     _strGroupStr = ByteArrayToString(_objGroup);
                     GetStringFromArray(_objGroup, ref _objAsciiString);
@@ -120,14 +116,14 @@ namespace SQLiteForensicExplorer
                 }
 
                 GetHighLightedPosition(_iPageNo, ref _objHexBuilder);
-                string _strSize = "<html><head><font face=\"Lucida Console\"><h3 align=\"left\">" + "PAGE NO:" + m_objPageInfo.PAGE_N0 + "<br>" + "PAGE SIZE:" + m_objPageInfo.PAGE_SIZE + "<br>" + "PAGE START OFFSET:" + m_objPageInfo.PAGE_STARTOFFEST + "<br>" + "PAGE END OFFSET:" + m_objPageInfo.PAGE_ENDOFFSET + "</h3>" +
+                string _strHtml = "<html><head><font face=\"Lucida Console\"><h3 align=\"left\">" + "PAGE NO:" + m_objPageInfo.PAGE_N0 + "<br>" + "PAGE SIZE:" + m_objPageInfo.PAGE_SIZE + "<br>" + "PAGE START OFFSET:" + m_objPageInfo.PAGE_STARTOFFEST + "<br>" + "PAGE END OFFSET:" + m_objPageInfo.PAGE_ENDOFFSET + "</h3>" +
                     "<table style=\"width:100\" cellspacing=\"20\"><tr><td>" + _objHexBuilder + "</td><td>" + _objAsciiString + "</td></tr></table></font></head></html>";
-                _ObjFinalBuilder.Insert(0, _strSize);
+                _ObjFinalBuilder.Insert(0, _strHtml);
                 CreatePDF(_ObjFinalBuilder, _iPageNo);
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "ParseData", ex);
+                LogClass.Instance.LogError("SysTabView", "objBgForParseData_DoWork", ex);
             }
         }
 
@@ -176,7 +172,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "ConvertStringInHtml", ex);
+                LogClass.Instance.LogError("SysTabView", "CreatePDF", ex);
             }
         }
 
@@ -256,7 +252,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "CheckHexLineIsValid", ex);
+                LogClass.Instance.LogError("SysTabView", "GetStringFromArray", ex);
             }
             return _strAscii;
         }
@@ -266,37 +262,37 @@ namespace SQLiteForensicExplorer
         {
             int _iStartTagPos = -1;
             int _iEndTagPos = -1;
-            int p_iExtraLghForTag = p_objHexBuilder.Length;
+            int _iExtraLghForTag = p_objHexBuilder.Length;
             try
             {
-                List<RecordHighlightInfo> p_objRecordHighlightInfo = m_objRecordHighLightInfoList[p_iPageNo];
-                p_objRecordHighlightInfo.Sort(RecordHighlightInfo.SortObjRecordHighlightInfo);
+                List<RecordHighlightInfo> _objRecordHighlightInfoList = m_objRecordHighLightInfoList[p_iPageNo];
+                _objRecordHighlightInfoList.Sort(RecordHighlightInfo.SortObjRecordHighlightInfo);
 
-                for (int iCou = 0; iCou < p_objRecordHighlightInfo.Count; iCou++)
+                for (int iCou = 0; iCou < _objRecordHighlightInfoList.Count; iCou++)
                 {
-                    int q, w;
+                    int _iNbspLength, _iBrTagLength;
 
-                    _iStartTagPos = p_objRecordHighlightInfo[iCou].StartLineNo * 16 + p_objRecordHighlightInfo[iCou].StartColumnNo;
-                    _iEndTagPos = p_objRecordHighlightInfo[iCou].EndLineNo * 16 + p_objRecordHighlightInfo[iCou].EndColumnNo;
+                    _iStartTagPos = _objRecordHighlightInfoList[iCou].StartLineNo * 16 + _objRecordHighlightInfoList[iCou].StartColumnNo;
+                    _iEndTagPos = _objRecordHighlightInfoList[iCou].EndLineNo * 16 + _objRecordHighlightInfoList[iCou].EndColumnNo;
 
                     _iStartTagPos = _iStartTagPos * 2;
-                    q = (_iStartTagPos / 2) * 6;
-                    w = (_iStartTagPos / 32) * 4;
-                    _iStartTagPos = _iStartTagPos + q + w + (p_objHexBuilder.Length - p_iExtraLghForTag);
+                    _iNbspLength = (_iStartTagPos / 2) * 6;
+                    _iBrTagLength = (_iStartTagPos / 32) * 4;
+                    _iStartTagPos = _iStartTagPos + _iNbspLength + _iBrTagLength + (p_objHexBuilder.Length - _iExtraLghForTag);
                     
-                    string startTag = "<span style= \"background-color: " + p_objRecordHighlightInfo[iCou].ColorCode + "\">";
+                    string startTag = "<span style= \"background-color: " + _objRecordHighlightInfoList[iCou].ColorCode + "\">";
                     p_objHexBuilder.Insert(_iStartTagPos, startTag);
 
                     _iEndTagPos = _iEndTagPos * 2;
-                    q = _iEndTagPos / 2 * 6;
-                    w = _iEndTagPos / 32 * 4;
+                    _iNbspLength = _iEndTagPos / 2 * 6;
+                    _iBrTagLength = _iEndTagPos / 32 * 4;
                     if (iCou == 0)
                     {
-                        _iEndTagPos = _iEndTagPos + q + w + (p_objHexBuilder.Length - p_iExtraLghForTag);
+                        _iEndTagPos = _iEndTagPos + _iNbspLength + _iBrTagLength + (p_objHexBuilder.Length - _iExtraLghForTag);
                     }
                     else
                     {
-                        _iEndTagPos = _iEndTagPos + q + w + (p_objHexBuilder.Length - p_iExtraLghForTag) + 2;
+                        _iEndTagPos = _iEndTagPos + _iNbspLength + _iBrTagLength + (p_objHexBuilder.Length - _iExtraLghForTag) + 2;
                     }
                     p_objHexBuilder.Insert(_iEndTagPos, "</span>");
                 }
@@ -317,7 +313,7 @@ namespace SQLiteForensicExplorer
             int _iObjectIndex = -1;
             int _iOpeningTagIndex = -1;
             int _iTextLengthBeforeSeconndOpen = -1;
-            int p_iExtraLghForTag = p_objHexBuilder.Length;
+            int _iExtraLghForTag = p_objHexBuilder.Length;
             int _iNewLineTagLength = -1;
             int _iOldLineTagLength = -1;
             RecordHighlightInfo _objRecordHighlightInfo = new RecordHighlightInfo();
@@ -325,7 +321,7 @@ namespace SQLiteForensicExplorer
             {
                 for (int _iCou = 32; _iCou < p_objHexBuilder.Length; _iCou++)
                 {
-                    _iNewLineTagLength = p_objHexBuilder.Length - p_iExtraLghForTag;
+                    _iNewLineTagLength = p_objHexBuilder.Length - _iExtraLghForTag;
 
                     _bIsAddNewLine = CheckValidationOfTags(objRecordHighlightInfo, _iCou, _iNewLineTagLength, ref _iObjectIndex);
                     if (_bIsAddNewLine == true)
@@ -337,7 +333,7 @@ namespace SQLiteForensicExplorer
                     }
                     else
                     {
-                        _iNewLineTagLength = p_objHexBuilder.Length - p_iExtraLghForTag;
+                        _iNewLineTagLength = p_objHexBuilder.Length - _iExtraLghForTag;
                         if (p_objHexBuilder[_iCou] == '<')
                         {
                             for (; p_objHexBuilder[_iCou] == '>'; _iCou++)
@@ -359,7 +355,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "CheckHexLineIsValid", ex);
+                LogClass.Instance.LogError("SysTabView", "AddNewLineChar", ex);
             }
 
         }
@@ -422,15 +418,15 @@ namespace SQLiteForensicExplorer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnExportProperties_Click(object sender, EventArgs e)
         {
-            string p_strValidationmessage = string.Empty;
+            string _strValidationmessage = string.Empty;
             try
             {
                 ContextExport objContextExport = new ContextExport(m_objViewDTO);
                 if (objContextExport.ShowDialog() == DialogResult.OK)
                 {
                     ExportProperties();
-                    p_strValidationmessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
-                    ShowMessage(p_strValidationmessage);
+                    _strValidationmessage = MessageClass.f_ClassResourceManager.GetString("EXPORT_SUCCESSFULLY", ResourceMapper.APP_LANGUAGE);
+                    ShowMessage(_strValidationmessage);
                 }
             }
             catch (Exception ex)
@@ -445,8 +441,7 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                var objCompleted = propertyGrid1.SelectedObject;
-                this.ExportPropertyView(objCompleted);
+                this.ExportPropertyView(propertyGrid1.SelectedObject);
             }
             catch (Exception ex)
             {
@@ -521,8 +516,8 @@ namespace SQLiteForensicExplorer
                 m_objSysWaitProgressView.IsStopWorking = true;
                 m_objSysWaitProgressView.Close();
             }
-            string p_strValidationmessage = MessageClass.f_ClassResourceManager.GetString((bool)e.Result ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
-            ShowMessage(p_strValidationmessage);
+            string _strValidationmessage = MessageClass.f_ClassResourceManager.GetString((bool)e.Result ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
+            ShowMessage(_strValidationmessage);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -620,7 +615,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "ExportActiveRecords", ex);
+                LogClass.Instance.LogError("SysTabView", "ExportHomeStatisticsRecords", ex);
             }
         }
         #endregion
@@ -629,7 +624,7 @@ namespace SQLiteForensicExplorer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ExportDelete(Common.Enumerators.ExportType p_ExportType)
         {
-            String p_strValidationmessage;
+            String _strValidationmessage;
             ContextExport objContextExport = new ContextExport(m_objViewDTO);
             if (objContextExport.ShowDialog() == DialogResult.OK)
             {
@@ -638,8 +633,8 @@ namespace SQLiteForensicExplorer
 
                 bool blnExported = ExportDeletedRecords();
 
-                p_strValidationmessage = MessageClass.f_ClassResourceManager.GetString(blnExported ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
-                ShowMessage(p_strValidationmessage);
+                _strValidationmessage = MessageClass.f_ClassResourceManager.GetString(blnExported ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
+                ShowMessage(_strValidationmessage);
 
             }
         }
@@ -693,7 +688,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "btnExportDelete_Click", ex);
+                LogClass.Instance.LogError("SysTabView", "ExportDeletedRecords", ex);
                 blnResult = false;
             }
             return blnResult;

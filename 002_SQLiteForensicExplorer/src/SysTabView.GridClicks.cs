@@ -18,7 +18,7 @@ namespace SQLiteForensicExplorer
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private void dataGridViewForTabuler_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            Record m_objSQLiteRecord = null;
+            Record objSQLiteRecord = null;
             RecordLengInfo objRecordLengInfo = null;
             int intLastColumnIndex = 0;
 
@@ -35,11 +35,11 @@ namespace SQLiteForensicExplorer
                         objRecordLengInfo = (RecordLengInfo)sysDotNetBarDataGridView1.
                             Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
 
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
+                        objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
 
-                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(m_objSQLiteRecord))
+                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(objSQLiteRecord))
                         {
-                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(m_objSQLiteRecord);
+                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(objSQLiteRecord);
                         }
 
                         if (m_objViewDTO.m_objRecordList.m_objRecordList.Count ==
@@ -54,11 +54,11 @@ namespace SQLiteForensicExplorer
 
                         objRecordLengInfo = (RecordLengInfo)sysDotNetBarDataGridView1.
                             Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
+                        objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
 
                         sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
                         chBoxTabuler.Checked = false;
-                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(m_objSQLiteRecord);
+                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(objSQLiteRecord);
                     }
                 }
             }
@@ -71,7 +71,6 @@ namespace SQLiteForensicExplorer
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private void Export_Click(object sender, EventArgs e)
         {
-            string destPath = string.Empty;
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -97,7 +96,7 @@ namespace SQLiteForensicExplorer
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private void sysDotNetBarDataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            Record m_objSQLiteRecord = null;
+            Record objSQLiteRecord = null;
             RecordLengInfo objRecordLengInfo = null;
             int intLastColumnIndex = 0;
 
@@ -114,11 +113,11 @@ namespace SQLiteForensicExplorer
                         objRecordLengInfo = (RecordLengInfo)sysDotNetBarDataGridView1.
                             Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
 
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
+                        objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
 
-                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(m_objSQLiteRecord))
+                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(objSQLiteRecord))
                         {
-                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(m_objSQLiteRecord);
+                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(objSQLiteRecord);
                         }
 
                         if (m_objViewDTO.m_objRecordList.m_objRecordList.Count ==
@@ -134,10 +133,10 @@ namespace SQLiteForensicExplorer
                         objRecordLengInfo = (RecordLengInfo)sysDotNetBarDataGridView1.
                             Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
 
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
+                        objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
                         sysDotNetBarDataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
                         chBoxTabuler.Checked = false;
-                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(m_objSQLiteRecord);
+                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(objSQLiteRecord);
                     }
                 }
             }
@@ -150,7 +149,7 @@ namespace SQLiteForensicExplorer
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private void dataGridViewForSearch_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            Record m_objSQLiteRecord = null;
+            Record objSQLiteRecord = null;
             RecordLengInfo objRecordLengInfo = null;
             int intLastColumnIndex = 0;
 
@@ -167,11 +166,11 @@ namespace SQLiteForensicExplorer
                         objRecordLengInfo = (RecordLengInfo)dataGridViewForSearch.
                             Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
 
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
+                        objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
 
-                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(m_objSQLiteRecord))
+                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(objSQLiteRecord))
                         {
-                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(m_objSQLiteRecord);
+                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(objSQLiteRecord);
                         }
 
                         if (m_objViewDTO.m_objRecordList.m_objRecordList.Count ==
@@ -187,16 +186,16 @@ namespace SQLiteForensicExplorer
                         objRecordLengInfo = (RecordLengInfo)dataGridViewForSearch.
                             Rows[e.RowIndex].Cells[intLastColumnIndex - 1].Value;
 
-                        m_objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
+                        objSQLiteRecord = objRecordLengInfo.m_objSQLiteRecord;
                         dataGridViewForSearch.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
                         chBoxSearch.Checked = false;
-                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(m_objSQLiteRecord);
+                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(objSQLiteRecord);
                     }
                 }
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "dataGridViewForTabuler_CellClick", ex);
+                LogClass.Instance.LogError("SysTabView", "dataGridViewForSearch_CellClick", ex);
             }
         }
 
@@ -270,7 +269,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "ExportActiveRecords", ex);
+                LogClass.Instance.LogError("SysTabView", "ExportSearchRecords", ex);
             }
             return blnResult;
         }
@@ -371,9 +370,9 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                DevComponents.DotNetBar.Controls.DataGridViewX dataGridViewXForSearch = (DevComponents.DotNetBar.Controls.DataGridViewX)sender;
-                RecordLengInfo objRecordLengInfo = (RecordLengInfo)dataGridViewXForSearch.
-                    Rows[e.RowIndex].Cells[dataGridViewXForSearch.ColumnCount - 1].Value;
+                DevComponents.DotNetBar.Controls.DataGridViewX dataGridViewXForTabuler = (DevComponents.DotNetBar.Controls.DataGridViewX)sender;
+                RecordLengInfo objRecordLengInfo = (RecordLengInfo)dataGridViewXForTabuler.
+                    Rows[e.RowIndex].Cells[dataGridViewXForTabuler.ColumnCount - 1].Value;
 
                 if (OnSelectedRecordInfo != null)
                 {

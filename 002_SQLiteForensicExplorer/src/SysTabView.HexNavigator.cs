@@ -99,8 +99,8 @@ namespace SQLiteForensicExplorer
                         int iPageNo;
                         iPageNo = getTableDataPageNo(--m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex);
                         offset = (UInt64)(iPageNo - 1) * (UInt64)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                        int inttempPageNo = (int)m_CurrentTablePageList[0];
-                        if (iPageNo == inttempPageNo)
+                        int intFirstTablePageNo = (int)m_CurrentTablePageList[0];
+                        if (iPageNo == intFirstTablePageNo)
                         {
                             PageNaviagatorHexView.btnPrevious.Enabled = false;
                         }
@@ -228,18 +228,18 @@ namespace SQLiteForensicExplorer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void objBgForPrevPage_DoWork(object sender, DoWorkEventArgs e)
         {
-            HexViewLoadThreadParams load = null;
+            HexViewLoadThreadParams objLoadThreadParams = null;
             try
             {
-                load = (HexViewLoadThreadParams)e.Argument;
-                System.Data.DataTable objDataTable = m_objSysTabViewPresenter.GetRecordsFromPage(load.m_objDatabaseTable,m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath, load.m_iPageNo);
+                objLoadThreadParams = (HexViewLoadThreadParams)e.Argument;
+                System.Data.DataTable objDataTable = m_objSysTabViewPresenter.GetRecordsFromPage(objLoadThreadParams.m_objDatabaseTable,m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath, objLoadThreadParams.m_iPageNo);
                 if (m_objSysWaitProgressView.IsForceStop == true)
                 {
                     return;
                 }
                 if (OnHexViewOFPage != null)
                 {
-                    OnHexViewOFPage(objDataTable,load.m_iPageNo);
+                    OnHexViewOFPage(objDataTable,objLoadThreadParams.m_iPageNo);
                 }
             }
             catch (Exception ex)
@@ -264,8 +264,8 @@ namespace SQLiteForensicExplorer
                         int iPageNo;
                         iPageNo = getTableDataPageNo(++m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex);
                         offset = (UInt64)(iPageNo - 1) * (UInt64)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                        int inttempPageNo = (int)m_CurrentTablePageList[m_CurrentTablePageList.Count - 1];
-                        if (inttempPageNo == iPageNo)
+                        int intLastTablePageNo = (int)m_CurrentTablePageList[m_CurrentTablePageList.Count - 1];
+                        if (intLastTablePageNo == iPageNo)
                         {
                             PageNaviagatorHexView.btnNext.Enabled = false;
                         }

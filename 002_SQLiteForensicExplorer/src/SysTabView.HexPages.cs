@@ -52,11 +52,11 @@ namespace SQLiteForensicExplorer
             try
             {
                 ulong l_iOffset = 0;
-                Dictionary <ulong ,RecordLengInfo> m_objFilteredList = new Dictionary<ulong, RecordLengInfo> ();
+                Dictionary <ulong ,RecordLengInfo> l_objFilteredList = new Dictionary<ulong, RecordLengInfo> ();
 
-                ReadHexThreadParams p_objReadHexThreadParams = (ReadHexThreadParams)e.Argument;
+                ReadHexThreadParams l_objReadHexThreadParams = (ReadHexThreadParams)e.Argument;
 
-                while (m_objFilteredList.Count == 0)
+                while (l_objFilteredList.Count == 0)
                 {
                     if (m_objSysWaitProgressView.IsForceStop || !PageNaviagatorHexView.btnPrevious.Enabled)
                     {
@@ -65,7 +65,7 @@ namespace SQLiteForensicExplorer
 
                     int l_iPageNo;
 
-                    if (p_objReadHexThreadParams.objPageNextInfo.SelectedNodeType == SQLiteForensicExplorer.Common.Enumerators.NodeTypes.TABLENODE)
+                    if (l_objReadHexThreadParams.objPageNextInfo.SelectedNodeType == SQLiteForensicExplorer.Common.Enumerators.NodeTypes.TABLENODE)
                     {
                         if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex != 0)
                         {
@@ -178,7 +178,7 @@ namespace SQLiteForensicExplorer
                             }
                     }
 
-                    m_objFilteredList = GetSpecifiedRecords(p_objReadHexThreadParams.m_strTableID, p_objReadHexThreadParams.m_objIDInfo, p_objReadHexThreadParams.m_enumRecordType);
+                    l_objFilteredList = GetSpecifiedRecords(l_objReadHexThreadParams.m_strTableID, l_objReadHexThreadParams.m_objIDInfo, l_objReadHexThreadParams.m_enumRecordType);
                 }
 
                
@@ -277,8 +277,8 @@ namespace SQLiteForensicExplorer
                                     return;
                                 }
 
-                                int l_iFirstPage = (int)m_CurrentTablePageList[m_CurrentTablePageList.Count - 1];
-                                l_iFirstPageView = (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize * (ulong)(l_iFirstPage - 1);
+                                int l_iLastPage = (int)m_CurrentTablePageList[m_CurrentTablePageList.Count - 1];
+                                l_iFirstPageView = (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize * (ulong)(l_iLastPage - 1);
                                 m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex = m_CurrentTablePageList.Count - 1;
                             }
                             else
@@ -502,7 +502,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "CreateRecordFrmDataBaseInfo", ex);
+                LogClass.Instance.LogError("SysTabView", "CreateRecordFrmObject", ex);
             }
             return l_objRecord;
         }
@@ -518,7 +518,7 @@ namespace SQLiteForensicExplorer
             {
 
                 Enumerators.ExportType l_objType = m_objViewDTO.m_objExportViewDTO.m_objExportType;
-                string p_strDestFilePath = m_objViewDTO.m_objExportViewDTO.m_strDestPath + "\\" + Guid.NewGuid() + "." +
+                string l_strDestFilePath = m_objViewDTO.m_objExportViewDTO.m_strDestPath + "\\" + Guid.NewGuid() + "." +
                     l_objType.ToString().ToLower();
 
                 PropertyInfo[] l_objPropertyInfo = p_objPropertyView.GetType().GetProperties();
@@ -538,7 +538,7 @@ namespace SQLiteForensicExplorer
                     l_objRecord = CreateRecordFrmObject(l_objPropertyInfo, l_objTableProperties);
                 }
 
-                m_objManager.InitializeWriterObject(p_strDestFilePath, l_objType);
+                m_objManager.InitializeWriterObject(l_strDestFilePath, l_objType);
 
                 m_objManager.SaveItem(l_objRecord, l_objType);
 
@@ -686,7 +686,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "SelectNextPosition", ex);
+                LogClass.Instance.LogError("SysTabView", "SelectPrevPosition", ex);
             }
         }
 

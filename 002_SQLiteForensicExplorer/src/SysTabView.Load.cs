@@ -23,10 +23,10 @@ namespace SQLiteForensicExplorer {
         #region Events
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void addRecordinRecordGrid(DataRow p_objRow, Record f_objSQLiteRecord) {
+        private void addRecordinRecordGrid(DataRow p_objRow, Record p_objSQLiteRecord) {
             try{
-                m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_objSelectedHexPositionInfo.m_objRecordList.Add(f_objSQLiteRecord);
-                foreach (Column objColumn in f_objSQLiteRecord.m_ColumnList) {
+                m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_objSelectedHexPositionInfo.m_objRecordList.Add(p_objSQLiteRecord);
+                foreach (Column objColumn in p_objSQLiteRecord.m_ColumnList) {
                     m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Columns.Add(objColumn.m_strColumnName, typeof (Column));
                     p_objRow[objColumn.m_strColumnName] = objColumn;
                 }
@@ -127,14 +127,14 @@ namespace SQLiteForensicExplorer {
                     objRow.Cells[0].Value = chBoxSearch.Checked;
                     iColumnCount = dataGridViewForSearch.Columns.Count;
                     var objrecordLengInfo = (RecordLengInfo) objRow.Cells[iColumnCount - 1].Value;
-                    Record m_objReocrd = objrecordLengInfo.m_objSQLiteRecord;
+                    Record objRecord = objrecordLengInfo.m_objSQLiteRecord;
                     if (chBoxSearch.Checked){
-                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(m_objReocrd)){
-                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(m_objReocrd);
+                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(objRecord)){
+                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(objRecord);
                         }
                     }
                     else{
-                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(m_objReocrd);
+                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(objRecord);
                     }
                 }
             }
@@ -167,19 +167,19 @@ namespace SQLiteForensicExplorer {
                     m_objManager.UpdateDataTable(liRow++, 0, chBoxTabuler.Checked);
                     iColumnCount = sysDotNetBarDataGridView1.Columns.Count;
                     var objrecordLengInfo = (RecordLengInfo) objRow.Cells[iColumnCount - 1].Value;
-                    Record m_objReocrd = objrecordLengInfo.m_objSQLiteRecord;
+                    Record objRecord = objrecordLengInfo.m_objSQLiteRecord;
                     if (chBoxTabuler.Checked){
-                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(m_objReocrd)){
-                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(m_objReocrd);
+                        if (!m_objViewDTO.m_objRecordList.m_objRecordList.Contains(objRecord)){
+                            m_objViewDTO.m_objRecordList.m_objRecordList.Add(objRecord);
                         }
                     }
                     else{
-                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(m_objReocrd);
+                        m_objViewDTO.m_objRecordList.m_objRecordList.Remove(objRecord);
                     }
                 }
             }
             catch (Exception exc){
-                LogClass.Instance.LogError("SysTabView", "chBoxTabuler_CheckedChanged", exc);
+                LogClass.Instance.LogError("SysTabView", "CheckboxTabularCheckChanged", exc);
             }
         }
 
@@ -197,7 +197,7 @@ namespace SQLiteForensicExplorer {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowPropertyView() {
             try {
-                if(OnSelectedTab != null) OnSelectedTab(0);
+                if(OnSelectedTab != null) OnSelectedTab((int)Enumerators.TabNames.PropertyTab);
                 m_objViewDTO.m_objSysTabViewDTO.IsHexTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsDeletedTabSelected = false;
                 m_objViewDTO.m_objSysTabViewDTO.IsPropertyTabSelected = true;
@@ -213,7 +213,7 @@ namespace SQLiteForensicExplorer {
                         break;
                 }
             } catch (Exception ex) {
-                LogClass.Instance.LogError("SysTabView", "PropertyTabItem_Click", ex);
+                LogClass.Instance.LogError("SysTabView", "ShowPropertyView", ex);
             }
         }
 

@@ -21,118 +21,115 @@ namespace SQLiteForensicExplorer
     public partial class SysTabView : UserControl
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HighLightsRecordsFromPage(DataTable f_dataTable, int p_pageNo)
+        private void HighLightsRecordsFromPage(DataTable p_objDataTable, int p_pageNo)
         {
-            int num = -1;
-            Color white = Color.White;
-            ulong num2 = 0uL;
-            ulong num3 = 0uL;
-            int num4 = 0;
-            int num5 = -1;
-            int num6 = -1;
-            int num7 = -1;
-            ArrayList arrayList = new ArrayList();
-            ArrayList arrayList2 = new ArrayList();
-            ArrayList arrayList3 = new ArrayList();
-            ulong num8 = 0uL;
-            ulong num9 = 0uL;
-            List<RecordHighlightInfo> list = null;
+            Color objHighlightColor = Color.White;
+            ulong ulStartPosInPage = 0uL;
+            ulong ulEndPosInPage = 0uL;
+            int iPageNo = 0;
+            int iNormalColorIndex = -1;
+            int iDeletedColorIndex = -1;
+            int iSecuredColorIndex = -1;
+            ArrayList objDeletedOffsetList = new ArrayList();
+            ArrayList objNormalOffsetList = new ArrayList();
+            ArrayList objSecuredOffsetList = new ArrayList();
+            ulong ulRecordStartOffset = 0uL;
+            ulong ulRecordEndOffset = 0uL;
+            List<RecordHighlightInfo> objRecordHighlightInfoList = null;
             RecordHighlightInfo recordHighlightInfo = null;
             try
             {
                 m_objRecordHighLightInfoList.Clear();
-                num4 = p_pageNo;
+                iPageNo = p_pageNo;
                 if (m_objDicOffestList != null)
                 {
                     m_objDicOffestList.Clear();
                 }
-                list = new List<RecordHighlightInfo>(f_dataTable.Rows.Count);
-                foreach (DataRow row in f_dataTable.Rows)
+                objRecordHighlightInfoList = new List<RecordHighlightInfo>(p_objDataTable.Rows.Count);
+                foreach (DataRow row in p_objDataTable.Rows)
                 {
-                    num++;
                     recordHighlightInfo = new RecordHighlightInfo();
-                    list.Add(recordHighlightInfo);
-                    string text = row["RecordItem_Type"].ToString();
-                    num8 = (ulong)Convert.ToInt64(row["RecordItem_StartOffset"]);
-                    num9 = (ulong)Convert.ToInt64(row["RecordItem_EndOffset"]);
-                    recordHighlightInfo.RecordStartOffset = num8;
-                    recordHighlightInfo.RecordEndOffset = num9;
-                    string text2 = text;
-                    if (text2 != null)
+                    objRecordHighlightInfoList.Add(recordHighlightInfo);
+                    string strRecordType = row["RecordItem_Type"].ToString();
+                    ulRecordStartOffset = (ulong)Convert.ToInt64(row["RecordItem_StartOffset"]);
+                    ulRecordEndOffset = (ulong)Convert.ToInt64(row["RecordItem_EndOffset"]);
+                    recordHighlightInfo.RecordStartOffset = ulRecordStartOffset;
+                    recordHighlightInfo.RecordEndOffset = ulRecordEndOffset;
+                    if (strRecordType != null)
                     {
-                        if (!(text2 == "DELETED"))
+                        if (!(strRecordType == "DELETED"))
                         {
-                            if (!(text2 == "SECURRED"))
+                            if (!(strRecordType == "SECURRED"))
                             {
-                                if (text2 == "ACTIVE")
+                                if (strRecordType == "ACTIVE")
                                 {
-                                    num5++;
-                                    if (num5 == m_objNormalColorList.Count)
+                                    iNormalColorIndex++;
+                                    if (iNormalColorIndex == m_objNormalColorList.Count)
                                     {
-                                        num5 = 0;
+                                        iNormalColorIndex = 0;
                                     }
                                     if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType.Equals(DatabaseTable.DatabaseTableTypes.JOURNAL))
                                     {
-                                        num8 -= 516uL;
-                                        num9 -= 516uL;
+                                        ulRecordStartOffset -= 516uL;
+                                        ulRecordEndOffset -= 516uL;
                                     }
-                                    white = GetColorCode(m_objNormalColorList, num5);
-                                    num2 = num8 % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                                    num3 = num9 % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                                    hexView1.sysHexViewer1.ShowHighlightRecord((long)num2, (long)(num9 - num8) + 1L, Color.Black, white);
-                                    arrayList2.Add(num2);
+                                    objHighlightColor = GetColorCode(m_objNormalColorList, iNormalColorIndex);
+                                    ulStartPosInPage = ulRecordStartOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                                    ulEndPosInPage = ulRecordEndOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                                    hexView1.sysHexViewer1.ShowHighlightRecord((long)ulStartPosInPage, (long)(ulRecordEndOffset - ulRecordStartOffset) + 1L, Color.Black, objHighlightColor);
+                                    objNormalOffsetList.Add(ulStartPosInPage);
                                 }
                             }
                             else
                             {
-                                num7++;
-                                if (num7 == m_objSecuredColorList.Count)
+                                iSecuredColorIndex++;
+                                if (iSecuredColorIndex == m_objSecuredColorList.Count)
                                 {
-                                    num7 = 0;
+                                    iSecuredColorIndex = 0;
                                 }
                                 if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType.Equals(DatabaseTable.DatabaseTableTypes.JOURNAL))
                                 {
-                                    num8 -= 516uL;
-                                    num9 -= 516uL;
+                                    ulRecordStartOffset -= 516uL;
+                                    ulRecordEndOffset -= 516uL;
                                 }
-                                white = GetColorCode(m_objSecuredColorList, num7);
-                                num2 = num8 % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                                num3 = num9 % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                                hexView1.sysHexViewer1.ShowHighlightRecord((long)num2, (long)(num9 - num8) + 1L, Color.Black, white);
-                                arrayList3.Add(num2);
+                                objHighlightColor = GetColorCode(m_objSecuredColorList, iSecuredColorIndex);
+                                ulStartPosInPage = ulRecordStartOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                                ulEndPosInPage = ulRecordEndOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                                hexView1.sysHexViewer1.ShowHighlightRecord((long)ulStartPosInPage, (long)(ulRecordEndOffset - ulRecordStartOffset) + 1L, Color.Black, objHighlightColor);
+                                objSecuredOffsetList.Add(ulStartPosInPage);
                             }
                         }
                         else
                         {
-                            num6++;
-                            if (num6 == m_objDeleteColorList.Count)
+                            iDeletedColorIndex++;
+                            if (iDeletedColorIndex == m_objDeleteColorList.Count)
                             {
-                                num6 = 0;
+                                iDeletedColorIndex = 0;
                             }
                             if (m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType.Equals(DatabaseTable.DatabaseTableTypes.JOURNAL))
                             {
-                                num8 -= 516uL;
-                                num9 -= 516uL;
+                                ulRecordStartOffset -= 516uL;
+                                ulRecordEndOffset -= 516uL;
                             }
-                            white = GetColorCode(m_objDeleteColorList, num6);
-                            num2 = num8 % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                            num3 = num9 % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                            hexView1.sysHexViewer1.ShowHighlightRecord((long)num2, (long)(num9 - num8) + 1L, Color.Black, white);
-                            arrayList.Add(num2);
+                            objHighlightColor = GetColorCode(m_objDeleteColorList, iDeletedColorIndex);
+                            ulStartPosInPage = ulRecordStartOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                            ulEndPosInPage = ulRecordEndOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                            hexView1.sysHexViewer1.ShowHighlightRecord((long)ulStartPosInPage, (long)(ulRecordEndOffset - ulRecordStartOffset) + 1L, Color.Black, objHighlightColor);
+                            objDeletedOffsetList.Add(ulStartPosInPage);
                         }
                     }
-                    recordHighlightInfo.StartLineNo = (int)(num2 / 16uL);
-                    recordHighlightInfo.StartColumnNo = (int)(num2 % 16uL);
-                    recordHighlightInfo.EndLineNo = (int)(num3 / 16uL);
-                    recordHighlightInfo.EndColumnNo = (int)(num3 % 16uL);
-                    recordHighlightInfo.ColorCode = string.Concat("rgb(", white.R, ",", white.G, ",", white.B, ")");
+                    recordHighlightInfo.StartLineNo = (int)(ulStartPosInPage / 16uL);
+                    recordHighlightInfo.StartColumnNo = (int)(ulStartPosInPage % 16uL);
+                    recordHighlightInfo.EndLineNo = (int)(ulEndPosInPage / 16uL);
+                    recordHighlightInfo.EndColumnNo = (int)(ulEndPosInPage % 16uL);
+                    recordHighlightInfo.ColorCode = string.Concat("rgb(", objHighlightColor.R, ",", objHighlightColor.G, ",", objHighlightColor.B, ")");
                 }
-                m_objDicOffestList.Add("NORMAL", arrayList2);
-                m_objDicOffestList.Add("DELETED", arrayList);
-                m_objDicOffestList.Add("SECURRED", arrayList3);
-                if (!m_objRecordHighLightInfoList.ContainsKey(num4))
+                m_objDicOffestList.Add("NORMAL", objNormalOffsetList);
+                m_objDicOffestList.Add("DELETED", objDeletedOffsetList);
+                m_objDicOffestList.Add("SECURRED", objSecuredOffsetList);
+                if (!m_objRecordHighLightInfoList.ContainsKey(iPageNo))
                 {
-                    m_objRecordHighLightInfoList.Add(num4, list);
+                    m_objRecordHighLightInfoList.Add(iPageNo, objRecordHighlightInfoList);
                 }
             }
             catch (Exception e)
@@ -207,12 +204,12 @@ namespace SQLiteForensicExplorer
             exportParams.m_intExportPercent = 100;
             m_objManager.UpdateExportProgress(exportParams);
             bool blnExported = m_objManager.CommitWriterObject(((Table)m_objViewDTO.m_objSysTreeViewDTO.m_objTable).m_ObjTableID);
-            string @string = MessageClass.f_ClassResourceManager.GetString(blnExported ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
+            string strMessage = MessageClass.f_ClassResourceManager.GetString(blnExported ? "EXPORT_SUCCESSFULLY" : "EXPORT_FAILED", ResourceMapper.APP_LANGUAGE);
             new SysWarningBox(acceptButton: false)
             {
                 lblMessage =
                 {
-                    Text = @string
+                    Text = strMessage
                 }
             }.ShowDialog();
         }
@@ -220,15 +217,15 @@ namespace SQLiteForensicExplorer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objManager_OnRecordsOffsetForHex(DataTable p_objDataTable)
         {
-            int num = -1;
+            int iPageNo = -1;
             try
             {
-                num = Convert.ToInt32(m_objPageInfo.PAGE_N0);
-                HighLightsRecordsFromPage(p_objDataTable, num);
+                iPageNo = Convert.ToInt32(m_objPageInfo.PAGE_N0);
+                HighLightsRecordsFromPage(p_objDataTable, iPageNo);
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("SysTabView", "RegisterManagerEvents", e);
+                LogClass.Instance.LogError("SysTabView", "m_objManager_OnRecordsOffsetForHex", e);
             }
         }
 
@@ -244,7 +241,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("SysTabView", "RegisterManagerEvents", e);
+                LogClass.Instance.LogError("SysTabView", "m_objManager_OnDeletedRecordSet", e);
             }
         }
 
@@ -313,8 +310,8 @@ namespace SQLiteForensicExplorer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetUnAllocatedRegionOffsets(int p_iPageNo, string p_strIteratorType)
         {
-            ulong num = 0uL;
-            ulong num2 = 0uL;
+            ulong ulUnAllocatedStartPos = 0uL;
+            ulong ulUnAllocatedEndPos = 0uL;
             try
             {
                 m_objUnAllocatedPageInfo = null;
@@ -344,19 +341,19 @@ namespace SQLiteForensicExplorer
                     PageNaviagatorHexView_OnLoadFirstPageView(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo);
                     if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
                     {
-                        num = pageUnAllocatedStartOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                        num2 = pageUnAllocatedEndOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                        if (num2 == 0L)
+                        ulUnAllocatedStartPos = pageUnAllocatedStartOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                        ulUnAllocatedEndPos = pageUnAllocatedEndOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                        if (ulUnAllocatedEndPos == 0L)
                         {
-                            num2 = pageUnAllocatedEndOffset - pageUnAllocatedStartOffset;
+                            ulUnAllocatedEndPos = pageUnAllocatedEndOffset - pageUnAllocatedStartOffset;
                         }
                     }
                     if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                     {
-                        num = (pageUnAllocatedStartOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                        num2 = (pageUnAllocatedEndOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                        ulUnAllocatedStartPos = (pageUnAllocatedStartOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                        ulUnAllocatedEndPos = (pageUnAllocatedEndOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
                     }
-                    hexView1.sysHexViewer1.SelectRecordPosition((long)num, 1L);
+                    hexView1.sysHexViewer1.SelectRecordPosition((long)ulUnAllocatedStartPos, 1L);
                 }
             }
             catch (Exception e)
@@ -377,9 +374,9 @@ namespace SQLiteForensicExplorer
                     m_objSysWaitProgressView.Close();
                 }
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "objWorkerForUnallocated_RunWorkerCompleted", e2);
+                LogClass.Instance.LogError("SysTabView", "objWorkerForUnallocated_RunWorkerCompleted", ex);
             }
         }
 
@@ -428,15 +425,15 @@ namespace SQLiteForensicExplorer
                     {
                         if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.SQLITE)
                         {
-                            int num = (int)m_CurrentTablePageList[m_CurrentTablePageList.Count - 1];
-                            if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo == num - 1)
+                            int iLastTablePageNo = (int)m_CurrentTablePageList[m_CurrentTablePageList.Count - 1];
+                            if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo == iLastTablePageNo - 1)
                             {
                                 EnabledNextRecordButton(p_Flag: false);
                                 EnabledPreviousRecordButton(p_Flag: true);
                                 break;
                             }
-                            int tableDataPageNo = getTableDataPageNo(++m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex);
-                            m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo = tableDataPageNo - 1;
+                            int iNextTableDataPageNo = getTableDataPageNo(++m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex);
+                            m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo = iNextTableDataPageNo - 1;
                         }
                         if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                         {
@@ -447,22 +444,22 @@ namespace SQLiteForensicExplorer
                     }
                     else
                     {
-                        int num2 = (int)m_CurrentTablePageList[0];
-                        if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo == num2 - 1)
+                        int iFirstTablePageNo = (int)m_CurrentTablePageList[0];
+                        if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo == iFirstTablePageNo - 1)
                         {
                             EnabledNextRecordButton(p_Flag: true);
                             EnabledPreviousRecordButton(p_Flag: false);
                             break;
                         }
-                        int tableDataPageNo2 = getTableDataPageNo(--m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex);
-                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo = tableDataPageNo2 - 1;
+                        int iPrevTableDataPageNo = getTableDataPageNo(--m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex);
+                        m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo = iPrevTableDataPageNo - 1;
                     }
                 }
                 e.Result = m_objUnAllocatedPageInfo;
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "objWorkerForUnallocated_DoWork", e2);
+                LogClass.Instance.LogError("SysTabView", "objWorkerForUnallocated_DoWork", ex);
             }
         }
 
@@ -492,59 +489,59 @@ namespace SQLiteForensicExplorer
         {
             try
             {
-                List<RecordHighlightInfo> list = null;
+                List<RecordHighlightInfo> objRecordHighlightInfoList = null;
                 RecordHighlightInfo recordHighlightInfo = null;
-                int num = (int)(p_iPageStartOffset / (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize);
+                int iPageNo = (int)(p_iPageStartOffset / (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize);
                 PageInfo pageInfo = null;
-                pageInfo = m_objManager.GetUnAllocatedOffsets(num, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType);
+                pageInfo = m_objManager.GetUnAllocatedOffsets(iPageNo, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType);
                 Color color = ColorTranslator.FromHtml("#fee3ba");
                 if (pageInfo != null)
                 {
                     ulong pageUnAllocatedStartOffset = pageInfo.m_PageUnAllocatedStartOffset;
                     ulong pageUnAllocatedEndOffset = pageInfo.m_PageUnAllocatedEndOffset;
                     recordHighlightInfo = new RecordHighlightInfo();
-                    ulong num2;
-                    ulong num3;
+                    ulong ulUnAllocatedStartPos;
+                    ulong ulUnAllocatedEndPos;
                     if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTable.DatabaseTableTypes.JOURNAL)
                     {
-                        num2 = (pageUnAllocatedStartOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                        num3 = (pageUnAllocatedEndOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                        ulUnAllocatedStartPos = (pageUnAllocatedStartOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                        ulUnAllocatedEndPos = (pageUnAllocatedEndOffset + 516uL) % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
                     }
                     else
                     {
-                        num2 = pageUnAllocatedStartOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                        num3 = pageUnAllocatedEndOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                        if (num3 == 0L)
+                        ulUnAllocatedStartPos = pageUnAllocatedStartOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                        ulUnAllocatedEndPos = pageUnAllocatedEndOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                        if (ulUnAllocatedEndPos == 0L)
                         {
-                            num3 = (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                            ulUnAllocatedEndPos = (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
                         }
                     }
-                    if (num3 == 0L)
+                    if (ulUnAllocatedEndPos == 0L)
                     {
-                        list = m_objRecordHighLightInfoList[num];
-                        pageUnAllocatedEndOffset = list[0].RecordStartOffset;
-                        num3 = pageUnAllocatedEndOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
+                        objRecordHighlightInfoList = m_objRecordHighLightInfoList[iPageNo];
+                        pageUnAllocatedEndOffset = objRecordHighlightInfoList[0].RecordStartOffset;
+                        ulUnAllocatedEndPos = pageUnAllocatedEndOffset % (ulong)m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
                     }
-                    hexView1.sysHexViewer1.ShowHighlightRecord((long)num2, (long)(num3 - num2), Color.Black, color);
-                    recordHighlightInfo.StartLineNo = (int)num2 / 16;
-                    recordHighlightInfo.StartColumnNo = (int)num2 % 16;
-                    recordHighlightInfo.EndLineNo = (int)num3 / 16;
-                    recordHighlightInfo.EndColumnNo = (int)num3 % 16;
+                    hexView1.sysHexViewer1.ShowHighlightRecord((long)ulUnAllocatedStartPos, (long)(ulUnAllocatedEndPos - ulUnAllocatedStartPos), Color.Black, color);
+                    recordHighlightInfo.StartLineNo = (int)ulUnAllocatedStartPos / 16;
+                    recordHighlightInfo.StartColumnNo = (int)ulUnAllocatedStartPos % 16;
+                    recordHighlightInfo.EndLineNo = (int)ulUnAllocatedEndPos / 16;
+                    recordHighlightInfo.EndColumnNo = (int)ulUnAllocatedEndPos % 16;
                     recordHighlightInfo.ColorCode = string.Concat("rgb(", color.R, ",", color.G, ",", color.B, ")");
-                    if (m_objRecordHighLightInfoList.ContainsKey(num))
+                    if (m_objRecordHighLightInfoList.ContainsKey(iPageNo))
                     {
-                        list = m_objRecordHighLightInfoList[num];
-                        if (!list.Contains(recordHighlightInfo))
+                        objRecordHighlightInfoList = m_objRecordHighLightInfoList[iPageNo];
+                        if (!objRecordHighlightInfoList.Contains(recordHighlightInfo))
                         {
-                            list.Add(recordHighlightInfo);
+                            objRecordHighlightInfoList.Add(recordHighlightInfo);
                         }
-                        m_objRecordHighLightInfoList[num] = list;
+                        m_objRecordHighLightInfoList[iPageNo] = objRecordHighlightInfoList;
                     }
                 }
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("SysTabView", "GetUnAllocatedRegionOffsets", e);
+                LogClass.Instance.LogError("SysTabView", "GetUnAllocatedRegionOfPage", e);
             }
         }
 
@@ -604,15 +601,15 @@ namespace SQLiteForensicExplorer
             try
             {
                 DataGridViewX dataGridViewX = (DataGridViewX)sender;
-                RecordLengInfo p_iOffset = (RecordLengInfo)dataGridViewX.Rows[dataGridViewX.CurrentCell.RowIndex].Cells["RecordInfo"].Value;
+                RecordLengInfo objRecordLengInfo = (RecordLengInfo)dataGridViewX.Rows[dataGridViewX.CurrentCell.RowIndex].Cells["RecordInfo"].Value;
                 if (OnSelectedRecordInfo != null)
                 {
-                    OnSelectedRecordInfo(p_iOffset);
+                    OnSelectedRecordInfo(objRecordLengInfo);
                 }
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "dataGridViewForTabuler_Click", e2);
+                LogClass.Instance.LogError("SysTabView", "dataGridViewForTabuler_Click", ex);
             }
         }
     }

@@ -645,7 +645,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "btnNextRecords_Click", ex);
+                LogClass.Instance.LogError("SysTabView", "btnPrevRecords_Click", ex);
             }
         }
     }

@@ -127,7 +127,7 @@ namespace SQLiteForensicExplorer
             }
             catch(Exception ex)
             {
-                LogClass.Instance.LogError(this.GetType().Name, "dgvForQueryResult_CellClick", ex);
+                LogClass.Instance.LogError(this.GetType().Name, "sysDataGridSQLite1_CellClick", ex);
             }
         }
 
@@ -190,10 +190,9 @@ namespace SQLiteForensicExplorer
 
                 int intRow = gridCell.RowIndex;
                 int intColumn = gridCell.ColumnIndex;
-                RecordLengInfo m_objRecordLengInfo = objRecordLengInfo;
-                string filePath = m_objRecordLengInfo.m_strFilePath;
-                ulong StartOffset = m_objRecordLengInfo.RecordStartOffset;
-                ulong EndOffset = m_objRecordLengInfo.RecordEndOffset;
+                string filePath = objRecordLengInfo.m_strFilePath;
+                ulong StartOffset = objRecordLengInfo.RecordStartOffset;
+                ulong EndOffset = objRecordLengInfo.RecordEndOffset;
 
 
                 documentsPath = Application.StartupPath + @"\" + "PreViewTemp";
@@ -202,20 +201,20 @@ namespace SQLiteForensicExplorer
                     Directory.CreateDirectory(documentsPath);
                 }
 
-                string filePath2 = documentsPath + @"\" + Guid.NewGuid().ToString() + ".txt";
+                string previewFilePath = documentsPath + @"\" + Guid.NewGuid().ToString() + ".txt";
 
                 //Get the data from file..............
                 data = readData(StartOffset, (int)(EndOffset - StartOffset), filePath);
                 objdata.Write(data, 0, data.Length);
 
-                byte[] dataZero = objdata.ToArray();
-                File.WriteAllBytes(filePath2, dataZero);
+                byte[] previewData = objdata.ToArray();
+                File.WriteAllBytes(previewFilePath, previewData);
 
-                if (dataZero.Length > 0)
+                if (previewData.Length > 0)
                 {
-                    frmPreview.HexViewerOfClmn.HexViewOfNode(0, (long)dataZero.Length, HexViewer.STREAM_POSITION.POSITION_CURRENT, filePath2);
+                    frmPreview.HexViewerOfClmn.HexViewOfNode(0, (long)previewData.Length, HexViewer.STREAM_POSITION.POSITION_CURRENT, previewFilePath);
 
-                    data = frmPreview.HexViewerOfClmn.GetByteProvider(0, (long)dataZero.Length, filePath);
+                    data = frmPreview.HexViewerOfClmn.GetByteProvider(0, (long)previewData.Length, filePath);
 
                     m_objViewDTO.m_objSysPreviewDTO.IsHexTabSelected = false;
                     m_objViewDTO.m_objSysPreviewDTO.IsPreviewTabSelected = false;
@@ -225,7 +224,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError(this.GetType().Name, "dataGridViewX1_CellContentClick_1", ex);
+                LogClass.Instance.LogError(this.GetType().Name, "ShowContentOfCell", ex);
             }
         }
 
@@ -306,7 +305,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError(this.GetType().Name, "dataGridViewX1_CellContentClick_1", ex);
+                LogClass.Instance.LogError(this.GetType().Name, "AddQueryMenuItem_Click", ex);
             }
         }
 
@@ -360,7 +359,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError(this.GetType().Name, "QueryTabControl_SelectedTabChanged", ex);
+                LogClass.Instance.LogError(this.GetType().Name, "SaveQueryMenuItem_Click", ex);
             }
         }
 
@@ -509,8 +508,8 @@ namespace SQLiteForensicExplorer
                         m_objViewDTO.m_objAddQueryViewDTO.m_strQueryTableName = strTableName;
                         if (!string.IsNullOrEmpty(strTableName) && !isSQuareBracket )
                         {
-                            string strTableWithSquareBracket =  '\'' +  strTableName + '\'';
-                            strQueryText = Regex.Replace(strQueryText, @"\b" + Regex.Escape(strTableName) + @"\b", strTableWithSquareBracket);
+                            string strTableWithQuotes =  '\'' +  strTableName + '\'';
+                            strQueryText = Regex.Replace(strQueryText, @"\b" + Regex.Escape(strTableName) + @"\b", strTableWithQuotes);
                         }
 
                         if (!string.IsNullOrEmpty(strDBFilePath))
@@ -546,7 +545,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError(this.GetType().Name, "ExcuteMenuItem_Click", ex);
+                LogClass.Instance.LogError(this.GetType().Name, "objBgForQueryExecution_DoWork", ex);
             }
         }
 
@@ -566,10 +565,10 @@ namespace SQLiteForensicExplorer
 
 
 
-                    string[] ss = (from objMatch in tableNameCollection
+                    string[] matchedValues = (from objMatch in tableNameCollection
                                    select objMatch.Value).ToArray();
 
-                    TableName = ss[0];
+                    TableName = matchedValues[0];
                     p_IsSQuareBracket = true;
                 }
                 catch (Exception exx)

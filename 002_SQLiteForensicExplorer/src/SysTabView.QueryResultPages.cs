@@ -98,7 +98,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "OpenQueryMenuItems_Click", ex);
+                LogClass.Instance.LogError("SysTabView", "objSysOpenQuery_OnSelectedRows", ex);
             }
         }
 
@@ -122,7 +122,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("SysTabView", "CreateRecordFrmDataBaseInfo", e);
+                LogClass.Instance.LogError("SysTabView", "CreateRecordObjectFromDgvRow", e);
             }
 
             return objRecord;
@@ -184,18 +184,18 @@ namespace SQLiteForensicExplorer
 
             try
             {
-                Enumerators.ExportType strExportType = (Enumerators.ExportType)e.Argument;
+                Enumerators.ExportType eExportType = (Enumerators.ExportType)e.Argument;
                 string queryResultFilename = m_objManager.RemoveInvalidCharsFromFileName(m_objViewDTO.m_objAddQueryViewDTO.m_strQueryTabName);
-                string strExportPath = m_objViewDTO.m_objExportViewDTO.m_strDestPath + "\\" + queryResultFilename + "." + strExportType.ToString().ToLower();
+                string strExportPath = m_objViewDTO.m_objExportViewDTO.m_strDestPath + "\\" + queryResultFilename + "." + eExportType.ToString().ToLower();
                 strExportPath = m_objManager.getNewFileSequence(strExportPath);
-                m_objManager.InitializeWriterObject(strExportPath, strExportType);
+                m_objManager.InitializeWriterObject(strExportPath, eExportType);
 
                 for (int intIndex = 0; intIndex < sysDataGridSQLite1.m_dtFilteredSource.Rows.Count; intIndex++)
                 {
                     objDataRow = sysDataGridSQLite1.m_dtFilteredSource.Rows[intIndex];
                     objRecord = CreateRecordObjectFromDgvRow(objDataRow);
                   
-                    m_objManager.SaveItem(objRecord, strExportType);
+                    m_objManager.SaveItem(objRecord, eExportType);
                 }
 
                 bool blnExported = m_objManager.CommitWriterObject();
@@ -236,12 +236,12 @@ namespace SQLiteForensicExplorer
 
                 catch (Exception ex)
                 {
-                    LogClass.Instance.LogError("SysTabView", "btnCSV_Click", ex);
+                    LogClass.Instance.LogError("SysTabView", "btnPDF_Click", ex);
                 }
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "btnCSV_Click", ex);
+                LogClass.Instance.LogError("SysTabView", "btnPDF_Click", ex);
             }
         }
 
@@ -357,7 +357,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "objBgNextQueryExecution_RunWorkerCompleted", ex);
+                LogClass.Instance.LogError("SysTabView", "objBgNextQueryExecution_DoWork", ex);
             }
         }
 
@@ -432,7 +432,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "objBgNextQueryExecution_RunWorkerCompleted", ex);
+                LogClass.Instance.LogError("SysTabView", "objBgPrevQueryExecution_RunWorkerCompleted", ex);
             }
         }
 
@@ -451,7 +451,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "objBgNextQueryExecution_RunWorkerCompleted", ex);
+                LogClass.Instance.LogError("SysTabView", "objBgPrevQueryExecution_DoWork", ex);
             }
         }
 

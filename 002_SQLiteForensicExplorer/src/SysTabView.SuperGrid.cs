@@ -161,7 +161,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "addColToTreeListView", ex);
+                LogClass.Instance.LogError("SysTabView", "addColToGridView", ex);
             }
         }
 
@@ -192,7 +192,6 @@ namespace SQLiteForensicExplorer
             {
                 GridRow objGridRow = e.GridRow;
                 GridPanel p = e.GridPanel;
-                Int32? ColumnIndex = -1;
                 if (p_dataTable != null)
                 {
 
@@ -202,7 +201,6 @@ namespace SQLiteForensicExplorer
                     {
                         try
                         {
-                            ColumnIndex++;
                             m_ColumnNameAndColIndex.TryGetValue(column.ColumnName, out ColIndex);
                             Image image = null;
                             switch (column.DataType.Name.ToString())
@@ -326,7 +324,6 @@ namespace SQLiteForensicExplorer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void loadSysGridView(DataTable p_objDataTable)
         {
-            string RowContent = string.Empty;
             try
             {
                 if (p_objDataTable != null)
@@ -393,8 +390,7 @@ namespace SQLiteForensicExplorer
                                     }
                                     catch (Exception)
                                     {
-                                        string ColumnName = dc.ColumnName;
-                                        dc.ColumnName = GetNewColName(ColumnName, p_objDataTable);
+                                        dc.ColumnName = GetNewColName(dc.ColumnName, p_objDataTable);
                                     }
 
                                     if (!m_ColumnNameAndColIndex.ContainsKey(dc.ColumnName))
@@ -450,7 +446,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "loadSysGridView", ex);
+                LogClass.Instance.LogError("SysTabView", "GetNewColName", ex);
             }
             return newColName;
         }
@@ -507,7 +503,7 @@ namespace SQLiteForensicExplorer
                 int rIndex = ((DataGridViewX)(sender)).CurrentCell.RowIndex;
                 int cIndex = ((DataGridViewX)(sender)).CurrentCell.ColumnIndex;
                 RecordLengInfo objRecLength = (RecordLengInfo)((DataGridViewX)(sender)).Rows[rIndex].Cells[cIndex].Tag;
-                string mbinaryFileName = objRecLength.m_strFilePath;
+                string strBinaryFileName = objRecLength.m_strFilePath;
                 ulong startOffset = objRecLength.RecordStartOffset;
                 ulong endOffset = objRecLength.RecordEndOffset;
                 strPreviewTempPath = Application.StartupPath + @"\PreViewTemp";
@@ -516,14 +512,14 @@ namespace SQLiteForensicExplorer
                     Directory.CreateDirectory(strPreviewTempPath);
                 }
                 String strPreviewFilePath = strPreviewTempPath + @"\" + Guid.NewGuid() + ".txt";
-                data = this.readData((ulong)startOffset, (int)(endOffset - startOffset), mbinaryFileName);
+                data = this.readData(startOffset, (int)(endOffset - startOffset), strBinaryFileName);
                 ms.Write(data, 0, data.Length);
                 byte[] resultData = ms.ToArray();
                 File.WriteAllBytes(strPreviewFilePath, resultData);
                 if (resultData.Length > 0)
                 {
                     frmPre.HexViewerOfClmn.HexViewOfNode(0, resultData.Length, HexViewer.STREAM_POSITION.POSITION_CURRENT,  strPreviewFilePath);
-                    data = frmPre.HexViewerOfClmn.GetByteProvider(0, resultData.Length, mbinaryFileName);
+                    data = frmPre.HexViewerOfClmn.GetByteProvider(0, resultData.Length, strBinaryFileName);
                     m_objViewDTO.m_objSysPreviewDTO.IsHexTabSelected = false;
                     m_objViewDTO.m_objSysPreviewDTO.IsPreviewTabSelected = false;
                     frmPre.SetColumnData(data);
@@ -532,7 +528,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "dataGridViewX1_CellContentClick_1", ex);
+                LogClass.Instance.LogError("SysTabView", "dgvForQueryResult_CellContentClick", ex);
             }
         }
         /// <summary>

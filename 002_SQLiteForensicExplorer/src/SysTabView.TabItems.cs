@@ -36,43 +36,33 @@ namespace SQLiteForensicExplorer
                 StatusInfo statusInfo = null;
                 statusInfo = NodeStatusInfo.NodeStatusInfoInstance.GetNodeStatusInfo(this.m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeId);
                 this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo = statusInfo.m_objHexViewDTO;
-                ulong prevOffset;
                 if (this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset == 0UL && this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
                 {
-                    prevOffset = 516UL;
-                    this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = prevOffset;
+                    this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset = 516UL;
                     this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset = this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset;
                 }
                 else
                     this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset = this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intPrevOffset;
                 string strFileName = this.m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath;
                 int dbPageSize = this.m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize;
-                PagePropertiesInfo propertiesInfo1 = this.m_objPageInfo;
-                int num1 = CalculatePageNo(this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset, dbPageSize);
-                string str1 = num1.ToString();
-                propertiesInfo1.PAGE_N0 = str1;
+                this.m_objPageInfo.PAGE_N0 = CalculatePageNo(this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset, dbPageSize).ToString();
                 this.m_objPageInfo.PAGE_SIZE = dbPageSize.ToString();
                 this.m_objPageInfo.PAGE_STARTOFFEST = this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset.ToString();
-                PagePropertiesInfo propertiesInfo2 = this.m_objPageInfo;
-                ulong endOffset = this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset + (ulong)dbPageSize;
-                string str2 = endOffset.ToString();
-                propertiesInfo2.PAGE_ENDOFFSET = str2;
+                this.m_objPageInfo.PAGE_ENDOFFSET = (this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset + (ulong)dbPageSize).ToString();
                 switch (this.m_objViewDTO.m_objSysTreeViewDTO.m_NodeType)
                 {
                     case Enumerators.NodeTypes.TABLENODE:
-                        ulong num2 = 0;
+                        ulong tableStartOffset = 0;
                         ulong startOffset = 0;
-                        string strNodeID = this.m_objViewDTO.m_objSysTreeViewDTO.m_strNodeID;
-                        IDInfo idInfo = this.m_objViewDTO.m_objSysTreeViewDTO.m_objIdInfo;
-                      DataSet pageNoList = this.m_objManager.GetTablePageNoList(strNodeID, idInfo, this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType);
+                      DataSet pageNoList = this.m_objManager.GetTablePageNoList(this.m_objViewDTO.m_objSysTreeViewDTO.m_strNodeID, this.m_objViewDTO.m_objSysTreeViewDTO.m_objIdInfo, this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType);
                         if (pageNoList != null)
                         {
-                            foreach (DataTable table in (InternalDataCollectionBase)pageNoList.Tables)
+                            foreach (DataTable table in pageNoList.Tables)
                             {
-                              foreach (DataRow dataRow in (InternalDataCollectionBase)table.Rows)
+                              foreach (DataRow dataRow in table.Rows)
                                 {
                                     this.m_CurrentTablePageList = (ArrayList)this.m_objManager.GetObjectFromByte((byte[])dataRow["Table_DataPageNoList"]);
-                                    num2 = (ulong)Convert.ToInt32(dataRow["Table_StartOffset"]);
+                                    tableStartOffset = (ulong)Convert.ToInt32(dataRow["Table_StartOffset"]);
                                 }
                             }
                         }
@@ -81,18 +71,18 @@ namespace SQLiteForensicExplorer
                         {
                             if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                             {
-                                startOffset = (ulong)(((long)Convert.ToInt64(this.m_CurrentTablePageList[this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex])) - 1L) * (ulong)dbPageSize;
+                                startOffset = (ulong)(Convert.ToInt64(this.m_CurrentTablePageList[this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex]) - 1L) * (ulong)dbPageSize;
                                 this.m_objViewDTO.m_objSysPageNavigatorViewDTO.m_strTotalPages = this.m_CurrentTablePageList.Count.ToString();
                             }
                             else
                             {
-                                startOffset = num2;
+                                startOffset = tableStartOffset;
                                 this.m_objViewDTO.m_objSysPageNavigatorViewDTO.m_strTotalPages = 1.ToString();
                             }
                         }
                         else
                         {
-                            startOffset = num2;
+                            startOffset = tableStartOffset;
                             this.m_objViewDTO.m_objSysPageNavigatorViewDTO.m_strTotalPages = 1.ToString();
                         }
                         this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset = startOffset;
@@ -103,7 +93,7 @@ namespace SQLiteForensicExplorer
                         this.m_objPageInfo.PAGE_STARTOFFEST = this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset.ToString();
                         this.m_objPageInfo.PAGE_ENDOFFSET = (this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset + (ulong)dbPageSize).ToString();
                         this.hexView1.sysHexViewer1.HexViewOfNode((long)startOffset, dbPageSize, STREAM_POSITION.POSITION_CURRENT, strFileName);
-                        this.hexView1.propertyGrid1.SelectedObject = (object)this.m_objPageInfo;
+                        this.hexView1.propertyGrid1.SelectedObject = this.m_objPageInfo;
                         this.hexView1.propertyGrid1.Update();
                         switch (storageModeEnum)
                         {
@@ -120,7 +110,7 @@ namespace SQLiteForensicExplorer
                                 this.m_objSysWaitProgressView.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
                                 this.m_objSysWaitProgressView.lblHeader.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
                                 this.m_objSysWaitProgressView.lblMessage.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
-                                this.m_objBgForPrevPage.RunWorkerAsync((object)viewLoadThreadParams);
+                                this.m_objBgForPrevPage.RunWorkerAsync(viewLoadThreadParams);
                                 this.m_objSysWaitProgressView.ShowDialog();
                                 break;
                         }
@@ -131,7 +121,7 @@ namespace SQLiteForensicExplorer
                         this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iNoOfPages = Convert.ToInt32(statusInfo.m_objDataBaseInfo.No_Of_Pages);
                         this.m_objViewDTO.m_objSysPageNavigatorViewDTO.m_strTotalPages = statusInfo.m_objDataBaseInfo.No_Of_Pages;
                         this.hexView1.sysHexViewer1.HexViewOfNode((long)this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset, dbPageSize, STREAM_POSITION.POSITION_CURRENT, strFileName);
-                        this.hexView1.propertyGrid1.SelectedObject = (object)this.m_objPageInfo;
+                        this.hexView1.propertyGrid1.SelectedObject = this.m_objPageInfo;
                         this.hexView1.propertyGrid1.Update();
                         switch (storageModeEnum)
                         {
@@ -161,10 +151,10 @@ namespace SQLiteForensicExplorer
                                             if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                                             {
                                                 if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
-                                                    viewLoadThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
+                                                    viewLoadThreadParams.m_objDatabaseTable = null;
                                             }
                                             else if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                viewLoadThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
+                                                viewLoadThreadParams.m_objDatabaseTable = null;
                                         }
                                     }
                                     else if (this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset >= 516UL)
@@ -176,10 +166,10 @@ namespace SQLiteForensicExplorer
                                             if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                                             {
                                                 if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
-                                                    viewLoadThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
+                                                    viewLoadThreadParams.m_objDatabaseTable = null;
                                             }
                                             else if (viewLoadThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                viewLoadThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
+                                                viewLoadThreadParams.m_objDatabaseTable = null;
                                         }
                                     }
                                 }
@@ -187,7 +177,7 @@ namespace SQLiteForensicExplorer
                                 this.m_objSysWaitProgressView.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
                                 this.m_objSysWaitProgressView.lblHeader.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
                                 this.m_objSysWaitProgressView.lblMessage.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
-                                this.m_objBgForPrevPage.RunWorkerAsync((object)viewLoadThreadParams);
+                                this.m_objBgForPrevPage.RunWorkerAsync(viewLoadThreadParams);
                                 this.m_objSysWaitProgressView.ShowDialog();
                                 break;
                         }
@@ -196,7 +186,7 @@ namespace SQLiteForensicExplorer
                     case Enumerators.NodeTypes.JOURNAL:
                         this.hexView1.sysHexViewer1.RemoveHighlightPosition();
                         this.hexView1.sysHexViewer1.HexViewOfNode((long)this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset, dbPageSize, STREAM_POSITION.POSITION_CURRENT, strFileName);
-                        this.hexView1.propertyGrid1.SelectedObject = (object)this.m_objPageInfo;
+                        this.hexView1.propertyGrid1.SelectedObject = this.m_objPageInfo;
                         this.hexView1.propertyGrid1.Update();
                         this.m_objViewDTO.m_objSysPageNavigatorViewDTO.m_strTotalPages = statusInfo.m_objDataBaseInfo.No_Of_Pages;
                         switch (storageModeEnum)
@@ -215,17 +205,17 @@ namespace SQLiteForensicExplorer
                                         if (this.m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
                                         {
                                             if (journalThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.SQLITE)
-                                                journalThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
+                                                journalThreadParams.m_objDatabaseTable = null;
                                         }
                                         else if (journalThreadParams.m_objDatabaseTable.m_objTableType != SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                            journalThreadParams.m_objDatabaseTable = (SQLiteReader.DatabaseTable)null;
+                                            journalThreadParams.m_objDatabaseTable = null;
                                     }
                                 }
                                 this.m_objSysWaitProgressView = new SysWaitProgressView(this.m_objViewDTO, this.m_objNavigator, this.m_objManager);
                                 this.m_objSysWaitProgressView.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
                                 this.m_objSysWaitProgressView.lblHeader.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
                                 this.m_objSysWaitProgressView.lblMessage.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
-                                this.m_objBgForPrevPage.RunWorkerAsync((object)journalThreadParams);
+                                this.m_objBgForPrevPage.RunWorkerAsync(journalThreadParams);
                                 this.m_objSysWaitProgressView.ShowDialog();
                                 this.GetUnAllocatedRegionOfPage(this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset, this.m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_intStartOffset + (ulong)dbPageSize);
                                 break;
@@ -246,7 +236,7 @@ namespace SQLiteForensicExplorer
         {
             btnExportTabulerCSV.Enabled = false;
             btnExportTabulerPDF.Enabled = false;
-          DataSet recordsDataSet = (DataSet)null;
+          DataSet recordsDataSet = null;
             try
             {
                 if (this.OnSelectedTab != null)

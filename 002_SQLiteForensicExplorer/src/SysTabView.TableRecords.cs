@@ -284,7 +284,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception exception)
             {
-                LogClass.Instance.LogError("SysTabView", "EnabledPreviousButton", exception);
+                LogClass.Instance.LogError("SysTabView", "EnabledPreviousRecordButton", exception);
             }
         }
 
@@ -360,7 +360,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception exception)
             {
-                LogClass.Instance.LogError("SysTabView", "btnNextRecords_Click", exception);
+                LogClass.Instance.LogError("SysTabView", "getTableDataPageNo", exception);
             }
             return pageNo;
         }

@@ -231,7 +231,7 @@ namespace SQLiteForensicExplorer
             }
             catch (System.Exception ex)
             {
-                LogClass.Instance.LogError("SysTabView", "btnPrevPage_Click", ex);
+                LogClass.Instance.LogError("SysTabView", "hexView1_OnPreviousButtonClicked", ex);
             }
         }
 
@@ -301,10 +301,10 @@ namespace SQLiteForensicExplorer
                 m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Columns.Clear();
                 m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Clear();
                 m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_objSelectedHexPositionInfo.m_objRecordList.Clear();
-                DataRow m_objGridRow = null;
-                Enumerators.StorageMode m_objStorageMode = (Enumerators.StorageMode)System.Enum.Parse(typeof(Enumerators.StorageMode), MessageClass.StorageMode);
+                DataRow objGridRow = null;
+                Enumerators.StorageMode objStorageMode = (Enumerators.StorageMode)System.Enum.Parse(typeof(Enumerators.StorageMode), MessageClass.StorageMode);
                 Record objRecord = null;
-                switch (m_objStorageMode)
+                switch (objStorageMode)
                 {
                     case Enumerators.StorageMode.Dataset:
                     case Enumerators.StorageMode.DataBase:
@@ -314,19 +314,19 @@ namespace SQLiteForensicExplorer
                         {
                             foreach (DataRow objRow in objDataTable.Rows)
                             {
-                                m_objGridRow = m_objViewDTO.m_objSysGridViewDTO.m_objGridData.NewRow();
+                                objGridRow = m_objViewDTO.m_objSysGridViewDTO.m_objGridData.NewRow();
                                 objRecord = (Record)m_objManager.GetObjectFromByte((byte[])objRow["RecordItem_Object"]);
-                                addRecordinRecordGrid(m_objGridRow, objRecord);
-                                m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Add(m_objGridRow);
+                                addRecordinRecordGrid(objGridRow, objRecord);
+                                m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Add(objGridRow);
                             }
                         }
                         break;
 
                     case Enumerators.StorageMode.ReaderBase:
                         objRecord = m_objManager.GetRecordOfHexPosition(Position);
-                        m_objGridRow = m_objViewDTO.m_objSysGridViewDTO.m_objGridData.NewRow();
-                        addRecordinRecordGrid(m_objGridRow, objRecord);
-                        m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Add(m_objGridRow);
+                        objGridRow = m_objViewDTO.m_objSysGridViewDTO.m_objGridData.NewRow();
+                        addRecordinRecordGrid(objGridRow, objRecord);
+                        m_objViewDTO.m_objSysGridViewDTO.m_objGridData.Rows.Add(objGridRow);
                         break;
 
                 }

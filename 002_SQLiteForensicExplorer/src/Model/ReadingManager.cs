@@ -151,7 +151,7 @@ namespace SQLiteForensicExplorer.Model
                                      FilePropertyParams p_objFilePropertyParams)
         {
             bool blnResult = false;
-            string strDllNameToLoad = string.Empty, strDLLFullPathToLoad = string.Empty;
+            string strDLLFullPathToLoad = string.Empty;
             string strClassName = string.Empty, strDllName = string.Empty;
             IDatabaseReader objReader = null;
             try
@@ -164,12 +164,12 @@ namespace SQLiteForensicExplorer.Model
                         strDLLFullPathToLoad = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\"
                                                + strDllName;
 
-                        LogClass.Instance.LogError("ReadingManager", "CreateBackupFile", "DLL To LOAD = " + strDLLFullPathToLoad);
+                        LogClass.Instance.LogError("ReadingManager", "CreateReaderFile", "DLL To LOAD = " + strDLLFullPathToLoad);
 
                         objReader = (IDatabaseReader)CreateReaderObject(p_ReaderType, strDLLFullPathToLoad, p_strFilePath, p_objFilePropertyParams);
                         if (objReader == null)
                         {
-                            LogClass.Instance.LogError("ReadingManager", "CreateBackupFile", "Reader Object Unable To Initialsise...\n" + strDLLFullPathToLoad);
+                            LogClass.Instance.LogError("ReadingManager", "CreateReaderFile", "Reader Object Unable To Initialsise...\n" + strDLLFullPathToLoad);
                         }
                         else
                         {
@@ -186,7 +186,7 @@ namespace SQLiteForensicExplorer.Model
                         objReader = (IDatabaseReader)CreateReaderObject(p_ReaderType, strDLLFullPathToLoad, p_strFilePath, p_objFilePropertyParams);
                         if (objReader == null)
                         {
-                            LogClass.Instance.LogError("ReadingManager", "CreateBackupFile", "Reader Object Unable To Initialsise...\n" + strDLLFullPathToLoad);
+                            LogClass.Instance.LogError("ReadingManager", "CreateReaderFile", "Reader Object Unable To Initialsise...\n" + strDLLFullPathToLoad);
                         }
                         else
                         {
@@ -198,7 +198,7 @@ namespace SQLiteForensicExplorer.Model
             }
             catch (Exception p_EX)
             {
-                LogClass.Instance.LogError("ReadingManager", "CreateBackupFile", p_EX);
+                LogClass.Instance.LogError("ReadingManager", "CreateReaderFile", p_EX);
             }
             finally
             {
@@ -252,7 +252,7 @@ namespace SQLiteForensicExplorer.Model
             }
             catch (Exception p_EX)
             {
-                LogClass.Instance.LogError("ReadingManager", "GetClassNameFromWriterXMLFile", p_EX);
+                LogClass.Instance.LogError("ReadingManager", "GetClassNameFromReaderXMLFile", p_EX);
             }
             finally
             {
@@ -289,7 +289,7 @@ namespace SQLiteForensicExplorer.Model
             }
             catch (Exception p_EX)
             {
-                LogClass.Instance.LogError("ReadingManager", "CreateWriterObject", p_EX);
+                LogClass.Instance.LogError("ReadingManager", "CreateReaderObject", p_EX);
             }
             return objCreator;
         }
@@ -302,8 +302,7 @@ namespace SQLiteForensicExplorer.Model
         private object LoadDllFromPathUsingReflection(string p_strDLLFullPathToLoad, object[] p_objParams)
         {
             Assembly objSelectedBrowseAssembly = null;
-            string strMethodName = string.Empty;
-            object objType = null;
+            object objReturned = null;
             try
             {
                 if (File.Exists(p_strDLLFullPathToLoad) == false)
@@ -320,8 +319,8 @@ namespace SQLiteForensicExplorer.Model
                         {
                             if (iTypeObject.BaseType != null && iTypeObject.BaseType.IsAbstract == true)
                             {
-                                objType = process(iTypeObject, "CreateInstance", p_objParams);
-                                return objType;
+                                objReturned = process(iTypeObject, "CreateInstance", p_objParams);
+                                return objReturned;
                             }
                         }
                     }
@@ -332,7 +331,7 @@ namespace SQLiteForensicExplorer.Model
             {
                 LogClass.Instance.LogError("ReadingManager", "LoadDllFromPathUsingReflection", p_Exception);
             }
-            return objType;
+            return objReturned;
         }
 
         /// <summary>
@@ -348,7 +347,7 @@ namespace SQLiteForensicExplorer.Model
             MethodInfo methodinfo = null;
             ConstructorInfo contructorinfo = null;
             Type myClassType = null;
-            object objMethod = null;
+            object objReturned = null;
             object classInstance = null;
             try
             {
@@ -356,14 +355,14 @@ namespace SQLiteForensicExplorer.Model
                 myClassType = p_Type;
                 
                 ParameterType = new Type[p_ParameterForMethod.GetUpperBound(0) + 1];
-                foreach (object obj in p_ParameterForMethod)
+                foreach (object objParameter in p_ParameterForMethod)
                 {
                     try
                     {
 
-                        if (obj != null)
+                        if (objParameter != null)
                         {
-                            ParameterType[Index] = obj.GetType();
+                            ParameterType[Index] = objParameter.GetType();
                         }
                         Index++;
                     }
@@ -379,7 +378,7 @@ namespace SQLiteForensicExplorer.Model
 
                 classInstance = contructorinfo.Invoke(null);
 
-                objMethod = methodinfo.Invoke(classInstance, p_ParameterForMethod);
+                objReturned = methodinfo.Invoke(classInstance, p_ParameterForMethod);
             }
             catch (Exception p_EX)
             {
@@ -393,7 +392,7 @@ namespace SQLiteForensicExplorer.Model
                 myClassType = null;
                 ParameterType = null;
             }
-            return objMethod;
+            return objReturned;
         }
         #endregion
 
@@ -581,7 +580,7 @@ namespace SQLiteForensicExplorer.Model
             }
             catch (Exception p_Ex)
             {
-                LogClass.Instance.LogError("ReadingManager", "m_objSQLiteReader_eScanProgress", p_Ex);
+                LogClass.Instance.LogError("ReadingManager", "objSQLiteReader_eScanProgress", p_Ex);
             }
         }
 
@@ -596,7 +595,7 @@ namespace SQLiteForensicExplorer.Model
             }
             catch (Exception p_Ex)
             {
-                LogClass.Instance.LogError("ReadingManager", "m_objSQLiteReader_eScanCompleted", p_Ex);
+                LogClass.Instance.LogError("ReadingManager", "objSQLiteReader_eScanCompleted", p_Ex);
             }
         }
         /// <summary>
@@ -631,7 +630,7 @@ namespace SQLiteForensicExplorer.Model
             }
             catch (Exception p_Ex)
             {
-                LogClass.Instance.LogError("ReadingManager", "objWorker_DoWork", p_Ex);
+                LogClass.Instance.LogError("ReadingManager", "objWorker_RunWorkerCompleted", p_Ex);
             }
         }
 
@@ -911,7 +910,7 @@ namespace SQLiteForensicExplorer.Model
             }
             catch (Exception p_EX)
             {
-                LogClass.Instance.LogError("ReadingManager", "objBackgroundWorker_DoWork", p_EX);
+                LogClass.Instance.LogError("ReadingManager", "f_objBackgroundWorker_DoWork", p_EX);
             }
         }
 

@@ -518,7 +518,7 @@ namespace SQLiteForensicExplorer.Model
 
         internal DataSet GetPrevPageRecords(string p_strDBPath, string p_strQuery)
         {
-            string strMethodName = "GetRecords";
+            string strMethodName = "GetPrevPageRecords";
             DataSet dsRecords = null;
             try
             {
@@ -533,7 +533,7 @@ namespace SQLiteForensicExplorer.Model
 
         internal DataSet GetNextPageRecords(string p_strDBPath, string p_strQuery)
         {
-            string strMethodName = "GetRecords";
+            string strMethodName = "GetNextPageRecords";
             DataSet dsRecords = null;
             try
             {
@@ -566,7 +566,7 @@ namespace SQLiteForensicExplorer.Model
 
         internal byte[] GetSingleEntry(string p_strDBPath, string p_strQuery)
         {
-            string strMethodName = "GetRecords";
+            string strMethodName = "GetSingleEntry";
             byte[] objValue = null;
             try
             {
@@ -594,7 +594,7 @@ namespace SQLiteForensicExplorer.Model
             }
             catch (Exception objException)
             {
-                LogClass.Instance.LogError(CLASS_NAME, "Save", objException);
+                LogClass.Instance.LogError(CLASS_NAME, "CreateMasterDBFiles", objException);
             }
             return ThisReturnValue;
         }

@@ -110,7 +110,6 @@ namespace SQLiteForensicExplorer.Model
         {
             bool blnResult = false;
             AddItemParams objParams = null;
-            string strParamaters = string.Empty;
             try
             {
                 objParams = new AddItemParams();
@@ -146,9 +145,8 @@ namespace SQLiteForensicExplorer.Model
         {
             bool blnResult = false;
 
-            string strParamaters = string.Empty;
-            string p_FactoryClassName = string.Empty;
-            string p_DllName = string.Empty;
+            string strFactoryClassName = string.Empty;
+            string strDllName = string.Empty;
             IFileWriter objWriter = null;
             try
             {
@@ -156,13 +154,13 @@ namespace SQLiteForensicExplorer.Model
                 {
 
                     case Enumerators.ExportType.PDF:
-                        GetClassNameFromWriterXMLFile("PDF", out p_FactoryClassName, out p_DllName);
-                        p_DllName = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + p_DllName;
-                        LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "DLL To LOAD = " + p_DllName);
-                        objWriter = (IFileWriter)this.CreateWriterObject(p_ExportType, p_DllName, p_strDestPath);
+                        GetClassNameFromWriterXMLFile("PDF", out strFactoryClassName, out strDllName);
+                        strDllName = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + strDllName;
+                        LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "DLL To LOAD = " + strDllName);
+                        objWriter = (IFileWriter)this.CreateWriterObject(p_ExportType, strDllName, p_strDestPath);
                         if (objWriter == null)
                         {
-                            LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "Writer Object Unable To Initialsise...\n" + p_DllName);
+                            LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "Writer Object Unable To Initialsise...\n" + strDllName);
                         }
                         else
                         {
@@ -177,13 +175,13 @@ namespace SQLiteForensicExplorer.Model
 
                         break;
                     case Enumerators.ExportType.CSV:
-                        GetClassNameFromWriterXMLFile("CSV", out p_FactoryClassName, out p_DllName);
+                        GetClassNameFromWriterXMLFile("CSV", out strFactoryClassName, out strDllName);
 
-                        p_DllName = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + p_DllName;
-                        objWriter = (IFileWriter)this.CreateWriterObject(p_ExportType, p_DllName, p_strDestPath);
+                        strDllName = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + strDllName;
+                        objWriter = (IFileWriter)this.CreateWriterObject(p_ExportType, strDllName, p_strDestPath);
                         if (objWriter == null)
                         {
-                            LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "Writer Object Unable To Initialsise...\n" + p_DllName);
+                            LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "Writer Object Unable To Initialsise...\n" + strDllName);
                         }
                         else
                         {
@@ -204,7 +202,7 @@ namespace SQLiteForensicExplorer.Model
             }
             finally
             {
-                p_DllName = null;
+                strDllName = null;
             }
             return blnResult;
         }
@@ -213,9 +211,8 @@ namespace SQLiteForensicExplorer.Model
         {
             bool blnResult = false;
 
-            string strParamaters = string.Empty;
-            string p_FactoryClassName = string.Empty;
-            string p_DllName = string.Empty;
+            string strFactoryClassName = string.Empty;
+            string strDllName = string.Empty;
             IFileWriter objWriter = null;
             try
             {
@@ -223,13 +220,13 @@ namespace SQLiteForensicExplorer.Model
                 {
 
                     case Enumerators.ExportType.PDF:
-                        GetClassNameFromWriterXMLFile("PDF", out p_FactoryClassName, out p_DllName);
-                        p_DllName = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + p_DllName;
-                        LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "DLL To LOAD = " + p_DllName);
-                        objWriter = (IFileWriter)this.CreateWriterObject(p_ExportType, p_DllName, p_strDestPath);
+                        GetClassNameFromWriterXMLFile("PDF", out strFactoryClassName, out strDllName);
+                        strDllName = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + strDllName;
+                        LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "DLL To LOAD = " + strDllName);
+                        objWriter = (IFileWriter)this.CreateWriterObject(p_ExportType, strDllName, p_strDestPath);
                         if (objWriter == null)
                         {
-                            LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "Writer Object Unable To Initialsise...\n" + p_DllName);
+                            LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "Writer Object Unable To Initialsise...\n" + strDllName);
                         }
                         else
                         {
@@ -240,13 +237,13 @@ namespace SQLiteForensicExplorer.Model
 
                         break;
                     case Enumerators.ExportType.CSV:
-                        GetClassNameFromWriterXMLFile("CSV", out p_FactoryClassName, out p_DllName);
+                        GetClassNameFromWriterXMLFile("CSV", out strFactoryClassName, out strDllName);
 
-                        p_DllName = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + p_DllName;
-                        objWriter = (IFileWriter)this.CreateWriterObject(p_ExportType, p_DllName, p_strDestPath);
+                        strDllName = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + strDllName;
+                        objWriter = (IFileWriter)this.CreateWriterObject(p_ExportType, strDllName, p_strDestPath);
                         if (objWriter == null)
                         {
-                            LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "Writer Object Unable To Initialsise...\n" + p_DllName);
+                            LogClass.Instance.LogError("WritingManager", "CreateBackupFile", "Writer Object Unable To Initialsise...\n" + strDllName);
                         }
                         else
                         {
@@ -263,7 +260,7 @@ namespace SQLiteForensicExplorer.Model
             }
             finally
             {
-                p_DllName = null;
+                strDllName = null;
             }
             return blnResult;
         }
@@ -289,11 +286,11 @@ namespace SQLiteForensicExplorer.Model
                 {
                     objFile = new FileProtection();
 
-                    string str = objFile.DecryptXMLFile(Constants.WriterXmlFilePath);
-                    if (!string.IsNullOrEmpty(str))
+                    string strContent = objFile.DecryptXMLFile(Constants.WriterXmlFilePath);
+                    if (!string.IsNullOrEmpty(strContent))
                     {
                         xmldoc = new XmlDocument();
-                        xmldoc.LoadXml(str);
+                        xmldoc.LoadXml(strContent);
 
                         xmlnodelist = xmldoc.GetElementsByTagName(Constants.WriterXMLTagName);
                         foreach (XmlNode node in xmlnodelist)
@@ -331,11 +328,11 @@ namespace SQLiteForensicExplorer.Model
 
         private object CreateWriterObject(Enumerators.ExportType p_ExportType, string p_strDllFullPathToLoad, string p_strDestPath)
         {
-            object[] strParams = null;
+            object[] objParameters = null;
             object objWriterFactory = null;
             try
             {
-                strParams = new object[1];
+                objParameters = new object[1];
                 CreateWriterParams objCreateWriterParams = new CreateWriterParams();
                 objCreateWriterParams.objMode = Mode.CREATE;
                 objCreateWriterParams.p_strPath = p_strDestPath;
@@ -347,8 +344,8 @@ namespace SQLiteForensicExplorer.Model
                 }
 
 
-                strParams[0] = objCreateWriterParams;
-                objWriterFactory = this.LoadDllFromPathUsingReflection(p_strDllFullPathToLoad, strParams);
+                objParameters[0] = objCreateWriterParams;
+                objWriterFactory = this.LoadDllFromPathUsingReflection(p_strDllFullPathToLoad, objParameters);
             }
             catch (System.Exception e)
             {
@@ -361,8 +358,7 @@ namespace SQLiteForensicExplorer.Model
         private object LoadDllFromPathUsingReflection(string p_strDLLFullPathToLoad, object[] p_objParams)
         {
             Assembly objAssembly = null;
-            string strParamaters = string.Empty;
-            object p_ObjectReturned = null;
+            object objReturned = null;
             try
             {
                 if (!System.IO.File.Exists(p_strDLLFullPathToLoad))
@@ -374,14 +370,14 @@ namespace SQLiteForensicExplorer.Model
                     objAssembly = Assembly.LoadFrom(p_strDLLFullPathToLoad);
 
                     Type[] objTypes = objAssembly.GetTypes();
-                    foreach (Type tt in objTypes)
+                    foreach (Type objType in objTypes)
                     {
-                        if (!tt.IsInterface && tt.IsClass && checkBaseType(tt))
+                        if (!objType.IsInterface && objType.IsClass && checkBaseType(objType))
                         {
-                            if (tt.BaseType != null && tt.BaseType.IsAbstract)
+                            if (objType.BaseType != null && objType.BaseType.IsAbstract)
                             {
-                                p_ObjectReturned = process(tt, "CreateInstance", p_objParams);
-                                return p_ObjectReturned;
+                                objReturned = process(objType, "CreateInstance", p_objParams);
+                                return objReturned;
                             }
                         }
                     }
@@ -391,7 +387,7 @@ namespace SQLiteForensicExplorer.Model
             {
                 LogClass.Instance.LogError("WritingManager", "LoadDllFromPathUsingReflection", e);
             }
-            return p_ObjectReturned;
+            return objReturned;
         }
 
 
@@ -402,20 +398,20 @@ namespace SQLiteForensicExplorer.Model
             ConstructorInfo cnstrInfo = null;
             Type objType = null;
             object objReturned = null;
-            object objParam = null;
+            object objInstance = null;
             int i = 0;
             try
             {
                 objType = p_Type;
 
                 InvokeParams = new Type[p_ParameterForMethod.GetUpperBound(0) + 1];
-                foreach (object TempType in p_ParameterForMethod)
+                foreach (object objParameter in p_ParameterForMethod)
                 {
                     try
                     {
-                        if (TempType != null)
+                        if (objParameter != null)
                         {
-                            InvokeParams[i] = TempType.GetType();
+                            InvokeParams[i] = objParameter.GetType();
                         }
                         i++;
                     }
@@ -428,8 +424,8 @@ namespace SQLiteForensicExplorer.Model
 
                 cnstrInfo = objType.GetConstructor(Type.EmptyTypes);
 
-                objParam = cnstrInfo.Invoke(null);
-                objReturned = objMethodToInvoke.Invoke(objParam, p_ParameterForMethod);
+                objInstance = cnstrInfo.Invoke(null);
+                objReturned = objMethodToInvoke.Invoke(objInstance, p_ParameterForMethod);
 
             }
             catch (Exception e)
@@ -440,7 +436,7 @@ namespace SQLiteForensicExplorer.Model
             {
                 objMethodToInvoke = null;
                 cnstrInfo = null;
-                objParam = null;
+                objInstance = null;
                 objType = null;
                 InvokeParams = null;
             }

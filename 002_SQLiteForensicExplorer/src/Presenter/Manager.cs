@@ -385,7 +385,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "RecordHexView", e);
+                LogClass.Instance.LogError("Manager", "SearchRecordHexView", e);
             }
         }
 
@@ -462,7 +462,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "SysFrmCreateCaseView_Load", e);
+                LogClass.Instance.LogError("Manager", "ScanFile", e);
             }
         }
 
@@ -554,7 +554,6 @@ namespace SQLiteForensicExplorer.Presenter
         /// <param name="p_strCustodianName">Current selected custodian name</param>
         public void AddDBReaderToStorage(String p_strFilePath, String p_strCustodianName)
         {
-            string TempPath = string.Empty;
             try
             {
                 SourceFilesValue objSrcFileValues = new SourceFilesValue();
@@ -665,7 +664,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "SysFrmCreateCaseView_Load", e);
+                LogClass.Instance.LogError("Manager", "RegisterReadingManagerEvents", e);
             }
         }
 
@@ -1036,7 +1035,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "ReadTableRecords", e);
+                LogClass.Instance.LogError("Manager", "ReadSelectedTable", e);
             }
         }
 
@@ -1144,7 +1143,7 @@ namespace SQLiteForensicExplorer.Presenter
         internal string getSrcFilePath(string srcFileId)
         {
             string funName = "getSrcFilePath";
-            string fileName = string.Empty;
+            string filePath = string.Empty;
             string[] colname = null;
             Filter[] filter = null;
             DataSet objDataSet = null;
@@ -1158,14 +1157,14 @@ namespace SQLiteForensicExplorer.Presenter
 
                 objDataSet = this.m_objStorageManager.GetRecords(string.Empty, m_objCommon.CurrentCaseID, TableType.SourceFilesInfo, colname, filter, Logical_Operator.OR);
                 DataRow dr = objDataSet.Tables[0].Rows[0];
-                fileName = dr["SrcFilePath"].ToString();
+                filePath = dr["SrcFilePath"].ToString();
             }
             catch (Exception ex)
             {
                 LogClass.Instance.LogError("Manager", funName, ex);
             }
 
-            return fileName;
+            return filePath;
         }
 
         /// <summary>
@@ -1176,17 +1175,17 @@ namespace SQLiteForensicExplorer.Presenter
         internal string getSourcFilePathFromDict(string srcFileID)
         {
             string funName = "getSourcFilePathFromDict";
-            string fileName = string.Empty;
+            string filePath = string.Empty;
             try
             {
-                m_objSrcFileInfoDict.TryGetValue(srcFileID, out fileName);
+                m_objSrcFileInfoDict.TryGetValue(srcFileID, out filePath);
             }
             catch (Exception ex)
             {
                 LogClass.Instance.LogError("Manager", funName, ex);
             }
 
-            return fileName;
+            return filePath;
         }
 
         /// <summary>
@@ -1220,7 +1219,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "RemoveFileInfoFromDict", e);
+                LogClass.Instance.LogError("Manager", "RemoveFileInfoFromDictFromPath", e);
             }
         }
 
@@ -1317,7 +1316,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "SetTabulerView", e);
+                LogClass.Instance.LogError("Manager", "SetTabulerTab", e);
             }
         }
 
@@ -1415,7 +1414,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "GetTables", e);
+                LogClass.Instance.LogError("Manager", "GetTablesProperties", e);
             }
             return objDataSet;
         }
@@ -1499,7 +1498,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "SetCheckBoxStatus", e);
+                LogClass.Instance.LogError("Manager", "ExecuteQueryOnKeyPressEvent", e);
             }
         }
 
@@ -1527,7 +1526,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("Manager", "GetRecordsInPage", ex);
+                LogClass.Instance.LogError("Manager", "GetUnAllocatedOffsets", ex);
             }
             return objDataSet;
         }
@@ -1560,7 +1559,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("Manager", "GetRecordsInPage", ex);
+                LogClass.Instance.LogError("Manager", "GetRecordsOfHexPosition", ex);
             }
             return objDataSet;
         }
@@ -1629,7 +1628,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("Manager", "GetDeletedRecords", ex);
+                LogClass.Instance.LogError("Manager", "GetSpecifiedRecords", ex);
             }
 
             return objDataSet;
@@ -1707,7 +1706,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "InitializeWriterObject", e);
+                LogClass.Instance.LogError("Manager", "ExportItem", e);
             }
         }
 
@@ -1760,7 +1759,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("Manager", "GetDeletedRecords", ex);
+                LogClass.Instance.LogError("Manager", "SaveItem", ex);
             }
 
             return blStatus;
@@ -2014,7 +2013,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "ReadTableRecords", e);
+                LogClass.Instance.LogError("Manager", "m_objReadingManager_OnScanComplete", e);
             }
         }
 
@@ -2056,7 +2055,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "SysFrmCreateCaseView_Load", e);
+                LogClass.Instance.LogError("Manager", "m_objReadingManager_OnTableFound", e);
             }
         }
 
@@ -2162,7 +2161,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "SetCustodianList", e);
+                LogClass.Instance.LogError("Manager", "processRecordsQueue", e);
             }
         }
 
@@ -2185,7 +2184,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "SetCustodianList", e);
+                LogClass.Instance.LogError("Manager", "GetCustodianList", e);
             }
             return objDataset;
         }
@@ -2623,7 +2622,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "GetAllCases", e);
+                LogClass.Instance.LogError("Manager", "GetAllFilesForCase", e);
             }
             return objDataSet;
         }
@@ -2658,7 +2657,7 @@ namespace SQLiteForensicExplorer.Presenter
         /// <returns></returns>
         internal bool CheckFileInStorage(string f_strTextFileName)
         {
-            bool flag = false;
+            bool blFileExists = false;
             DataSet objSrcFileInfo = null;
             try
             {
@@ -2669,14 +2668,14 @@ namespace SQLiteForensicExplorer.Presenter
                 objSrcFileInfo = this.m_objStorageManager.GetRecords(null, this.m_objCommon.CurrentCaseID, TableType.SourceFilesInfo, strCols, objfilters, Logical_Operator.AND);
                 if (objSrcFileInfo.Tables[0].Rows.Count == 1)
                 {
-                    flag = true;
+                    blFileExists = true;
                 }
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "GetAllCases", e);
+                LogClass.Instance.LogError("Manager", "CheckFileInStorage", e);
             }
-            return flag;
+            return blFileExists;
         }
 
         /// <summary>
@@ -2836,7 +2835,7 @@ namespace SQLiteForensicExplorer.Presenter
         internal String getDataBaseFilePath(String p_strCaseId, string CurrentFileMDF)
         {
             DataSet objDataSet = null;
-            String strReaderMD5 = String.Empty;
+            String strDBFilePath = String.Empty;
             try
             {
                 this.m_objCommon.CurrentCaseID = p_strCaseId;
@@ -2847,14 +2846,14 @@ namespace SQLiteForensicExplorer.Presenter
                 if (objDataSet != null)
                 {
                     DataRow dr = objDataSet.Tables[0].Rows[0];
-                    strReaderMD5 = (String)dr["SourceFileDBPath"];
+                    strDBFilePath = (String)dr["SourceFileDBPath"];
                 }
             }
             catch (Exception e)
             {
                 LogClass.Instance.LogError("Manager", "getDataBaseFilePath", e);
             }
-            return strReaderMD5;
+            return strDBFilePath;
         }
 
         /// <summary>
@@ -2947,7 +2946,7 @@ namespace SQLiteForensicExplorer.Presenter
             try
             {
                 string[] strColName = new string[] { "Table_Object" };
-                byte[] strColValue = GetByteFromObject(f_objTable);
+                byte[] objColValue = GetByteFromObject(f_objTable);
                 Filter fitlertableID = new Filter();
                 fitlertableID.FieldName = "TableID";
                 fitlertableID.Value = f_objTable.m_ObjTableID.m_strTableID;
@@ -2958,11 +2957,11 @@ namespace SQLiteForensicExplorer.Presenter
                 fitlertype.Operator = Operator.equalto;
                 Filter[] fitlers = new Filter[] { fitlertableID, fitlertype };
 
-                this.m_objStorageManager.UpdateTableObject(m_objCommon.CurrentFileID, this.m_objCommon.CurrentCaseID, TableType.TableInfo, strColName, strColValue, fitlers, Logical_Operator.AND);
+                this.m_objStorageManager.UpdateTableObject(m_objCommon.CurrentFileID, this.m_objCommon.CurrentCaseID, TableType.TableInfo, strColName, objColValue, fitlers, Logical_Operator.AND);
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "UpdateFileId", e);
+                LogClass.Instance.LogError("Manager", "updateTableObject", e);
             }
         }
 
@@ -3077,7 +3076,6 @@ namespace SQLiteForensicExplorer.Presenter
         {
             DataTable objResult = null;
             DataSet objRecordSet = null;
-            string strError = string.Empty;
             try
             {
                 objRecordSet = m_objStorageManager.GetNextPageRecords(p_strDbPath, p_strQuery);
@@ -3085,7 +3083,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "GetPrevPageQueryResult", e);
+                LogClass.Instance.LogError("Manager", "GetNextPageQueryResult", e);
             }
 
             return objResult;
@@ -3101,7 +3099,6 @@ namespace SQLiteForensicExplorer.Presenter
         {
             DataTable objResult = null;
             DataSet objRecordSet = null;
-            string strError = string.Empty;
             try
             {
                 objRecordSet = m_objStorageManager.GetPrevPageRecords(p_strDbPath, p_strQuery);
@@ -3165,7 +3162,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception e)
             {
-                LogClass.Instance.LogError("Manager", "GetQueryResult", e);
+                LogClass.Instance.LogError("Manager", "GetSingleEntryResult", e);
             }
 
             return objResult;
@@ -3206,7 +3203,7 @@ namespace SQLiteForensicExplorer.Presenter
         /// <returns></returns>
         internal DatabaseTable getTableObjectFromPageNo(int P_pageNo, DataSet P_TablesList)
         {
-            DatabaseTable m_objTable = null;
+            DatabaseTable objFoundTable = null;
             try
             {
                 foreach (DataRow tableRow in P_TablesList.Tables[0].Rows)
@@ -3216,8 +3213,8 @@ namespace SQLiteForensicExplorer.Presenter
                     {
                         if (PageNo == P_pageNo)
                         {
-                            m_objTable = objTable;
-                            return m_objTable;
+                            objFoundTable = objTable;
+                            return objFoundTable;
                         }
                     }
                 }
@@ -3226,7 +3223,7 @@ namespace SQLiteForensicExplorer.Presenter
             {
                 LogClass.Instance.LogError("Manager", "getTableObjectFromPageNo", e);
             }
-            return m_objTable;
+            return objFoundTable;
         }
 
         /// <summary>
@@ -3335,12 +3332,12 @@ namespace SQLiteForensicExplorer.Presenter
         /// <summary>
         /// This method invoke a event to set visibility true/false in tabuler control.
         /// </summary>
-        /// <param name="p"></param>
-        internal void SetVisibleTabuler(bool p)
+        /// <param name="p_flag"></param>
+        internal void SetVisibleTabuler(bool p_flag)
         {
             if (this.OnSetTabulerVisibility != null)
             {
-                this.OnSetTabulerVisibility(p);
+                this.OnSetTabulerVisibility(p_flag);
             }
         }
 
@@ -3362,9 +3359,7 @@ namespace SQLiteForensicExplorer.Presenter
         /// <returns></returns>
         internal DataTable GetRecordInfoTable()
         {
-            DataTable objTable = null;
-            objTable = m_objRecordInfoPropertyTable;
-            return objTable;
+            return m_objRecordInfoPropertyTable;
         }
 
         /// <summary>

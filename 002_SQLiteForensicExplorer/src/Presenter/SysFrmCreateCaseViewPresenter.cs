@@ -31,7 +31,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysFrmCreateCaseViewPresenter", "CreatePresenterObjects", ex);
+                LogClass.Instance.LogError("SysFrmCreateCaseViewPresenter", "NavigateToSysTreeView", ex);
             }
         }
 

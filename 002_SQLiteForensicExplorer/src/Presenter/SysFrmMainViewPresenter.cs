@@ -182,10 +182,10 @@ namespace SQLiteForensicExplorer.Presenter
         {
             try
             {
-                foreach (string l_SpliceFile in m_objViewDTO.m_objCaseInfo.m_indexDirList.Values)
+                foreach (string l_strIndexFilePath in m_objViewDTO.m_objCaseInfo.m_indexDirList.Values)
                 {
                     SearchParams searchparams = new SearchParams();
-                    searchparams.m_strIndexFilePath = l_SpliceFile;
+                    searchparams.m_strIndexFilePath = l_strIndexFilePath;
                     searchparams.m_strSearchItem = p_strKeyword;
                     m_objManager.Search(searchparams);
                 }
@@ -298,12 +298,12 @@ namespace SQLiteForensicExplorer.Presenter
 
         internal void ShowMessage(string message)
         {
-            SysWarningBox m_objSysWarningBox = null;
+            SysWarningBox l_objSysWarningBox = null;
             try
             {
-                m_objSysWarningBox = new SysWarningBox();
-                m_objSysWarningBox.lblMessage.Text = message;
-                m_objSysWarningBox.ShowDialog();
+                l_objSysWarningBox = new SysWarningBox();
+                l_objSysWarningBox.lblMessage.Text = message;
+                l_objSysWarningBox.ShowDialog();
             }
             catch (Exception ex)
             {
@@ -362,34 +362,34 @@ namespace SQLiteForensicExplorer.Presenter
             {
                 m_objViewDTO.m_objExportViewDTO.m_ExportParams.m_intTotalItems = p_objTableList.Count;
                 m_objManager.UpdateExportProgress(m_objViewDTO.m_objExportViewDTO.m_ExportParams);
-                foreach (NodeInfo resultList in p_objTableList)
+                foreach (NodeInfo l_objNodeInfo in p_objTableList)
                 {
                     if (m_IsExportProcessCancel == true)
                         break;
                     if (m_objViewDTO.m_objExportViewDTO.IsActiveRecordsExport)
                     {
-                        Export(resultList, FileItems.RECORD_TYPE.ACTIVE);
+                        Export(l_objNodeInfo, FileItems.RECORD_TYPE.ACTIVE);
                     }
                     if (m_objViewDTO.m_objExportViewDTO.IsDeletedRecordsExport)
                     {
-                        Export(resultList, FileItems.RECORD_TYPE.DELETEDRECORD);
+                        Export(l_objNodeInfo, FileItems.RECORD_TYPE.DELETEDRECORD);
                     }
                     if (m_objViewDTO.m_objExportViewDTO.IsActiveRecordsExport == false && m_objViewDTO.m_objExportViewDTO.IsDeletedRecordsExport && m_objViewDTO.m_objExportViewDTO.IsAllMedia)
                     {
                         m_objManager.setMediaFlag(true);
-                        Export(resultList, FileItems.RECORD_TYPE.ACTIVE);
+                        Export(l_objNodeInfo, FileItems.RECORD_TYPE.ACTIVE);
                         m_objManager.setMediaFlag(false);
                     }
                     if (m_objViewDTO.m_objExportViewDTO.IsDeletedRecordsExport == false && m_objViewDTO.m_objExportViewDTO.IsActiveRecordsExport && m_objViewDTO.m_objExportViewDTO.IsAllMedia)
                     {
                         m_objManager.setMediaFlag(true);
-                        Export(resultList, FileItems.RECORD_TYPE.DELETEDRECORD);
+                        Export(l_objNodeInfo, FileItems.RECORD_TYPE.DELETEDRECORD);
                         m_objManager.setMediaFlag(false);
                     }
                     if (m_objViewDTO.m_objExportViewDTO.IsActiveRecordsExport == false && m_objViewDTO.m_objExportViewDTO.IsDeletedRecordsExport == false && m_objViewDTO.m_objExportViewDTO.IsAllMedia)
                     {
                         m_objManager.setMediaFlag(true);
-                        Export(resultList, FileItems.RECORD_TYPE.ALLRECORD);
+                        Export(l_objNodeInfo, FileItems.RECORD_TYPE.ALLRECORD);
                         m_objManager.setMediaFlag(false);
                     }
                     count++;
@@ -504,8 +504,7 @@ namespace SQLiteForensicExplorer.Presenter
             {
                 l_strFileLocation = p_strFilePath.Substring(0, p_strFilePath.IndexOf("\\", 0));
                 l_strFilePath = p_strFilePath.Substring(p_strFilePath.IndexOf("\\", 0));
-                char[] invalistPathChars = System.IO.Path.GetInvalidPathChars();
-                foreach (char c in invalistPathChars)
+                foreach (char c in System.IO.Path.GetInvalidPathChars())
                 {
                     l_strFilePath = l_strFilePath.Replace(c, '_');
                 }
@@ -525,29 +524,29 @@ namespace SQLiteForensicExplorer.Presenter
 
         }
 
-        private string GetNewDestPath(string f_strDestPathUser)
+        private string GetNewDestPath(string p_strDestPathUser)
         {
-            int num = 0;
+            int l_iSequenceNo = 0;
             try
             {
-                if (!Directory.Exists(f_strDestPathUser))
+                if (!Directory.Exists(p_strDestPathUser))
                 {
-                    Directory.CreateDirectory(f_strDestPathUser);
+                    Directory.CreateDirectory(p_strDestPathUser);
                 }
                 else
                 {
-                    while (Directory.Exists(f_strDestPathUser))
+                    while (Directory.Exists(p_strDestPathUser))
                     {
-                        f_strDestPathUser = f_strDestPathUser + "(" + ++num + ")";
+                        p_strDestPathUser = p_strDestPathUser + "(" + ++l_iSequenceNo + ")";
                     }
-                    Directory.CreateDirectory(f_strDestPathUser);
+                    Directory.CreateDirectory(p_strDestPathUser);
                 }
             }
             catch (Exception ex)
             {
                 LogClass.Instance.LogError("SysFrmMainViewPresenter", "GetNewDestPath", ex);
             }
-            return f_strDestPathUser;
+            return p_strDestPathUser;
         }
 
         internal bool IsLongFilePath(string DestinationFilePath)

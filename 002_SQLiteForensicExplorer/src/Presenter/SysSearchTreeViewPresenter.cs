@@ -42,28 +42,28 @@ namespace SQLiteForensicExplorer.Presenter
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objManager_onGetSelectedTableFromSearchTree()
         {
-            SearchTableNodeInfo info = null;
-            DataSet record = null;
-            SQLiteForensicExplorer.Common.ViewDTO.RecordList list = null;
-            FileItems.Record record2 = null;
+            SearchTableNodeInfo tableNodeInfo = null;
+            DataSet recordDataSet = null;
+            SQLiteForensicExplorer.Common.ViewDTO.RecordList recordList = null;
+            FileItems.Record objRecord = null;
             try
             {
-                foreach (DevComponents.AdvTree.Node node in this.m_objSysSearchTreeView.TreeOfNodes.Nodes)
+                foreach (DevComponents.AdvTree.Node fileNode in this.m_objSysSearchTreeView.TreeOfNodes.Nodes)
                 {
-                    foreach (DevComponents.AdvTree.Node node2 in this.GetCheckedNodes(node))
+                    foreach (DevComponents.AdvTree.Node tableNode in this.GetCheckedNodes(fileNode))
                     {
-                        info = (SearchTableNodeInfo) node2.Tag;
-                        record = this.m_objManager.GetRecord(info.RecordList, info.m_objIDInfo.DataBaseID);
-                        list = new SQLiteForensicExplorer.Common.ViewDTO.RecordList();
-                        foreach (DataRow row in record.Tables[0].Rows)
+                        tableNodeInfo = (SearchTableNodeInfo) tableNode.Tag;
+                        recordDataSet = this.m_objManager.GetRecord(tableNodeInfo.RecordList, tableNodeInfo.m_objIDInfo.DataBaseID);
+                        recordList = new SQLiteForensicExplorer.Common.ViewDTO.RecordList();
+                        foreach (DataRow row in recordDataSet.Tables[0].Rows)
                         {
-                            record2 = (FileItems.Record) this.m_objManager.GetObjectFromByte((byte[]) row["RecordItem_Object"]);
-                            record2.m_ObjCustomProperties = new System.Collections.Hashtable();
-                            record2.m_ObjCustomProperties.Add("Table_Name", node2.Text);
-                            record2.m_ObjCustomProperties.Add("SrcFileName", info.m_strFilePath);
-                            list.m_objRecordList.Add(record2);
+                            objRecord = (FileItems.Record) this.m_objManager.GetObjectFromByte((byte[]) row["RecordItem_Object"]);
+                            objRecord.m_ObjCustomProperties = new System.Collections.Hashtable();
+                            objRecord.m_ObjCustomProperties.Add("Table_Name", tableNode.Text);
+                            objRecord.m_ObjCustomProperties.Add("SrcFileName", tableNodeInfo.m_strFilePath);
+                            recordList.m_objRecordList.Add(objRecord);
                         }
-                        this.m_objViewDTO.m_objSysSearchTreeViewDTO.m_objDicRecords.Add(info.NodeId, list);
+                        this.m_objViewDTO.m_objSysSearchTreeViewDTO.m_objDicRecords.Add(tableNodeInfo.NodeId, recordList);
                     }
                 }
             }
@@ -89,31 +89,31 @@ namespace SQLiteForensicExplorer.Presenter
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objManager_OnUpdateSearchTree(object p_objDictonary, string p_strSearchKey)
         {
-            Dictionary<string, List<string>> dictionary = null;
-            Dictionary<string, Dictionary<string, List<string>>> dictionary2 = null;
-            DevComponents.AdvTree.Node node = null;
+            Dictionary<string, List<string>> dicTableRecordIds = null;
+            Dictionary<string, Dictionary<string, List<string>>> dicFileSearchResult = null;
+            DevComponents.AdvTree.Node fileNode = null;
             SQLiteReader.DatabaseTable table = null;
             try
             {
-                dictionary2 = (Dictionary<string, Dictionary<string, List<string>>>) p_objDictonary;
-                foreach (string str in dictionary2.Keys)
+                dicFileSearchResult = (Dictionary<string, Dictionary<string, List<string>>>) p_objDictonary;
+                foreach (string strFileID in dicFileSearchResult.Keys)
                 {
-                    node = this.addFileNode(str);
-                    node.CheckBoxVisible = true;
-                    dictionary2.TryGetValue(str, out dictionary);
-                    foreach (string str2 in dictionary.Keys)
+                    fileNode = this.addFileNode(strFileID);
+                    fileNode.CheckBoxVisible = true;
+                    dicFileSearchResult.TryGetValue(strFileID, out dicTableRecordIds);
+                    foreach (string strTableID in dicTableRecordIds.Keys)
                     {
-                        table = this.m_objManager.getTable(str, str2);
+                        table = this.m_objManager.getTable(strFileID, strTableID);
                         if (table != null)
                         {
-                            this.addTableNode(dictionary[str2], table, ref node);
+                            this.addTableNode(dicTableRecordIds[strTableID], table, ref fileNode);
                         }
                     }
-                    this.m_objSysSearchTreeView.TreeOfNodes.Nodes.Add(node);
+                    this.m_objSysSearchTreeView.TreeOfNodes.Nodes.Add(fileNode);
                 }
                 this.m_objSysSearchTreeView.TreeOfNodes.ExpandAll();
-                SearchTableNodeInfo tag = (SearchTableNodeInfo) this.m_objSysSearchTreeView.TreeOfNodes.Nodes[0].Nodes[0].Tag;
-                this.m_objSysSearchTreeView.GetSearchRecords(tag);
+                SearchTableNodeInfo firstTableNodeInfo = (SearchTableNodeInfo) this.m_objSysSearchTreeView.TreeOfNodes.Nodes[0].Nodes[0].Tag;
+                this.m_objSysSearchTreeView.GetSearchRecords(firstTableNodeInfo);
             }
             catch (Exception exception)
             {
@@ -124,47 +124,47 @@ namespace SQLiteForensicExplorer.Presenter
         [MethodImpl(MethodImplOptions.NoInlining)]
         private DevComponents.AdvTree.Node getTABLENode(DevComponents.AdvTree.Node p_DatabaseNode)
         {
-            DevComponents.AdvTree.Node node = null;
-            foreach (DevComponents.AdvTree.Node node2 in p_DatabaseNode.Nodes)
+            DevComponents.AdvTree.Node tablesNode = null;
+            foreach (DevComponents.AdvTree.Node childNode in p_DatabaseNode.Nodes)
             {
-                if (node2.Text == "Tables")
+                if (childNode.Text == "Tables")
                 {
-                    node = node2;
+                    tablesNode = childNode;
                     break;
                 }
             }
-            return node;
+            return tablesNode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private DevComponents.AdvTree.Node[] GetCheckedNodes(DevComponents.AdvTree.Node p_RootNode)
         {
-            List<DevComponents.AdvTree.Node> list = new List<DevComponents.AdvTree.Node>();
+            List<DevComponents.AdvTree.Node> checkedNodes = new List<DevComponents.AdvTree.Node>();
             foreach (DevComponents.AdvTree.Node node in p_RootNode.Nodes)
             {
                 if (node.Checked)
                 {
-                    list.Add(node);
+                    checkedNodes.Add(node);
                 }
             }
-            return list.ToArray();
+            return checkedNodes.ToArray();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void addTableNode(List<string> p_List, SQLiteReader.DatabaseTable f_objTable, ref DevComponents.AdvTree.Node f_fileNode)
         {
-            DevComponents.AdvTree.Node node = null;
+            DevComponents.AdvTree.Node tableNode = null;
             try
             {
-                node = new DevComponents.AdvTree.Node(f_objTable.m_strTableName, this.m_objSysSearchTreeView.elementStyle2) {
+                tableNode = new DevComponents.AdvTree.Node(f_objTable.m_strTableName, this.m_objSysSearchTreeView.elementStyle2) {
                     Image = ((System.Drawing.Image) SQLiteForensicExplorer.Properties.Resources.TABLE),
                     CheckBoxVisible = true
                 };
-                f_fileNode.Nodes.Add(node);
-                string text = "<font color=\"#00000A\"> (" + p_List.Count.ToString() + ")</font>";
-                DevComponents.AdvTree.Cell cell = new DevComponents.AdvTree.Cell(text);
-                node.Cells.Add(cell);
-                SearchTableNodeInfo info = new SearchTableNodeInfo {
+                f_fileNode.Nodes.Add(tableNode);
+                string strRecordCount = "<font color=\"#00000A\"> (" + p_List.Count.ToString() + ")</font>";
+                DevComponents.AdvTree.Cell cell = new DevComponents.AdvTree.Cell(strRecordCount);
+                tableNode.Cells.Add(cell);
+                SearchTableNodeInfo tableNodeInfo = new SearchTableNodeInfo {
                     NodeId = f_objTable.m_ObjTableID.m_strTableID,
                     NodeType = Enumerators.NodeTypes.TABLENODE,
                     NodeName = f_objTable.m_strTableName,
@@ -173,7 +173,7 @@ namespace SQLiteForensicExplorer.Presenter
                     m_objIDInfo = new IDInfo { DataBaseID = ((NodeInfo) f_fileNode.Tag).m_objIDInfo.DataBaseID },
                     RecordList = p_List
                 };
-                node.Tag = info;
+                tableNode.Tag = tableNodeInfo;
             }
             catch (Exception exception)
             {
@@ -184,38 +184,38 @@ namespace SQLiteForensicExplorer.Presenter
         [MethodImpl(MethodImplOptions.NoInlining)]
         private DevComponents.AdvTree.Node addFileNode(string f_strFileID)
         {
-            DevComponents.AdvTree.Node node = null;
-            NodeInfo info = null;
+            DevComponents.AdvTree.Node fileNode = null;
+            NodeInfo fileNodeInfo = null;
             string fileName = string.Empty;
-            IDInfo info2 = null;
+            IDInfo idInfo = null;
             try
             {
                 fileName = this.m_objManager.getFileName(f_strFileID);
-                node = new DevComponents.AdvTree.Node(fileName, this.m_objSysSearchTreeView.elementStyle2) {
+                fileNode = new DevComponents.AdvTree.Node(fileName, this.m_objSysSearchTreeView.elementStyle2) {
                     Image = ((System.Drawing.Image) SQLiteForensicExplorer.Properties.Resources.DATABASE)
                 };
-                info = new NodeInfo();
-                info.NodeId = f_strFileID;
-                info2 = new IDInfo();
-                info2.DataBaseID = f_strFileID;
-                info.m_objIDInfo = info2;
-                node.Tag = info;
+                fileNodeInfo = new NodeInfo();
+                fileNodeInfo.NodeId = f_strFileID;
+                idInfo = new IDInfo();
+                idInfo.DataBaseID = f_strFileID;
+                fileNodeInfo.m_objIDInfo = idInfo;
+                fileNode.Tag = fileNodeInfo;
             }
             catch (Exception exception)
             {
                 LogClass.Instance.LogError("SysTabViewPresenter", "addFileNode", exception);
             }
-            return node;
+            return fileNode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void GetSearchRecords(List<string> p_recordList, string p_fileId)
         {
-            DataSet record = null;
+            DataSet recordDataSet = null;
             try
             {
-                record = this.m_objManager.GetRecord(p_recordList, p_fileId);
-                this.m_objManager.SetSearchView(record);
+                recordDataSet = this.m_objManager.GetRecord(p_recordList, p_fileId);
+                this.m_objManager.SetSearchView(recordDataSet);
             }
             catch (Exception exception)
             {

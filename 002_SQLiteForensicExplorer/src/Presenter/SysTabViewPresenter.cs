@@ -80,12 +80,12 @@ namespace SQLiteForensicExplorer.Presenter
         /// <summary>
         /// Assign the data into the tabuler view cache
         /// </summary>
-        /// <param name="p_objDataSet"></param>
-        private void m_objManager_OnAssignDataTableToDS(DataTable p_objDataSet)
+        /// <param name="p_objDataTable"></param>
+        private void m_objManager_OnAssignDataTableToDS(DataTable p_objDataTable)
         {
             try
             {
-                this.m_objSysTabView.sysDotNetBarDataGridView1.SetVirtualDataSource(p_objDataSet);
+                this.m_objSysTabView.sysDotNetBarDataGridView1.SetVirtualDataSource(p_objDataTable);
                 this.m_objSysTabView.addTextBoxHeader();
                 this.m_objSysTabView.sysDotNetBarDataGridView1.Columns["RecordInfo"].Visible = false;
             }
@@ -95,9 +95,9 @@ namespace SQLiteForensicExplorer.Presenter
             }
         }
 
-        private void m_objManager_OnUpdateTabulerViewWithDataSet(DataTable p_objDataSet)
+        private void m_objManager_OnUpdateTabulerViewWithDataSet(DataTable p_objDataTable)
         {
-            setDataSet(p_objDataSet);
+            setDataSet(p_objDataTable);
         }
 
         private void m_objManager_OnSelectTabControl(Enumerators.TabNames p_TabNames)
@@ -190,14 +190,14 @@ namespace SQLiteForensicExplorer.Presenter
 
         private void m_objManager_OnUpdateSearchView(object p_objDataSet)
         {
-            DataTable recordDataSet = getRecordDataset((DataSet)p_objDataSet);
+            DataTable records = getRecordDataset((DataSet)p_objDataSet);
             try
             {
                 m_objSysTabView.dataGridViewForSearch.Visible = true;
                 m_objViewDTO.m_objRecordList.m_objRecordList.Clear();
                 m_objSysTabView.chBoxSearch.Checked = false;
 
-                ((System.Windows.Forms.DataGridView)m_objSysTabView.dataGridViewForSearch).DataSource = recordDataSet;
+                ((System.Windows.Forms.DataGridView)m_objSysTabView.dataGridViewForSearch).DataSource = records;
                 ((System.Windows.Forms.Control)m_objSysTabView.dataGridViewForSearch).AutoSize = true;
 
                 if (((System.Windows.Forms.DataGridView)m_objSysTabView.dataGridViewForSearch).ColumnCount > 12)

@@ -54,7 +54,7 @@ namespace SQLiteForensicExplorer.Presenter
         private void SysTreeListViewPresenter_OnDeletedRecordSet(DatabaseTable  p_objDatabaseTable, DataSet p_dataset)
         {
             Node l_nodeTable;
-            string FolderPath;
+            string l_strImagePath;
             TableRecordInfo l_objTableInfo;
             try
             {
@@ -70,8 +70,8 @@ namespace SQLiteForensicExplorer.Presenter
                     l_nodeTable = new Node(p_objDatabaseTable.m_strTableName);
                     l_nodeTable.CheckBoxVisible = true;
 
-                    FolderPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\Table.png";
-                    l_nodeTable.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(FolderPath)));
+                    l_strImagePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\Table.png";
+                    l_nodeTable.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(l_strImagePath)));
                     l_nodeTable.Style = m_objSysTreeListView.elementStyle1;
 
                     l_objTableInfo = new TableRecordInfo();
@@ -128,7 +128,7 @@ namespace SQLiteForensicExplorer.Presenter
                 objRecordLengInfo = new RecordLengInfo();
                 objRecordLengInfo.RecordStartOffset = p_iRecordStartOffset;
                 objRecordLengInfo.RecordEndOffset = p_iRecordEndOffset;
-                objRecordLengInfo.m_objSQLiteRecord = p_objSqliteRecord as Record;
+                objRecordLengInfo.m_objSQLiteRecord = p_objSqliteRecord;
                 m_objManager.RecordHexView(objRecordLengInfo);
             }
             catch (Exception ex)
@@ -143,7 +143,7 @@ namespace SQLiteForensicExplorer.Presenter
         /// <param name="p_TableNode"></param>
         internal void loadRecordsInTable(DataSet p_RecordsDataSet, ref Node p_TableNode)
         {
-            Record l_RecordList = null;
+            Record l_objRecord = null;
             try
             {
                 bool Flip = true;
@@ -169,21 +169,21 @@ namespace SQLiteForensicExplorer.Presenter
                         {
                             case Common.Enumerators.StorageMode.DataBase:
                             case Common.Enumerators.StorageMode.Dataset:
-                                l_RecordList = (Record)m_objManager.GetObjectFromByte((byte[])dr["RecordItem_Object"]);
+                                l_objRecord = (Record)m_objManager.GetObjectFromByte((byte[])dr["RecordItem_Object"]);
                                 break;
                             case Common.Enumerators.StorageMode.ReaderBase:
-                                l_RecordList = (Record)dr["RecordItem_Object"];
+                                l_objRecord = (Record)dr["RecordItem_Object"];
                                 break;
                         }
-                        if (l_RecordList.m_RecordType == RECORD_TYPE.DELETED)
+                        if (l_objRecord.m_RecordType == RECORD_TYPE.DELETED)
                         {
-                            l_nodeRecord.Text = l_RecordList.m_ColumnList[0].m_strColumnValue;
-                            for (int index = 1; index < l_RecordList.m_ColumnList.Length; index++)
+                            l_nodeRecord.Text = l_objRecord.m_ColumnList[0].m_strColumnValue;
+                            for (int index = 1; index < l_objRecord.m_ColumnList.Length; index++)
                             {
                                 Cell cell = null;
-                                if (l_RecordList.m_ColumnList[index].m_strColumnValue != null)
+                                if (l_objRecord.m_ColumnList[index].m_strColumnValue != null)
                                 {
-                                    cell = new Cell(l_RecordList.m_ColumnList[index].m_strColumnValue.ToString());
+                                    cell = new Cell(l_objRecord.m_ColumnList[index].m_strColumnValue.ToString());
                                 }
                                 else
                                 {
@@ -193,13 +193,13 @@ namespace SQLiteForensicExplorer.Presenter
                             }
 
                             TableRecordInfo l_objRecordInfo = new TableRecordInfo();
-                            l_objRecordInfo.NodeId = l_RecordList.m_objRecordID.m_strRecordID;
+                            l_objRecordInfo.NodeId = l_objRecord.m_objRecordID.m_strRecordID;
                             l_objRecordInfo.NodeType = Common.Enumerators.NodeTypes.RECORDNODE;
-                            l_objRecordInfo.RecordStartOffset = l_RecordList.m_iRecordStartOffset;
-                            l_objRecordInfo.RecordEndOffset = l_RecordList.m_iRecordEndOffset;
-                            l_objRecordInfo.RecordType = l_RecordList.m_RecordType;
-                            l_objRecordInfo.RecordObject = l_RecordList;
-                            if (l_RecordList.m_objDatabaseRecordTypes == DatabaseRecordTypes.SQLITE)
+                            l_objRecordInfo.RecordStartOffset = l_objRecord.m_iRecordStartOffset;
+                            l_objRecordInfo.RecordEndOffset = l_objRecord.m_iRecordEndOffset;
+                            l_objRecordInfo.RecordType = l_objRecord.m_RecordType;
+                            l_objRecordInfo.RecordObject = l_objRecord;
+                            if (l_objRecord.m_objDatabaseRecordTypes == DatabaseRecordTypes.SQLITE)
                             {
                                 l_objRecordInfo.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.SQLITE;
                             }
@@ -274,8 +274,7 @@ namespace SQLiteForensicExplorer.Presenter
         {
             try
             {
-                object arg = e.Argument;
-                LoadTableNode(arg);
+                LoadTableNode(e.Argument);
             }
             catch (Exception ex)
             {
@@ -333,7 +332,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTreeListViewPresenter", "loadTableNode", ex);
+                LogClass.Instance.LogError("SysTreeListViewPresenter", "LoadTableNode", ex);
             }
         }
         #endregion
@@ -347,22 +346,22 @@ namespace SQLiteForensicExplorer.Presenter
                 foreach (string column in p_columnList)
                 {
                     i++;
-                    DevComponents.AdvTree.ColumnHeader columnHeader1 = new DevComponents.AdvTree.ColumnHeader(column);
+                    DevComponents.AdvTree.ColumnHeader columnHeader = new DevComponents.AdvTree.ColumnHeader(column);
                     int relativeWidth = 100 / Size;
                     if (relativeWidth >= 20)
                     {
-                        columnHeader1.Width.Relative = relativeWidth;
+                        columnHeader.Width.Relative = relativeWidth;
                     }
                     else
                     {
-                        columnHeader1.Width.Relative = 20;
+                        columnHeader.Width.Relative = 20;
                     }
 
                     if (i == Size)
                     {
-                        columnHeader1.StretchToFill = true;
+                        columnHeader.StretchToFill = true;
                     }
-                    f_nodeTable.NodesColumns.Add(columnHeader1);
+                    f_nodeTable.NodesColumns.Add(columnHeader);
                 }
             }
             catch (Exception ex)
@@ -373,7 +372,7 @@ namespace SQLiteForensicExplorer.Presenter
 
         internal void loadRecords(object p_objDataSet, string p_TableName)
         {
-            Record l_RecordList = null;
+            Record l_objRecord = null;
             try
             {
                 if (m_objSysTreeListView.InvokeRequired)
@@ -413,18 +412,18 @@ namespace SQLiteForensicExplorer.Presenter
                     {
                         case Common.Enumerators.StorageMode.DataBase:
                         case Common.Enumerators.StorageMode.Dataset:
-                            l_RecordList = (Record)m_objManager.GetObjectFromByte((byte[])headerData["RecordItem_Object"]);
+                            l_objRecord = (Record)m_objManager.GetObjectFromByte((byte[])headerData["RecordItem_Object"]);
                             break;
                         case Common.Enumerators.StorageMode.ReaderBase:
-                            l_RecordList = (Record)headerData["RecordItem_Object"];
+                            l_objRecord = (Record)headerData["RecordItem_Object"];
                             break;
                     }
-                    ArrayList m_ColumnList = new ArrayList();
-                    for (int i = 0; i < l_RecordList.m_ColumnList.Length; i++)
+                    ArrayList l_columnList = new ArrayList();
+                    for (int i = 0; i < l_objRecord.m_ColumnList.Length; i++)
                     {
-                        m_ColumnList.Add(l_RecordList.m_ColumnList[i].m_strColumnName);
+                        l_columnList.Add(l_objRecord.m_ColumnList[i].m_strColumnName);
                     }
-                    AddColumnHeader(m_ColumnList, l_nodeTable);
+                    AddColumnHeader(l_columnList, l_nodeTable);
                     m_objSysTreeListView.advTreeListView.Nodes[0].Nodes.Add(l_nodeTable);
                     loadRecordsInTable(l_objDataSet, ref l_nodeTable);
                     l_nodeTable.Expand();

@@ -124,9 +124,9 @@ namespace SQLiteForensicExplorer.Presenter
                 databaseTable = (DatabaseTable)p_objTable;
                 node = getTableNodeFromTree(databaseTable.m_ObjTableID, databaseTable.m_objTableType);
                 m_objManager.updateTableObject(databaseTable);
-                Cell obj = node.Cells[1];
-                uint num = databaseTable.m_uiNo_of_TotalRecords + databaseTable.m_uiNO_of_DeletedRecords + databaseTable.m_uiNO_of_SecuredDelRecords;
-                obj.Text = "<font color=\"#58ACFA\"> (" + num + ")</font>";
+                Cell recordCountCell = node.Cells[1];
+                uint totalRecordCount = databaseTable.m_uiNo_of_TotalRecords + databaseTable.m_uiNO_of_DeletedRecords + databaseTable.m_uiNO_of_SecuredDelRecords;
+                recordCountCell.Text = "<font color=\"#58ACFA\"> (" + totalRecordCount + ")</font>";
             }
             catch (Exception ex)
             {
@@ -138,54 +138,52 @@ namespace SQLiteForensicExplorer.Presenter
         private Node getTableNodeFromTree(FileItems.TableID p_tableID, DatabaseTable.DatabaseTableTypes p_TableType)
         {
             Node result = null;
-            string text = string.Empty;
+            string tableId = string.Empty;
             NodeInfo nodeInfo = null;
             try
             {
-                text = p_tableID.m_strTableID;
-                IEnumerator enumerator = m_objSysTreeView.TreeOfNodes.Nodes.GetEnumerator();
+                tableId = p_tableID.m_strTableID;
+                IEnumerator fileNodeEnumerator = m_objSysTreeView.TreeOfNodes.Nodes.GetEnumerator();
                 try
                 {
-                    while (enumerator.MoveNext())
+                    while (fileNodeEnumerator.MoveNext())
                     {
-                        Node node = (Node)enumerator.Current;
-                        IEnumerator enumerator2 = node.Nodes.GetEnumerator();
+                        Node fileNode = (Node)fileNodeEnumerator.Current;
+                        IEnumerator childNodeEnumerator = fileNode.Nodes.GetEnumerator();
                         try
                         {
-                            while (enumerator2.MoveNext())
+                            while (childNodeEnumerator.MoveNext())
                             {
-                                Node node2 = (Node)enumerator2.Current;
-                                Enumerators.ReaderType readerType = m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType;
-                                switch (readerType)
+                                Node childNode = (Node)childNodeEnumerator.Current;
+                                switch (m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType)
                                 {
                                     case Enumerators.ReaderType.SQLITE:
                                         {
-                                            DatabaseTable.DatabaseTableTypes dataBaseType = p_TableType;
-                                            switch (dataBaseType)
+                                            switch (p_TableType)
                                             {
                                                 case DatabaseTable.DatabaseTableTypes.SQLITE:
-                                                    if (node2.Text == "Tables")
+                                                    if (childNode.Text == "Tables")
                                                     {
-                                                        foreach (Node node3 in node2.Nodes)
+                                                        foreach (Node tableNode in childNode.Nodes)
                                                         {
-                                                            nodeInfo = (NodeInfo)node3.Tag;
-                                                            if (nodeInfo.NodeId == text)
+                                                            nodeInfo = (NodeInfo)tableNode.Tag;
+                                                            if (nodeInfo.NodeId == tableId)
                                                             {
-                                                                result = node3;
+                                                                result = tableNode;
                                                                 return result;
                                                             }
                                                         }
                                                     }
                                                     break;
                                                 case DatabaseTable.DatabaseTableTypes.JOURNAL:
-                                                    if (node2.Text == "Journal")
+                                                    if (childNode.Text == "Journal")
                                                     {
-                                                        foreach (Node node4 in node2.Nodes)
+                                                        foreach (Node tableNode in childNode.Nodes)
                                                         {
-                                                            nodeInfo = (NodeInfo)node4.Tag;
-                                                            if (nodeInfo.NodeId == text)
+                                                            nodeInfo = (NodeInfo)tableNode.Tag;
+                                                            if (nodeInfo.NodeId == tableId)
                                                             {
-                                                                result = node4;
+                                                                result = tableNode;
                                                                 return result;
                                                             }
                                                         }
@@ -195,14 +193,14 @@ namespace SQLiteForensicExplorer.Presenter
                                             break;
                                         }
                                     case Enumerators.ReaderType.SQLITE_JOURNAL:
-                                        if (node2.Text == "Tables")
+                                        if (childNode.Text == "Tables")
                                         {
-                                            foreach (Node node5 in node2.Nodes)
+                                            foreach (Node tableNode in childNode.Nodes)
                                             {
-                                                nodeInfo = (NodeInfo)node5.Tag;
-                                                if (nodeInfo.NodeId == text)
+                                                nodeInfo = (NodeInfo)tableNode.Tag;
+                                                if (nodeInfo.NodeId == tableId)
                                                 {
-                                                    result = node5;
+                                                    result = tableNode;
                                                     return result;
                                                 }
                                             }
@@ -213,9 +211,9 @@ namespace SQLiteForensicExplorer.Presenter
                         }
                         finally
                         {
-                            if (enumerator2 is IDisposable disposable2)
+                            if (childNodeEnumerator is IDisposable childNodeDisposable)
                             {
-                                disposable2.Dispose();
+                                childNodeDisposable.Dispose();
                             }
                         }
                     }
@@ -224,9 +222,9 @@ namespace SQLiteForensicExplorer.Presenter
                 }
                 finally
                 {
-                    if (enumerator is IDisposable disposable)
+                    if (fileNodeEnumerator is IDisposable fileNodeDisposable)
                     {
-                        disposable.Dispose();
+                        fileNodeDisposable.Dispose();
                     }
                 }
             }
@@ -241,30 +239,28 @@ namespace SQLiteForensicExplorer.Presenter
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objManager_onGetSelectedTableFromTree()
         {
-            string p_StrSourceClassName = "m_objManager_onGetSelectedTableFromTree";
+            string strMethodName = "m_objManager_onGetSelectedTableFromTree";
             NodeInfo nodeInfo = null;
             try
             {
-                foreach (Node item in m_objSysTreeView.TreeOfNodes.Nodes)
+                foreach (Node fileNode in m_objSysTreeView.TreeOfNodes.Nodes)
                 {
-                    Node tABLENode = getTABLENode(item, "Tables");
-                    Node[] checkedNodes = GetCheckedNodes(tABLENode);
-                    Node[] array = checkedNodes;
-                    foreach (Node node in array)
+                    Node tablesNode = getTABLENode(fileNode, "Tables");
+                    Node[] checkedNodes = GetCheckedNodes(tablesNode);
+                    foreach (Node tableNode in checkedNodes)
                     {
-                        nodeInfo = (NodeInfo)node.Tag;
+                        nodeInfo = (NodeInfo)tableNode.Tag;
                         m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Add(nodeInfo);
                     }
 
-                    Node tABLENode2 = getTABLENode(item, "Journal");
-                    Node[] array2;
-                    if (tABLENode2 != null)
+                    Node journalNode = getTABLENode(fileNode, "Journal");
+                    Node[] checkedJournalNodes;
+                    if (journalNode != null)
                     {
-                        array2 = GetCheckedNodes(tABLENode2);
-                        Node[] array3 = array2;
-                        foreach (Node node2 in array3)
+                        checkedJournalNodes = GetCheckedNodes(journalNode);
+                        foreach (Node journalTableNode in checkedJournalNodes)
                         {
-                            nodeInfo = (NodeInfo)node2.Tag;
+                            nodeInfo = (NodeInfo)journalTableNode.Tag;
                             m_objViewDTO.m_objSysTreeViewDTO.m_objSelectedTableList.Add(nodeInfo);
                         }
                     }
@@ -272,42 +268,41 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTreeViewPresenter", p_StrSourceClassName, ex);
+                LogClass.Instance.LogError("SysTreeViewPresenter", strMethodName, ex);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_objManager_onGetSelectedTableFromTree_Backup()
         {
-            string p_StrSourceClassName = "m_objManager_onGetSelectedTableFromTree";
+            string strMethodName = "m_objManager_onGetSelectedTableFromTree_Backup";
             NodeInfo nodeInfo = null;
-            ArrayList arrayList = null;
-            Dictionary<string, ViewDTO.RecordList> f_objDicActiveRecords = null;
-            Dictionary<string, ViewDTO.RecordList> f_objDicDeletedRecords = null;
+            ArrayList exportRecordLists = null;
+            Dictionary<string, ViewDTO.RecordList> objDicActiveRecords = null;
+            Dictionary<string, ViewDTO.RecordList> objDicDeletedRecords = null;
             try
             {
-                foreach (Node item in m_objSysTreeView.TreeOfNodes.Nodes)
+                foreach (Node fileNode in m_objSysTreeView.TreeOfNodes.Nodes)
                 {
-                    Node tABLENode = getTABLENode(item, "Tables");
-                    Node[] checkedNodes = GetCheckedNodes(tABLENode);
-                    Node[] array = checkedNodes;
-                    foreach (Node node in array)
+                    Node tablesNode = getTABLENode(fileNode, "Tables");
+                    Node[] checkedNodes = GetCheckedNodes(tablesNode);
+                    foreach (Node tableNode in checkedNodes)
                     {
-                        arrayList = new ArrayList();
-                        f_objDicActiveRecords = new Dictionary<string, ViewDTO.RecordList>();
-                        f_objDicDeletedRecords = new Dictionary<string, ViewDTO.RecordList>();
-                        nodeInfo = (NodeInfo)node.Tag;
-                        GetActiveRecordsForExport(nodeInfo, node, ref f_objDicActiveRecords);
-                        GetDeletedRecordsForExport(nodeInfo, node, ref f_objDicDeletedRecords);
-                        arrayList.Add(f_objDicActiveRecords);
-                        arrayList.Add(f_objDicDeletedRecords);
-                        m_objViewDTO.m_objSysTreeViewDTO.m_objDicExportTables.Add(nodeInfo.NodeId, arrayList);
+                        exportRecordLists = new ArrayList();
+                        objDicActiveRecords = new Dictionary<string, ViewDTO.RecordList>();
+                        objDicDeletedRecords = new Dictionary<string, ViewDTO.RecordList>();
+                        nodeInfo = (NodeInfo)tableNode.Tag;
+                        GetActiveRecordsForExport(nodeInfo, tableNode, ref objDicActiveRecords);
+                        GetDeletedRecordsForExport(nodeInfo, tableNode, ref objDicDeletedRecords);
+                        exportRecordLists.Add(objDicActiveRecords);
+                        exportRecordLists.Add(objDicDeletedRecords);
+                        m_objViewDTO.m_objSysTreeViewDTO.m_objDicExportTables.Add(nodeInfo.NodeId, exportRecordLists);
                     }
                 }
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTreeViewPresenter", p_StrSourceClassName, ex);
+                LogClass.Instance.LogError("SysTreeViewPresenter", strMethodName, ex);
             }
         }
 
@@ -330,16 +325,16 @@ namespace SQLiteForensicExplorer.Presenter
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Node[] GetCheckedNodes(Node p_RootNode)
         {
-            List<Node> list = new List<Node>();
+            List<Node> checkedNodes = new List<Node>();
             foreach (Node node in p_RootNode.Nodes)
             {
                 if (node.Checked)
                 {
-                    list.Add(node);
+                    checkedNodes.Add(node);
                 }
             }
 
-            return list.ToArray();
+            return checkedNodes.ToArray();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -359,11 +354,11 @@ namespace SQLiteForensicExplorer.Presenter
             }
             else
             {
-                foreach (Node node2 in m_objSysTreeView.TreeOfNodes.Nodes)
+                foreach (Node rootNode in m_objSysTreeView.TreeOfNodes.Nodes)
                 {
-                    if (node2.Text == NodeName)
+                    if (rootNode.Text == NodeName)
                     {
-                        result = node2;
+                        result = rootNode;
                         break;
                     }
                 }
@@ -375,7 +370,7 @@ namespace SQLiteForensicExplorer.Presenter
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetDeletedRecordsForExport(NodeInfo f_objNodeInfo, Node f_nodeTable, ref Dictionary<string, ViewDTO.RecordList> f_objDicDeletedRecords)
         {
-            string p_StrSourceClassName = "GetDeletedRecordsForExport";
+            string strMethodName = "GetDeletedRecordsForExport";
             DataSet data = null;
             ViewDTO.RecordList recordList = null;
             FileItems.Record record = null;
@@ -396,14 +391,14 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTreeViewPresenter", p_StrSourceClassName, ex);
+                LogClass.Instance.LogError("SysTreeViewPresenter", strMethodName, ex);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetActiveRecordsForExport(NodeInfo f_objNodeInfo, Node f_nodeTable, ref Dictionary<string, ViewDTO.RecordList> f_objDicActiveRecords)
         {
-            string p_StrSourceClassName = "GetActiveRecordsForExport";
+            string strMethodName = "GetActiveRecordsForExport";
             DataSet data = null;
             ViewDTO.RecordList recordList = null;
             FileItems.Record record = null;
@@ -424,7 +419,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTreeViewPresenter", p_StrSourceClassName, ex);
+                LogClass.Instance.LogError("SysTreeViewPresenter", strMethodName, ex);
             }
         }
 
@@ -493,13 +488,12 @@ namespace SQLiteForensicExplorer.Presenter
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void getTableRecords(NodeInfo p_NodeInfo)
         {
-            string p_StrSourceClassName = "getTableRecords";
+            string strMethodName = "getTableRecords";
             DataSet data = null;
             try
             {
                 Enumerators.StorageMode storageMode = (Enumerators.StorageMode)Enum.Parse(typeof(Enumerators.StorageMode), MessageClass.StorageMode);
-                Enumerators.StorageMode storageMode2 = storageMode;
-                switch (storageMode2)
+                switch (storageMode)
                 {
                     case Enumerators.StorageMode.DataBase:
                     case Enumerators.StorageMode.Dataset:
@@ -514,7 +508,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception ex)
             {
-                LogClass.Instance.LogError("SysTreeViewPresenter", p_StrSourceClassName, ex);
+                LogClass.Instance.LogError("SysTreeViewPresenter", strMethodName, ex);
             }
         }
 
@@ -639,70 +633,70 @@ namespace SQLiteForensicExplorer.Presenter
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void AddFileInfoInTreeView(string p_strFilePath)
         {
-            TableRecordInfo tableRecordInfo = null;
-            IDInfo iDInfo = null;
-            TableRecordInfo tableRecordInfo2 = null;
-            TableRecordInfo tableRecordInfo3 = null;
+            TableRecordInfo databaseNodeInfo = null;
+            IDInfo idInfo = null;
+            TableRecordInfo tablesNodeInfo = null;
+            TableRecordInfo journalNodeInfo = null;
             try
             {
                 m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_strDataBaseName = p_strFilePath;
-                iDInfo = new IDInfo();
-                iDInfo.DataBaseID = m_objManager.m_objCommon.CurrentFileID;
-                iDInfo.CaseID = m_objManager.m_objCommon.CurrentCaseID;
-                tableRecordInfo = new TableRecordInfo();
-                tableRecordInfo.NodeType = Enumerators.NodeTypes.DATABASENODE;
-                tableRecordInfo.NodeName = p_strFilePath;
-                tableRecordInfo.NodeId = m_objManager.m_objHashCalulator.ComputeMD5HashForString(p_strFilePath);
-                tableRecordInfo.m_objIDInfo = iDInfo;
-                tableRecordInfo.m_strFilePath = p_strFilePath;
+                idInfo = new IDInfo();
+                idInfo.DataBaseID = m_objManager.m_objCommon.CurrentFileID;
+                idInfo.CaseID = m_objManager.m_objCommon.CurrentCaseID;
+                databaseNodeInfo = new TableRecordInfo();
+                databaseNodeInfo.NodeType = Enumerators.NodeTypes.DATABASENODE;
+                databaseNodeInfo.NodeName = p_strFilePath;
+                databaseNodeInfo.NodeId = m_objManager.m_objHashCalulator.ComputeMD5HashForString(p_strFilePath);
+                databaseNodeInfo.m_objIDInfo = idInfo;
+                databaseNodeInfo.m_strFilePath = p_strFilePath;
                 if (m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType == Enumerators.ReaderType.SQLITE_JOURNAL)
                 {
-                    tableRecordInfo.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.JOURNAL;
+                    databaseNodeInfo.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.JOURNAL;
                     m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType = DatabaseTable.DatabaseTableTypes.JOURNAL;
-                    iDInfo.JournalId = tableRecordInfo.NodeId;
+                    idInfo.JournalId = databaseNodeInfo.NodeId;
                 }
                 else
                 {
                     m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType = DatabaseTable.DatabaseTableTypes.JOURNAL;
-                    tableRecordInfo.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.SQLITE;
+                    databaseNodeInfo.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.SQLITE;
                 }
 
                 objParentNode = new Node(p_strFilePath, m_objSysTreeView.elementStyle2);
                 objParentNode.CheckBoxVisible = true;
                 objParentNode.Image = SQLiteForensicExplorer.Properties.Resources.DATABASE;
-                objParentNode.Tag = tableRecordInfo;
-                tableRecordInfo2 = new TableRecordInfo();
-                tableRecordInfo2.NodeType = Enumerators.NodeTypes.TABLENODE;
+                objParentNode.Tag = databaseNodeInfo;
+                tablesNodeInfo = new TableRecordInfo();
+                tablesNodeInfo.NodeType = Enumerators.NodeTypes.TABLENODE;
                 objSubParentNode = new Node("Tables", m_objSysTreeView.elementStyle2);
                 objSubParentNode.CheckBoxVisible = true;
                 objSubParentNode.Image = SQLiteForensicExplorer.Properties.Resources.TABLE;
-                tableRecordInfo2.m_strFilePath = p_strFilePath;
-                objSubParentNode.Tag = tableRecordInfo2;
+                tablesNodeInfo.m_strFilePath = p_strFilePath;
+                objSubParentNode.Tag = tablesNodeInfo;
                 objParentNode.Nodes.Add(objSubParentNode);
-                TableRecordInfo tableRecordInfo4 = new TableRecordInfo();
-                tableRecordInfo4.m_objIDInfo = iDInfo;
-                tableRecordInfo4.m_strFilePath = p_strFilePath;
-                tableRecordInfo4.NodeType = Enumerators.NodeTypes.DELETED;
+                TableRecordInfo deletedNodeInfo = new TableRecordInfo();
+                deletedNodeInfo.m_objIDInfo = idInfo;
+                deletedNodeInfo.m_strFilePath = p_strFilePath;
+                deletedNodeInfo.NodeType = Enumerators.NodeTypes.DELETED;
                 objDeletedNode = new Node("Deleted Records", m_objSysTreeView.elementStyle2);
                 objDeletedNode.CheckBoxVisible = false;
                 objDeletedNode.Image = SQLiteForensicExplorer.Properties.Resources.DELETED_BIN;
-                objDeletedNode.Tag = tableRecordInfo4;
+                objDeletedNode.Tag = deletedNodeInfo;
                 string strJournalFileName = m_objViewDTO.m_objSysAddFileViewDTO.m_strJournalFileName;
                 if (m_objViewDTO.m_objSysAddFileViewDTO.m_ReaderType == Enumerators.ReaderType.SQLITE && !string.IsNullOrEmpty(strJournalFileName))
                 {
-                    tableRecordInfo3 = new TableRecordInfo();
-                    tableRecordInfo3.m_objIDInfo = iDInfo;
-                    tableRecordInfo3.NodeId = m_objManager.m_objHashCalulator.ComputeMD5HashForString(strJournalFileName);
-                    tableRecordInfo3.m_objIDInfo.JournalId = tableRecordInfo3.NodeId;
-                    m_objManager.m_objCommon.JournalFileID = tableRecordInfo3.NodeId;
-                    tableRecordInfo3.NodeName = "Journal";
-                    tableRecordInfo3.m_strFilePath = strJournalFileName;
-                    tableRecordInfo3.NodeType = Enumerators.NodeTypes.JOURNAL;
-                    tableRecordInfo3.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.JOURNAL;
+                    journalNodeInfo = new TableRecordInfo();
+                    journalNodeInfo.m_objIDInfo = idInfo;
+                    journalNodeInfo.NodeId = m_objManager.m_objHashCalulator.ComputeMD5HashForString(strJournalFileName);
+                    journalNodeInfo.m_objIDInfo.JournalId = journalNodeInfo.NodeId;
+                    m_objManager.m_objCommon.JournalFileID = journalNodeInfo.NodeId;
+                    journalNodeInfo.NodeName = "Journal";
+                    journalNodeInfo.m_strFilePath = strJournalFileName;
+                    journalNodeInfo.NodeType = Enumerators.NodeTypes.JOURNAL;
+                    journalNodeInfo.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.JOURNAL;
                     m_objJournalNode = new Node("Journal", m_objSysTreeView.elementStyle2);
                     m_objJournalNode.CheckBoxVisible = true;
                     m_objJournalNode.Image = SQLiteForensicExplorer.Properties.Resources.TABLE;
-                    m_objJournalNode.Tag = tableRecordInfo3;
+                    m_objJournalNode.Tag = journalNodeInfo;
                     objParentNode.Nodes.Add(m_objJournalNode);
                 }
 

@@ -124,7 +124,7 @@ public class FileDetailsView : UserControl
 		string strMd5String = string.Empty;
 		string strFilePath = string.Empty;
 		string strFileId = string.Empty;
-		FilePropertyInfo value = new FilePropertyInfo();
+		FilePropertyInfo objFilePropertyInfo = new FilePropertyInfo();
 		try
 		{
 			if (e.RowIndex >= 0)
@@ -135,11 +135,11 @@ public class FileDetailsView : UserControl
 					dgvFileDetails.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = true;
 					strFilePath = Convert.ToString(dgvFileDetails.Rows[e.RowIndex].Cells["SrcFilePath"].Value);
 					strFileId = Convert.ToString(dgvFileDetails.Rows[e.RowIndex].Cells["SrcFileID"].Value);
-					value.m_strFileID = strFileId;
-					value.m_strFilePath = strFilePath;
+					objFilePropertyInfo.m_strFileID = strFileId;
+					objFilePropertyInfo.m_strFilePath = strFilePath;
 					if (!m_objListOfFileMD5.ContainsKey(strMd5String))
 					{
-						m_objListOfFileMD5.Add(strMd5String, value);
+						m_objListOfFileMD5.Add(strMd5String, objFilePropertyInfo);
 					}
 					if (m_objListOfFileMD5.Count == dgvFileDetails.Rows.Count)
 					{
@@ -216,7 +216,7 @@ public class FileDetailsView : UserControl
 		}
 		catch (Exception ex)
 		{
-			LogClass.Instance.LogError("FileDetailsView", "chBoxSearch_CheckedChanged", ex);
+			LogClass.Instance.LogError("FileDetailsView", "chBoxSelectAllFile_Click", ex);
 		}
 	}
 

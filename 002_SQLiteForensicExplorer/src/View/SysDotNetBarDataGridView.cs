@@ -128,16 +128,14 @@ namespace SQLiteForensicExplorer.View
            {
                if (e.RowIndex == -1)//for headerrow cells
                {
-                   Rectangle rect = e.CellBounds;
-                   Rectangle rect2 = new Rectangle(rect.X + 1, e.CellBounds.Y + 1, e.CellBounds.Width - 4, e.CellBounds.Height - 4);
-                   using (Brush brush2 = new SolidBrush(ColorTranslator.FromHtml("#565656")))
+                   using (Brush lineBrush = new SolidBrush(ColorTranslator.FromHtml("#565656")))
                    {
                        using (Brush whieBrush = new SolidBrush(Color.White))
                        {
-                           using (Pen pen1 = new Pen(brush2))
+                           using (Pen linePen = new Pen(lineBrush))
                            {
                                e.Graphics.FillRectangle(whieBrush, e.CellBounds);
-                               e.Graphics.DrawLine(pen1, e.CellBounds.Left, e.CellBounds.Bottom - 1, e.CellBounds.Right - 1, e.CellBounds.Bottom - 1);
+                               e.Graphics.DrawLine(linePen, e.CellBounds.Left, e.CellBounds.Bottom - 1, e.CellBounds.Right - 1, e.CellBounds.Bottom - 1);
                                if (e.Value != null)
                                {
                                    Brush brush = new SolidBrush(ColorTranslator.FromHtml("#4c4c4c"));
