@@ -161,7 +161,6 @@ namespace PDFWriter
         private bool CreatePDF(Record objRecord, string DestinationFilePath, string TempStoragePath, out string SavedFilePath)
         {
             bool blnResult = true;
-            Document doc = new Document();
             SavedFilePath = null;
 
             try
@@ -179,7 +178,6 @@ namespace PDFWriter
                 objRecord = null;
                 DestinationFilePath = null;
                 TempStoragePath = null;
-                doc = null;
             }
             return blnResult;
         }

@@ -120,8 +120,8 @@ namespace PDFWriter
                         }
 
 
-                        float pageHeight = pdfPageSize.Width;
-                        float pageWidth = pdfPageSize.Height;
+                        float pageWidth = pdfPageSize.Width;
+                        float pageHeight = pdfPageSize.Height;
 
                         switch (p_WatermarkDetails.position)
                         {
@@ -130,43 +130,43 @@ namespace PDFWriter
                                 absHeight = p_WatermarkDetails.Y_Position;
                                 break;
                             case Position.BottomMiddle:
-                                absWidth = (pageHeight - img.ScaledWidth) / 2.0f;
+                                absWidth = (pageWidth - img.ScaledWidth) / 2.0f;
                                 absHeight = p_WatermarkDetails.Y_Position;
                                 break;
                             case Position.BottomRight:
-                                absWidth = pageHeight - img.ScaledWidth - p_WatermarkDetails.X_Position;
+                                absWidth = pageWidth - img.ScaledWidth - p_WatermarkDetails.X_Position;
                                 absHeight = p_WatermarkDetails.Y_Position;
                                 break;
 
                             case Position.MiddleLeft:
                                 absWidth = p_WatermarkDetails.X_Position;
-                                absHeight = (pageWidth - img.ScaledHeight) / 2.0f;
+                                absHeight = (pageHeight - img.ScaledHeight) / 2.0f;
                                 break;
                             case Position.MiddleCenter:
-                                absWidth = (pageHeight - img.ScaledWidth) / 2.0f;
-                                absHeight = (pageWidth - img.ScaledHeight) / 2.0f;
+                                absWidth = (pageWidth - img.ScaledWidth) / 2.0f;
+                                absHeight = (pageHeight - img.ScaledHeight) / 2.0f;
                                 break;
                             case Position.MiddleRight:
-                                absWidth = pageHeight - img.ScaledWidth - p_WatermarkDetails.X_Position;
-                                absHeight = (pageWidth - img.ScaledHeight) / 2.0f;
+                                absWidth = pageWidth - img.ScaledWidth - p_WatermarkDetails.X_Position;
+                                absHeight = (pageHeight - img.ScaledHeight) / 2.0f;
                                 break;
 
                             case Position.TopLeft:
                                 absWidth = p_WatermarkDetails.X_Position;
-                                absHeight = pageWidth - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
+                                absHeight = pageHeight - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
                                 break;
                             case Position.TopMiddle:
-                                absWidth = (pageHeight - img.ScaledWidth) / 2.0f;
-                                absHeight = pageWidth - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
+                                absWidth = (pageWidth - img.ScaledWidth) / 2.0f;
+                                absHeight = pageHeight - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
                                 break;
                             case Position.TopRight:
-                                absWidth = pageHeight - img.ScaledWidth - p_WatermarkDetails.X_Position;
-                                absHeight = pageWidth - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
+                                absWidth = pageWidth - img.ScaledWidth - p_WatermarkDetails.X_Position;
+                                absHeight = pageHeight - (img.ScaledHeight) - p_WatermarkDetails.Y_Position;
                                 break;
                             // default postion middle
                             default:
-                                absWidth = (pageHeight - img.ScaledWidth) / 2.0f;
-                                absHeight = (pageWidth - img.ScaledHeight) / 2.0f;
+                                absWidth = (pageWidth - img.ScaledWidth) / 2.0f;
+                                absHeight = (pageHeight - img.ScaledHeight) / 2.0f;
                                 break;
 
                         }
@@ -392,7 +392,7 @@ namespace PDFWriter
                     strFileNameWithoutPath = strFileNameWithoutPath.Substring(0, strFileNameWithoutPath.LastIndexOf('.'));
                     Extension = DestinationFilePath.Substring(DestinationFilePath.LastIndexOf('.'));
 
-                    if (DestinationFilePath.Length > 242)
+                    if (DestinationFilePath.Length > MessageClass.LongFilePathLimit)
                         bIsLongFilePath = true;
 
                     //if the length of path of file exceeds the long path limit then we are trimming the
@@ -414,9 +414,9 @@ namespace PDFWriter
 
                         strReturnFilePath = ShortFolderPath.TrimEnd('\\') + "\\" + strFileNameWithoutPath;
                         int FileNameLen = strFileNameWithoutPath.Length;
-                        if (strReturnFilePath.Length > 242)
+                        if (strReturnFilePath.Length > MessageClass.LongFilePathLimit)
                         {
-                            while (strReturnFilePath.Length > 242)
+                            while (strReturnFilePath.Length > MessageClass.LongFilePathLimit)
                             {
                                 if (FileNameLen == 1)
                                     break;
@@ -981,7 +981,7 @@ namespace PDFWriter
             }
             catch (Exception exp)
             {
-                MessageClass.ObjLogger.Error("MailToPDFConvertor Class -> GetValidPathName() :: " + exp.Message);
+                MessageClass.ObjLogger.Error("Methods->GetValidPathName :: " + exp.Message);
                 MessageClass.ObjLogger.Error("Stack Strace :: " + exp.StackTrace);
             }
 
@@ -1013,7 +1013,7 @@ namespace PDFWriter
             }
             catch (Exception exp)
             {
-                MessageClass.ObjLogger.Error("MailToPDFConvertor Class -> GetValidPathName() :: " + exp.Message);
+                MessageClass.ObjLogger.Error("Methods->CheckIfFolderIsPresent :: " + exp.Message);
                 MessageClass.ObjLogger.Error("Stack Strace :: " + exp.StackTrace);
             }
 
@@ -1060,7 +1060,7 @@ namespace PDFWriter
             }
             catch (Exception exp)
             {
-                MessageClass.ObjLogger.Error("MailToPDFConvertor Class -> GetValidPathName() :: " + exp.Message);
+                MessageClass.ObjLogger.Error("Methods->ProcessLongPath :: " + exp.Message);
                 MessageClass.ObjLogger.Error("Stack Strace :: " + exp.StackTrace);
             }
             return NewFilePath;
@@ -1105,7 +1105,7 @@ namespace PDFWriter
             catch (Exception except)
             {
                 MessageClass.ObjLogger.Error(
-                    "MailToPDFConvertor Class -> GetValidPathName() :: " + except.Message);
+                    "Methods->GetNewDirNameIfAlreadyExists :: " + except.Message);
                 MessageClass.ObjLogger.Error(
                     "Stack Strace :: " + except.StackTrace);
             }
@@ -1156,7 +1156,7 @@ namespace PDFWriter
             catch (Exception exp)
             {
                 MessageClass.ObjLogger.Error(
-                    "PDFManagerClass -> GetNewFilePathIfFileAlreadyExists :: "
+                    "Methods->GetNewFilePathIfFileAlreadyExists :: "
                     + exp.Message);
                 MessageClass.ObjLogger.Error(
                     "Stack Strace :: " + exp.StackTrace);
@@ -1870,9 +1870,9 @@ CreatePdfFile(string DestinationFilePath, Document p_objDoc, out string SavedFil
                 int FileNameLen = FileNameWithoutExtension.Length;
 
                 //This loop trims file name until the total path of the file no longer exceeds 242 chars
-                if (shortPath.Length > 242)
+                if (shortPath.Length > MessageClass.LongFilePathLimit)
                 {
-                    while (shortPath.Length > 242)
+                    while (shortPath.Length > MessageClass.LongFilePathLimit)
                     {
                         if (FileNameLen == 1)
                             break;
@@ -1883,7 +1883,6 @@ CreatePdfFile(string DestinationFilePath, Document p_objDoc, out string SavedFil
 
 
                     string FileNameWithExt = shortPath.Substring(shortPath.LastIndexOf("\\") + 1);
-                    string FileNameWithExtOrig = FileNameWithExt;
 
                     //This line is to get the new name by appending "(n)" at end of file name
                     //if file name is already present in the folder 
@@ -1901,7 +1900,7 @@ CreatePdfFile(string DestinationFilePath, Document p_objDoc, out string SavedFil
 
                     //If the changed file name exceeds the limit again, the number suffix
                     //replaces the last characters of the trimmed file name.
-                    if (shortPath.Length > 242)
+                    if (shortPath.Length > MessageClass.LongFilePathLimit)
                     {
                         if (isFileNameChanged)
                         {
@@ -1960,7 +1959,7 @@ CreatePdfFile(string DestinationFilePath, Document p_objDoc, out string SavedFil
                         new Phrase(
                             tm.m_strColumnName,
                             new Font(Font.FontFamily.TIMES_ROMAN,
-                                10, 1)));
+                                10, Font.BOLD)));
                     p_objPDFPTable.AddCell(objNamePdfPCell);
 
                     objValuePdfPCell = new PdfPCell(
@@ -2010,7 +2009,7 @@ CreatePdfFile(string DestinationFilePath, Document p_objDoc, out string SavedFil
                     {
                         try
                         {
-                            PropertyValueColumn.AddElement((IElement)htmlarraylist[k]);
+                            PropertyValueColumn.AddElement(htmlarraylist[k]);
                         }
                         catch (Exception exp)
                         {
@@ -2204,7 +2203,7 @@ CreatePdfFile(string DestinationFilePath, Document p_objDoc, out string SavedFil
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal string GetOptionStringForPDFFormat(OptionStringParams p_objStringParams)
         {
-            string strRetVal = "GetOptionStringForPDFFormat";
+            string strMethodName = "GetOptionStringForPDFFormat";
             string strConversionFormat = null;
             string strShowSender = null;
             string strShowReceiver = null;
@@ -2382,7 +2381,7 @@ CreatePdfFile(string DestinationFilePath, Document p_objDoc, out string SavedFil
             catch (Exception exp)
             {
                 MessageClass.ObjLogger.Error(
-                    "Methods->" + strRetVal
+                    "Methods->" + strMethodName
                     + " :: ", exp);
                 MessageClass.ObjLogger.Error(
                     "StackTrace :: " + exp.StackTrace);

@@ -139,7 +139,7 @@ namespace PDFWriter
        
         #endregion
         
-        #region Implementation of IPDFManager
+        #region IFileWriter Members
 
         public override void Initialize(Forensic.FileCommon.InitializeParams p_objInitializeParams)
         {
@@ -160,23 +160,23 @@ namespace PDFWriter
         public override bool AddItem(Forensic.FileCommon.AddItemParams p_Params)
         {
             bool created = false;
-            bool blnAttachmentsCreated = true;
-            ItemInfo p_InfoObj = new ItemInfo();
+            bool blnAllCreated = true;
+            ItemInfo objItemInfo = new ItemInfo();
 
             try
             {
-                this.Add(p_Params, ref created, ref blnAttachmentsCreated, ref p_InfoObj);
+                this.Add(p_Params, ref created, ref blnAllCreated, ref objItemInfo);
 
                 if (created == true)
                 {
                     //Export Success
-                    RaiseOnExportSuccess(p_InfoObj);
+                    RaiseOnExportSuccess(objItemInfo);
                 }
                 else
                 {
                     //Export Failure
-                    p_InfoObj.ErrorMsg = "Fail To Export";
-                    RaiseOnExportFailure(p_InfoObj);
+                    objItemInfo.ErrorMsg = "Fail To Export";
+                    RaiseOnExportFailure(objItemInfo);
                 }
 
             }
@@ -189,7 +189,7 @@ namespace PDFWriter
             finally
             {
                 p_Params = null;
-                p_InfoObj = null;
+                objItemInfo = null;
 
             }
             return created;
@@ -197,7 +197,7 @@ namespace PDFWriter
 
         public override bool AddItemList(Forensic.FileCommon.AddItemParams[] p_Params)
         {
-            string strMethod_Name = "AddFolderItems";
+            string strMethod_Name = "AddItemList";
 
             bool boolProcessStatus = true;
 
@@ -277,33 +277,33 @@ namespace PDFWriter
             }
             return returnValue;
         }
-        private void Add(Forensic.FileCommon.AddItemParams p_Params, ref bool itemCreated, ref bool created, ref ItemInfo p_InfoObj)
+        private void Add(Forensic.FileCommon.AddItemParams p_Params, ref bool itemCreated, ref bool allCreated, ref ItemInfo p_InfoObj)
         {
-            string eFilePath = null;
+            string strSavedFilePath = null;
             FileItems.Record itemRecord =null;
-            bool blnDiskSpaceLow = DiskFullContinue;
+            bool blnDiskFullContinue = DiskFullContinue;
             try
             {
-                itemCreated = this.m_ObjRecordToPdfConverter.SaveRecord(p_Params,out eFilePath, blnDiskSpaceLow);
+                itemCreated = this.m_ObjRecordToPdfConverter.SaveRecord(p_Params,out strSavedFilePath, blnDiskFullContinue);
 
                 if (!itemCreated)
                 {
                     if (DiskFullContinue)
                     {
-                        itemCreated = this.m_ObjRecordToPdfConverter.SaveRecord(p_Params, out eFilePath, blnDiskSpaceLow);
+                        itemCreated = this.m_ObjRecordToPdfConverter.SaveRecord(p_Params, out strSavedFilePath, blnDiskFullContinue);
                     }
                 }
 
                 if (!itemCreated)
                 {
-                    created = false;
+                    allCreated = false;
 
                 }
 
                 itemRecord = p_Params.objRecord;
 
                 p_InfoObj.EmlPath = null;
-                p_InfoObj.SavedFilePath = eFilePath;
+                p_InfoObj.SavedFilePath = strSavedFilePath;
                 p_InfoObj.ReaderID = itemRecord.m_objRecordID.m_ObjTableID.m_objFileID.m_strReaderID;
 
 
