@@ -35,7 +35,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception exception)
             {
-                LogClass.Instance.LogError("SysTabViewPresenter", "RegisterManagerEvents", exception);
+                LogClass.Instance.LogError("SysSearchTreeViewPresenter", "RegisterManagerEvents", exception);
             }
         }
 
@@ -69,7 +69,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception exception)
             {
-                LogClass.Instance.LogError("SysTabViewPresenter", "m_objManager_onGetSelectedTableFromSearchTree", exception);
+                LogClass.Instance.LogError("SysSearchTreeViewPresenter", "m_objManager_onGetSelectedTableFromSearchTree", exception);
             }
         }
 
@@ -82,7 +82,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception exception)
             {
-                LogClass.Instance.LogError("SysTabViewPresenter", "m_objManager_OnClearSearchTreeView", exception);
+                LogClass.Instance.LogError("SysSearchTreeViewPresenter", "m_objManager_OnClearSearchTreeView", exception);
             }
         }
 
@@ -117,7 +117,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception exception)
             {
-                LogClass.Instance.LogError("SysTabViewPresenter", "m_objManager_OnUpdateSearchTree", exception);
+                LogClass.Instance.LogError("SysSearchTreeViewPresenter", "m_objManager_OnUpdateSearchTree", exception);
             }
         }
 
@@ -177,7 +177,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception exception)
             {
-                LogClass.Instance.LogError("SysTabViewPresenter", "addTableNode", exception);
+                LogClass.Instance.LogError("SysSearchTreeViewPresenter", "addTableNode", exception);
             }
         }
 
@@ -203,7 +203,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception exception)
             {
-                LogClass.Instance.LogError("SysTabViewPresenter", "addFileNode", exception);
+                LogClass.Instance.LogError("SysSearchTreeViewPresenter", "addFileNode", exception);
             }
             return fileNode;
         }
@@ -219,7 +219,7 @@ namespace SQLiteForensicExplorer.Presenter
             }
             catch (Exception exception)
             {
-                LogClass.Instance.LogError("SysTabViewPresenter", "GetSearchRecords", exception);
+                LogClass.Instance.LogError("SysSearchTreeViewPresenter", "GetSearchRecords", exception);
             }
         }
     }

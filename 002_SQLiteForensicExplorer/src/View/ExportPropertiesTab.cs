@@ -13,7 +13,7 @@ namespace SQLiteForensicExplorer.View
 
 
         #region Constants
-        public const string CLASS_NAME = "ExportHexTab";
+        public const string CLASS_NAME = "ExportPropertiesTab";
         #endregion
 
         #region Private Variables
