@@ -43,7 +43,7 @@ namespace CSVFileWriter
                 for (int i = 0; i < p_objRecord.m_ColumnList.Length; i++)
                 {
                     if (p_objRecord.m_ColumnList[i] != null)
-                        objRowValues.m_objStr[i] = p_objRecord.m_ColumnList[i].m_strColumnName;
+                        objRowValues.m_objStr[i] = EscapeCSVField(p_objRecord.m_ColumnList[i].m_strColumnName);
                 }
                 m_objList.Add(objRowValues);
                 m_IsColumnHeaderCreated = false;
