@@ -192,7 +192,7 @@ hr {
                 {
                     int intDotIndex = p_strFileName.LastIndexOf(".");
                     strExtension = intDotIndex >= 0 ? p_strFileName.Substring(intDotIndex) : string.Empty;
-                    strFilePath = strFilePath.Substring(0, 250);
+                    strFilePath = strFilePath.Substring(0, Math.Max(250, p_strFilePath.Length + 2));
                     strFilePath += strExtension;
                 }
             }

@@ -324,7 +324,6 @@ namespace PDFWriter
 
                             if (bIsLongFilePath)
                             {
-                                ShortFolderPath = CreateIssueFileFolder(ShortFolderPath, DestinationFilePath);
                                 string strExtension = DestinationFilePath.Substring(DestinationFilePath.LastIndexOf('.'));
                                 bool bSaveAttachmentInNativeFormat = false;
                                 strReturnFilePath = ProcessLongPath(ShortFolderPath, DestinationFilePath, strExtension, bSaveAttachmentInNativeFormat);
@@ -1180,8 +1179,8 @@ namespace PDFWriter
                 if (!string.IsNullOrEmpty(FileName))
                 {
                     string Extension = FileName.Substring(FileName.LastIndexOf('.'));
-                    string FilePath = FileName.Substring(0, FileName.LastIndexOf('\\'));
-                    RetVal = RetVal.Substring(0, (RetVal.Length - NumOfCharsToTrim));
+                    string FilePath = FileName.Substring(0, FileName.LastIndexOf('\\') + 1);
+                    RetVal = FileName.Substring(0, (FileName.LastIndexOf('.') - NumOfCharsToTrim)) + Extension;
                 }
             }
             catch (Exception exp)

@@ -152,6 +152,8 @@ namespace PDFWriter
             }
             catch (Exception ex)
             {
+                if (m_Objfs != null)
+                    m_Objfs.Close();
                 MessageClass.ObjLogger.Error("RecordToPdfConverter->Initialize :: ", ex);
                 MessageClass.ObjLogger.Error("StackTrace :: " + ex.StackTrace);
             }
