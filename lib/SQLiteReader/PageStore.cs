@@ -51,6 +51,7 @@ namespace SQLiteReader
                 m_iPageSize = iPageSize == 1 ? 65536 : iPageSize;
                 if (m_iPageSize < 512 || (m_iPageSize & (m_iPageSize - 1)) != 0)
                 {
+                    objStream.Dispose();
                     throw new InvalidDataException("Bad page size in " + p_strFilePath);
                 }
                 m_iUsableSize = m_iPageSize - arrHeader[20];

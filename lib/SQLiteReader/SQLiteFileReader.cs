@@ -120,7 +120,7 @@ namespace SQLiteReader
                 using (PageStore objStore = OpenStore())
                 {
                     bool blPage = p_objRecordParams.m_pageNo > 0;
-                    bool blLive = p_objRecordParams.m_RecordType != RecordParams.RECORD_TYPE.DELETEDRECORD;
+                    bool blLive = p_objRecordParams.m_RecordType != RecordParams.RECORD_TYPE.DELETEDRECORD || blPage;
                     bool blDeleted = p_objRecordParams.m_RecordType != RecordParams.RECORD_TYPE.ALLRECORD || blPage;
                     TableRecordReader objReader = new TableRecordReader(objStore, objTable, () => m_blStop, RaiseRecordFound);
                     objReader.Read(blLive, blDeleted, blPage, p_objRecordParams.m_pageNo);

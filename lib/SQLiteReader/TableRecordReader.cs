@@ -150,7 +150,7 @@ namespace SQLiteReader
                     break;
                 }
                 int iLeaves = PageStore.Get32(arrTrunk, 4);
-                iLeaves = iLeaves < 0 || 8 + 4 * iLeaves > iUsable ? 0 : iLeaves;
+                iLeaves = iLeaves < 0 || iLeaves > (iUsable - 8) / 4 ? 0 : iLeaves;
                 CarveRegion(arrTrunk, iTrunkOffset, 8 + 4 * iLeaves, iUsable, true);
                 for (int i = 0; i < iLeaves && !m_fnIsStopped(); i++)
                 {

@@ -13,6 +13,7 @@ namespace SQLiteReader
                                                                  RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex m_objTablePrimaryKeyRegex = new Regex(@"^(CONSTRAINT\s+\S+\s+)?PRIMARY\s+KEY\s*\(\s*(?<col>[^,()]+?)\s*\)",
                                                                             RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex m_objCommentRegex = new Regex(@"(?<quoted>""[^""]*""|'[^']*'|`[^`]*`|\[[^\]]*\])|--[^\n]*|/\*.*?(\*/|$)", RegexOptions.Singleline);
 
         public List<string> m_lstNames = new List<string>();
         public List<string> m_lstTypes = new List<string>();
@@ -47,7 +48,7 @@ namespace SQLiteReader
         public static TableSchema Parse(string p_strSql)
         {
             TableSchema objSchema = new TableSchema();
-            string strSql = p_strSql ?? string.Empty;
+            string strSql = m_objCommentRegex.Replace(p_strSql ?? string.Empty, objMatch => objMatch.Groups["quoted"].Success ? objMatch.Value : " ");
             int iOpen = IndexOutsideQuotes(strSql, '(', 0);
             if (iOpen < 0)
             {
