@@ -336,7 +336,7 @@ namespace SQLiteForensicExplorer
                         _iNewLineTagLength = p_objHexBuilder.Length - _iExtraLghForTag;
                         if (p_objHexBuilder[_iCou] == '<')
                         {
-                            for (; p_objHexBuilder[_iCou] == '>'; _iCou++)
+                            for (; p_objHexBuilder[_iCou] != '>'; _iCou++)
                             {
 
                             }
@@ -370,7 +370,7 @@ namespace SQLiteForensicExplorer
                     if (Char.IsNumber(p_objHexBuilder[_iCou]))
                     {
                         p_objHexBuilder.Insert(_iCou, "&nbsp;");
-                        _iCou++;
+                        _iCou += "&nbsp;".Length;
                     }
                     else
                     {

@@ -195,6 +195,7 @@ namespace SQLiteForensicExplorer
                             m_objSysWaitProgressView.lblMessage.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
                             m_objBgForPrevPage.RunWorkerAsync(objLoadThreadParams);
                             m_objSysWaitProgressView.ShowDialog();
+                            m_objSysWaitProgressView.Dispose();
                             break;
                     }
                     GetUnAllocatedRegionOfPage(offset, offset + (UInt64)intPageSize);
@@ -365,6 +366,7 @@ namespace SQLiteForensicExplorer
                             m_objSysWaitProgressView.lblMessage.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
                             m_objBgForPrevPage.RunWorkerAsync(objLoadThreadParams);
                             m_objSysWaitProgressView.ShowDialog();
+                            m_objSysWaitProgressView.Dispose();
                             btnNextRecords.Enabled = true;
                             break;
                     }

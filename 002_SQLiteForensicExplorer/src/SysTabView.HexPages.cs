@@ -71,7 +71,7 @@ namespace SQLiteForensicExplorer
                         {
                             l_iPageNo = getTableDataPageNo(--m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentTablePageIndex);
 
-                            l_iOffset = (ulong)((l_iPageNo - 1) * m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize);
+                            l_iOffset = (ulong)((long)(l_iPageNo - 1) * m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize);
 
                             int l_iFirstTablePage = (int)m_CurrentTablePageList[0];
 

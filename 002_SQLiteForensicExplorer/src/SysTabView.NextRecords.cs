@@ -96,6 +96,7 @@ namespace SQLiteForensicExplorer
                                         objWorkerForReadData.RunWorkerAsync(objReadHexThreadParams);
 
                                         m_objSysWaitProgressView.ShowDialog();
+                                        m_objSysWaitProgressView.Dispose();
 
                                         objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
@@ -139,9 +140,9 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
+                                                ulngSeekPosition = (UInt64)(516 + (Int64)(intShowPageNo - 1) * (dbPageSize + 8));
                                             else
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
+                                                ulngSeekPosition = (UInt64)((Int64)intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
                                             hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
@@ -211,6 +212,7 @@ namespace SQLiteForensicExplorer
                                         objWorkerForReadData.RunWorkerAsync(objReadHexThreadParams);
 
                                         m_objSysWaitProgressView.ShowDialog();
+                                        m_objSysWaitProgressView.Dispose();
 
                                         objRecordInfos = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
@@ -255,9 +257,9 @@ namespace SQLiteForensicExplorer
 
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (intDBPageSize + 8));
+                                                ulngSeekPosition = (UInt64)(516 + (Int64)(intShowPageNo - 1) * (intDBPageSize + 8));
                                             else
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize);
+                                                ulngSeekPosition = (UInt64)((Int64)intShowPageNo * intDBPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
                                             hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, intDBPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
@@ -326,6 +328,7 @@ namespace SQLiteForensicExplorer
                                         objWorkerForReadData.RunWorkerAsync(objReadHexThreadParams);
 
                                         m_objSysWaitProgressView.ShowDialog();
+                                        m_objSysWaitProgressView.Dispose();
 
                                         objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.ACTIVE);
 
@@ -369,9 +372,9 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
+                                                ulngSeekPosition = (UInt64)(516 + (Int64)(intShowPageNo - 1) * (dbPageSize + 8));
                                             else
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
+                                                ulngSeekPosition = (UInt64)((Int64)intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
                                             hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
@@ -447,6 +450,7 @@ namespace SQLiteForensicExplorer
                                         objWorkerForReadData.RunWorkerAsync(objReadHexThreadParams);
 
                                         m_objSysWaitProgressView.ShowDialog();
+                                        m_objSysWaitProgressView.Dispose();
 
                                         objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.DELETED);
 
@@ -490,9 +494,9 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
+                                                ulngSeekPosition = (UInt64)(516 + (Int64)(intShowPageNo - 1) * (dbPageSize + 8));
                                             else
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
+                                                ulngSeekPosition = (UInt64)((Int64)intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
                                             hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
@@ -569,6 +573,7 @@ namespace SQLiteForensicExplorer
                                         objWorkerForReadData.RunWorkerAsync(objReadHexThreadParams);
 
                                         m_objSysWaitProgressView.ShowDialog();
+                                        m_objSysWaitProgressView.Dispose();
 
                                         objRecordInfos = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.DELETED);
 
@@ -600,9 +605,9 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
+                                                ulngSeekPosition = (UInt64)(516 + (Int64)(intShowPageNo - 1) * (dbPageSize + 8));
                                             else
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
+                                                ulngSeekPosition = (UInt64)((Int64)intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
                                             hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
@@ -675,6 +680,7 @@ namespace SQLiteForensicExplorer
                                         objWorkerForReadData.RunWorkerAsync(objReadHexThreadParams);
 
                                         m_objSysWaitProgressView.ShowDialog();
+                                        m_objSysWaitProgressView.Dispose();
 
                                         objRecordInfos = GetSpecifiedRecords(null, objIDInfo, FileItems.RECORD_TYPE.DELETED);
                                         System.Boolean blnIsFromDArray = false;
@@ -717,9 +723,9 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
+                                                ulngSeekPosition = (UInt64)(516 + (Int64)(intShowPageNo - 1) * (dbPageSize + 8));
                                             else
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
+                                                ulngSeekPosition = (UInt64)((Int64)intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
                                             hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
@@ -802,6 +808,7 @@ namespace SQLiteForensicExplorer
                                         objWorkerForReadData.RunWorkerAsync(objReadHexThreadParams);
 
                                         m_objSysWaitProgressView.ShowDialog();
+                                        m_objSysWaitProgressView.Dispose();
 
                                         System.Boolean blnIsFromDArray = false;
 
@@ -845,9 +852,9 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
+                                                ulngSeekPosition = (UInt64)(516 + (Int64)(intShowPageNo - 1) * (dbPageSize + 8));
                                             else
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
+                                                ulngSeekPosition = (UInt64)((Int64)intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
                                             hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
@@ -922,6 +929,7 @@ namespace SQLiteForensicExplorer
                                         objWorkerForReadData.RunWorkerAsync(objReadHexThreadParams);
 
                                         m_objSysWaitProgressView.ShowDialog();
+                                        m_objSysWaitProgressView.Dispose();
 
                                         objRecordInfos = GetSpecifiedRecords(strTableID, objIDInfo, FileItems.RECORD_TYPE.SECURRED);
 
@@ -965,9 +973,9 @@ namespace SQLiteForensicExplorer
 
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (intDBPageSize + 8));
+                                                ulngSeekPosition = (UInt64)(516 + (Int64)(intShowPageNo - 1) * (intDBPageSize + 8));
                                             else
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * intDBPageSize);
+                                                ulngSeekPosition = (UInt64)((Int64)intShowPageNo * intDBPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
                                             hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, intDBPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);
@@ -1038,6 +1046,7 @@ namespace SQLiteForensicExplorer
                                         objWorkerForReadData.RunWorkerAsync(objReadHexThreadParams);
 
                                         m_objSysWaitProgressView.ShowDialog();
+                                        m_objSysWaitProgressView.Dispose();
 
                                         System.Boolean blnIsFromDArray = false;
 
@@ -1081,9 +1090,9 @@ namespace SQLiteForensicExplorer
                                             System.UInt64 ulngSeekPosition = 0;
 
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == SQLiteReader.DatabaseTable.DatabaseTableTypes.JOURNAL)
-                                                ulngSeekPosition = (UInt64)(516 + (intShowPageNo - 1) * (dbPageSize + 8));
+                                                ulngSeekPosition = (UInt64)(516 + (Int64)(intShowPageNo - 1) * (dbPageSize + 8));
                                             else
-                                                ulngSeekPosition = (UInt64)(intShowPageNo * dbPageSize);
+                                                ulngSeekPosition = (UInt64)((Int64)intShowPageNo * dbPageSize);
 
                                             hexView1.sysHexViewer1.RemoveHighlightPosition();
                                             hexView1.sysHexViewer1.HexViewOfNode((Int64)ulngSeekPosition, dbPageSize, HexViewer.STREAM_POSITION.POSITION_CURRENT, strFilePath);

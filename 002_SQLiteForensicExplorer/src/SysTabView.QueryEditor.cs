@@ -221,6 +221,7 @@ namespace SQLiteForensicExplorer
                     frmPreview.SetColumnData(data);
                     frmPreview.ShowDialog();
                 }
+                frmPreview.Dispose();
             }
             catch (Exception ex)
             {
@@ -469,7 +470,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
-
+                LogClass.Instance.LogError("SysTabView", "objBgForQueryExecution_RunWorkerCompleted", ex);
             }
         }
 
@@ -560,7 +561,7 @@ namespace SQLiteForensicExplorer
                 string Query = QueryText.ToLower();
                 try
                 {
-                    var tableNameCollection = from Match match in Regex.Matches(Query, @"\s*[\[](?<abc>.*?)[\]]")
+                    var tableNameCollection = from Match match in Regex.Matches(QueryText, @"\s*[\[](?<abc>.*?)[\]]")
                                               select match;
 
 
@@ -574,7 +575,7 @@ namespace SQLiteForensicExplorer
                 catch (Exception exx)
                 {
                     LogClass.Instance.LogError(this.GetType().Name, "before "  + System.Reflection.MethodBase.GetCurrentMethod().Name, exx);
-                    TableName = Query.Substring(Query.IndexOf("FROM".ToLower())).Split()[1];
+                    TableName = QueryText.Substring(Query.IndexOf("FROM".ToLower())).Split()[1];
                     p_IsSQuareBracket = false;
                 }
             }

@@ -205,6 +205,7 @@ namespace SQLiteForensicExplorer
             }
             catch (Exception ex)
             {
+                ShowMessage(MessageClass.f_ClassResourceManager.GetString("EXPORT_FAILED", ResourceMapper.APP_LANGUAGE));
                 LogClass.Instance.LogError("SysTabView", "objBgExportQueryResult_DoWork", ex);
             }
         }

@@ -233,7 +233,7 @@ namespace SQLiteForensicExplorer
                                 case "Image":
                                     if (!(p_dataTable.Rows[objGridRow.Index][column] == System.DBNull.Value || p_dataTable.Rows[objGridRow.Index][column] == null))
                                     {
-                                        objGridRow.Cells[ColIndex].Value = image;
+                                        objGridRow.Cells[ColIndex].Value = p_dataTable.Rows[objGridRow.Index][column];
 
                                     }
                                     else
@@ -525,6 +525,7 @@ namespace SQLiteForensicExplorer
                     frmPre.SetColumnData(data);
                     frmPre.ShowDialog();
                 }
+                frmPre.Dispose();
             }
             catch (Exception ex)
             {

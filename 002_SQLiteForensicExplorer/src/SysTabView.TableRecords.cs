@@ -206,7 +206,7 @@ namespace SQLiteForensicExplorer
                                 }
                             }
                             m_objSysTabViewPresenter.GetRecordsFromPage(table, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath,pageno);
-                            btnNextRecords.Enabled = true;
+                            EnabledNextRecordButton(true);
                             break;
                     }
 

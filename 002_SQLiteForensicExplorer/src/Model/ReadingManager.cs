@@ -307,7 +307,7 @@ namespace SQLiteForensicExplorer.Model
             {
                 if (File.Exists(p_strDLLFullPathToLoad) == false)
                 {
-                    return false;
+                    return null;
                 }
                 objSelectedBrowseAssembly = Assembly.LoadFrom(p_strDLLFullPathToLoad);
                 Type[] objSelectedBrowseType = objSelectedBrowseAssembly.GetTypes();

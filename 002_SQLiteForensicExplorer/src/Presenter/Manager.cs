@@ -2502,7 +2502,7 @@ namespace SQLiteForensicExplorer.Presenter
                     case "BLOB_TEXT":
                     case "GRAPHIC":
                     case "IMAGE":
-                    case "VARBINARY(max)":
+                    case "VARBINARY":
                     case "RAW":
                         isBlob = true;
                         break;

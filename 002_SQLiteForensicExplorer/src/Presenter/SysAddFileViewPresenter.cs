@@ -44,6 +44,7 @@ namespace SQLiteForensicExplorer.Presenter
             try
             {
                 m_objManager.OnUpdateCustodianList += new Manager.UpdateCustodianList(m_objManager_OnUpdateCustodianList);
+                m_objSysAddFileView.FormClosed += delegate { m_objManager.OnUpdateCustodianList -= new Manager.UpdateCustodianList(m_objManager_OnUpdateCustodianList); };
             }
             catch (Exception ex)
             {

@@ -365,8 +365,8 @@ namespace SQLiteForensicExplorer.Presenter
                         newRow["RecordInfo"] = recordLengInfo;
                         outputTable.Rows.Add(newRow);
                     }
-                    CloneDataSet.Tables.Add(outputTable);
                 }
+                CloneDataSet.Tables.Add(outputTable);
             }
             catch(System.Exception ex)
             {

@@ -252,6 +252,7 @@ namespace SQLiteForensicExplorer.Presenter
             m_objSysWaitProgressView.lblMessage.Text = MessageClass.f_ClassResourceManager.GetString("MESSAGE_LOADING", ResourceMapper.APP_LANGUAGE);
             objBackgroundWorker.RunWorkerAsync(p_dataset);
             m_objSysWaitProgressView.ShowDialog();
+            m_objSysWaitProgressView.Dispose();
         }
 
         private void objBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

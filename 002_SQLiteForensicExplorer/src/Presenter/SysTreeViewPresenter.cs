@@ -657,7 +657,7 @@ namespace SQLiteForensicExplorer.Presenter
                 }
                 else
                 {
-                    m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType = DatabaseTable.DatabaseTableTypes.JOURNAL;
+                    m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType = DatabaseTable.DatabaseTableTypes.SQLITE;
                     databaseNodeInfo.NodeDatabaseType = DatabaseTable.DatabaseTableTypes.SQLITE;
                 }
 

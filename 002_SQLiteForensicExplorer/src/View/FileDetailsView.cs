@@ -127,7 +127,7 @@ public class FileDetailsView : UserControl
 		FilePropertyInfo objFilePropertyInfo = new FilePropertyInfo();
 		try
 		{
-			if (e.RowIndex >= 0)
+			if (e.RowIndex >= 0 && e.ColumnIndex == ClmnChkBoxFile.Index)
 			{
 				strMd5String = Convert.ToString(dgvFileDetails.Rows[e.RowIndex].Cells["MD5Value"].Value);
 				if (dgvFileDetails.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null || !(bool)dgvFileDetails.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
