@@ -29,8 +29,9 @@ namespace SQLiteForensicExplorer
                 dgvForRows.DataSource = m_objViewDTO.m_objSysGridViewDTO.m_objGridData;
                 dgvForRows.Update();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogClass.Instance.LogError("SysGridView", "UpdateDataGrid", ex);
             }
         }
         #endregion

@@ -389,7 +389,7 @@ namespace SQLiteForensicExplorer
                 m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo = unallocatedParams.m_iPageNo;
                 for (; m_objUnAllocatedPageInfo == null; m_objUnAllocatedPageInfo = m_objManager.GetUnAllocatedOffsets(m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.m_strFilePath, m_objViewDTO.m_objSysTreeViewDTO.m_objCurrentNodeInfo.NodeDatabaseType))
                 {
-                    if (m_objSysWaitProgressView.IsForceStop || !PageNaviagatorHexView.btnNext.Enabled)
+                    if (m_objSysWaitProgressView.IsForceStop || (unallocatedParams.m_strIteratorType.Equals("Next") ? !PageNaviagatorHexView.btnNext.Enabled : !PageNaviagatorHexView.btnPrevious.Enabled))
                     {
                         break;
                     }
@@ -407,7 +407,7 @@ namespace SQLiteForensicExplorer
                         }
                         else
                         {
-                            if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo < 0)
+                            if (m_objViewDTO.m_objSysTabViewDTO.objHexViewInfo.m_iCurrentPageNo <= 0)
                             {
                                 EnabledNextRecordButton(p_Flag: true);
                                 EnabledPreviousRecordButton(p_Flag: false);

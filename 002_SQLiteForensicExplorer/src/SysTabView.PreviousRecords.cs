@@ -107,10 +107,10 @@ namespace SQLiteForensicExplorer
                                             ulong Offset;
                                             if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.SQLITE)
                                             {
-                                                Offset = (ulong)(iPageno * m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize);
+                                                Offset = (ulong)((long)iPageno * m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize);
                                             }
                                             else
-                                                Offset = (ulong)(iPageno * m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize - (516 - 2 * (iPageno * 4)));
+                                                Offset = (ulong)((long)iPageno * m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize - (516 - 2 * (iPageno * 4)));
                                             m_objPageInfo.PAGE_N0 = CalculatePageNo(Offset, m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize).ToString();
                                             m_objPageInfo.PAGE_SIZE = m_objViewDTO.m_objSysTreeViewDTO.m_objDatabaseInfo.m_intDBPageSize.ToString();
                                             m_objPageInfo.PAGE_STARTOFFEST = Offset.ToString();
@@ -214,11 +214,11 @@ namespace SQLiteForensicExplorer
                                     ulong Offset;
                                     if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.SQLITE)
                                     {
-                                        Offset = (ulong)(iPageno * iPageSize);
+                                        Offset = (ulong)((long)iPageno * iPageSize);
 
                                     }
                                     else
-                                        Offset = (ulong)(iPageno * iPageSize + 516 + 2 * (iPageno * 4));
+                                        Offset = (ulong)((long)iPageno * iPageSize + 516 + 2 * (iPageno * 4));
                                     m_objPageInfo.PAGE_N0 = CalculatePageNo(Offset, iPageSize).ToString();
                                     m_objPageInfo.PAGE_SIZE = iPageSize.ToString();
                                     m_objPageInfo.PAGE_STARTOFFEST = Offset.ToString();
@@ -309,11 +309,11 @@ namespace SQLiteForensicExplorer
                                     ulong Offset;
                                     if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.SQLITE)
                                     {
-                                        Offset = (ulong)(iPageno * iPageSize);
+                                        Offset = (ulong)((long)iPageno * iPageSize);
 
                                     }
                                     else
-                                        Offset = (ulong)(iPageno * iPageSize - (516 - 2 * (iPageno * 4)));
+                                        Offset = (ulong)((long)iPageno * iPageSize - (516 - 2 * (iPageno * 4)));
                                     m_objPageInfo.PAGE_N0 = CalculatePageNo(Offset, iPageSize).ToString();
                                     m_objPageInfo.PAGE_SIZE = iPageSize.ToString();
                                     m_objPageInfo.PAGE_STARTOFFEST = Offset.ToString();
@@ -412,7 +412,7 @@ namespace SQLiteForensicExplorer
                                         iPageno = (int)(ulong_Key / (ULONG)iPageSize);
                                         break;
                                     }
-                                    ulong Offset = (ulong)(iPageno * iPageSize);
+                                    ulong Offset = (ulong)((long)iPageno * iPageSize);
                                     m_objPageInfo.PAGE_N0 = CalculatePageNo(Offset, iPageSize).ToString();
                                     m_objPageInfo.PAGE_SIZE = iPageSize.ToString();
                                     m_objPageInfo.PAGE_STARTOFFEST = Offset.ToString();
@@ -502,10 +502,10 @@ namespace SQLiteForensicExplorer
                                     ulong Offset;
                                     if (m_objViewDTO.m_objSysTreeViewDTO.m_DataBaseType == DatabaseTableTypes.SQLITE)
                                     {
-                                        Offset = (ulong)(iPageno * iPageSize);
+                                        Offset = (ulong)((long)iPageno * iPageSize);
                                     }
                                     else
-                                        Offset = (ulong)(iPageno * iPageSize - (516 - 2 * (iPageno * 4)));
+                                        Offset = (ulong)((long)iPageno * iPageSize - (516 - 2 * (iPageno * 4)));
                                     m_objPageInfo.PAGE_N0 = CalculatePageNo(Offset, iPageSize).ToString();
                                     m_objPageInfo.PAGE_SIZE = iPageSize.ToString();
                                     m_objPageInfo.PAGE_STARTOFFEST = Offset.ToString();
@@ -600,7 +600,7 @@ namespace SQLiteForensicExplorer
                                                 iPageno = (int)(ulong_Key / (ULONG)iPageSize);
                                                 break;
                                             }
-                                            ulong Offset = (ulong)(iPageno * iPageSize);
+                                            ulong Offset = (ulong)((long)iPageno * iPageSize);
                                             m_objPageInfo.PAGE_N0 = CalculatePageNo(Offset, iPageSize).ToString();
                                             m_objPageInfo.PAGE_SIZE = iPageSize.ToString();
                                             m_objPageInfo.PAGE_STARTOFFEST = Offset.ToString();

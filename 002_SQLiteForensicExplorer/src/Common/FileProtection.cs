@@ -89,6 +89,7 @@ namespace SQLiteForensicExplorer.Common
             }
             catch (Exception)
             {
+                decryptedData = string.Empty;
             }
 
             return decryptedData;

@@ -92,6 +92,7 @@ namespace SQLiteForensicExplorer.View
                     objSysWarningBox = new SysWarningBox(false);
                     objSysWarningBox.lblMessage.Text = "This file has already been added.";
                     objSysWarningBox.ShowDialog(this);
+                    objSysWarningBox.Dispose();
                     return;
                 }
 

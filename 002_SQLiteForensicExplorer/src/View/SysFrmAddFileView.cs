@@ -118,6 +118,7 @@ namespace SQLiteForensicExplorer.View
                     objSysWarningBox = new SysWarningBox(false);
                     objSysWarningBox.lblMessage.Text = "This file has already been added to the case.";
                     objSysWarningBox.ShowDialog(this);
+                    objSysWarningBox.Dispose();
                     return;
                 }
 
