@@ -73,5 +73,24 @@ namespace Tests
             ProgramDriver.AddFile(strDb);
             Assert.NotNull(ProgramDriver.TableNode(strDb, "later"));
         }
+
+        // The reader list that Add File reads: one that fails to encrypt (its file is gone) or to decrypt (plain text)
+        // leaves neither the list nor the temporary file held open.
+        [Fact]
+        public void J01_AddFile_AReaderListThatFailsToEncryptOrDecrypt_LeavesNoFileOpen()
+        {
+            string strList = System.IO.Path.Combine(ProgramDriver.DataDir, "list.xml");
+            string strTemp = System.IO.Path.GetDirectoryName(strList) + "\\" + "list_Temp.xml";
+            FileProtection objProtection = new FileProtection();
+
+            Assert.False(objProtection.EncryptXMLFile(strList));
+            System.IO.File.WriteAllText(strList, "not a list");
+            Assert.Equal(string.Empty, objProtection.DecryptXMLFile(strList));
+
+            foreach (string strPath in new[] { strTemp, strList })
+            {
+                new System.IO.FileStream(strPath, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None).Dispose();
+            }
+        }
     }
 }

@@ -25,6 +25,8 @@ namespace SQLiteForensicExplorer.Common
         #region Public Methods
         public bool EncryptXMLFile(string p_FilePath)
         {
+            FileStream fsIn = null;
+            FileStream fsOut = null;
             try
             {
                 int data;
@@ -32,11 +34,11 @@ namespace SQLiteForensicExplorer.Common
                 string pathForTempFile = Path.GetDirectoryName(p_FilePath) + "\\" + fileNameWithoutExtension + "_Temp" +
                                          Path.GetExtension(p_FilePath);
 
-                FileStream fsIn = new FileStream(pathForTempFile, FileMode.Create);
+                fsIn = new FileStream(pathForTempFile, FileMode.Create);
                 RijndaelManaged rm = new RijndaelManaged();
                 CryptoStream cs = new CryptoStream(fsIn, rm.CreateEncryptor(key, key), CryptoStreamMode.Write);
 
-                FileStream fsOut = new FileStream(p_FilePath, FileMode.Open);
+                fsOut = new FileStream(p_FilePath, FileMode.Open);
                 while ((data = fsOut.ReadByte()) != -1)
                 {
                     cs.WriteByte((byte)data);
@@ -49,6 +51,14 @@ namespace SQLiteForensicExplorer.Common
             }
             catch (Exception ex)
             {
+                if (fsOut != null)
+                {
+                    fsOut.Close();
+                }
+                if (fsIn != null)
+                {
+                    fsIn.Close();
+                }
                 LogClass.Instance.LogError("FileProtection", "EncryptXMLFile", ex);
                 return false;
             }
@@ -73,11 +83,12 @@ namespace SQLiteForensicExplorer.Common
         public string DecryptXMLFile(string p_FilePath)
         {
             string decryptedData = string.Empty;
+            FileStream fsOut = null;
             try
             {
                 if (IsXmlEncrypted(p_FilePath,out decryptedData))
                 {
-                    FileStream fsOut = new FileStream(p_FilePath, FileMode.Open,FileAccess.Read,FileShare.ReadWrite);
+                    fsOut = new FileStream(p_FilePath, FileMode.Open,FileAccess.Read,FileShare.ReadWrite);
                     RijndaelManaged rm = new RijndaelManaged();
                     CryptoStream cs = new CryptoStream(fsOut, rm.CreateDecryptor(key, key),CryptoStreamMode.Read);
                     StreamReader sReader = new StreamReader(cs);
@@ -89,6 +100,10 @@ namespace SQLiteForensicExplorer.Common
             }
             catch (Exception)
             {
+                if (fsOut != null)
+                {
+                    fsOut.Close();
+                }
                 decryptedData = string.Empty;
             }
 
