@@ -590,29 +590,35 @@ namespace SQLiteForensicExplorer
         {
             SqlConnection conn = new SqlConnection(connString);
             conn.Open();
-            DataTable schema = conn.GetSchema("Tables");
-            List<string> tableNames = new List<string>();
-
-            var TableList = new List<String>();
-            foreach (DataRow row in schema.Rows)
+            try
             {
-                TableList.Add(row[2].ToString());
-            }
+                DataTable schema = conn.GetSchema("Tables");
+                List<string> tableNames = new List<string>();
 
-
-            for (int i = 0; i < schema.Rows.Count; i++)
-            {
-                string tableName = TableList[i];
-                bool TableinQuery = QueryString.Contains(tableName);
-                if (TableinQuery)
+                var TableList = new List<String>();
+                foreach (DataRow row in schema.Rows)
                 {
-                    tableNames.Add(tableName);
-
+                    TableList.Add(row[2].ToString());
                 }
 
+
+                for (int i = 0; i < schema.Rows.Count; i++)
+                {
+                    string tableName = TableList[i];
+                    bool TableinQuery = QueryString.Contains(tableName);
+                    if (TableinQuery)
+                    {
+                        tableNames.Add(tableName);
+
+                    }
+
+                }
+                return tableNames;
             }
-            conn.Close();
-            return tableNames;
+            finally
+            {
+                conn.Close();
+            }
         }
 
 
